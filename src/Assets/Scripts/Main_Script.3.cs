@@ -3,6 +3,17 @@ using UnityEngine;
 
 public partial class Main_Script : MonoBehaviour
 {
+    // the board's row count (l) and column count (p), as nextMove reads them
+    private int panjang
+    {
+        get { return this.l; }
+    }
+
+    private int lebar
+    {
+        get { return this.p; }
+    }
+
     private void nextMove(EZAnimation anim)
     {
         if (!this.stopcek && !this.blhKlik && this)

@@ -8,6 +8,8 @@ public class Logo_script : MonoBehaviour
     // Use this for initialization
     void Start()
     {
+        getStarted();
+        nextScreen();
     }
 
     // Update is called once per frame

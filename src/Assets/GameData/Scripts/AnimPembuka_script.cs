@@ -10,6 +10,7 @@ public class AnimPembuka_script : MonoBehaviour {
 	void Start () {
 		CustomCursor.HideCursor(false);
 		FadeSprite.Do(blur, EZAnimation.ANIM_MODE.To, new Color(1f,1f,1f,0f), EZAnimation.linear, 0F);
+		ReadyStartGame();
 	}
 	
 	// Update is called once per frame

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
-using saveSoalStructure;
+using static saveSoalStructure;
 
 public partial class Main_Script : MonoBehaviour
 {

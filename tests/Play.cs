@@ -1,0 +1,58 @@
+// Drives one game the way the host does: a fresh data folder, the host's scenes, typed commands.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Text;
+using Host;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public class Play
+{
+    // the game's own statics as they stand before any game has run, put back for each new game
+    static readonly List<KeyValuePair<FieldInfo, object>> fresh = new List<KeyValuePair<FieldInfo, object>>();
+
+    static Play()
+    {
+        foreach (Type t in typeof(SaveValue).Assembly.GetTypes())
+        {
+            if (t.ContainsGenericParameters) continue;
+            foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                if (!f.IsLiteral && !f.IsInitOnly) fresh.Add(new KeyValuePair<FieldInfo, object>(f, f.GetValue(null)));
+        }
+    }
+
+    public readonly string Data;
+    public readonly StringBuilder Out = new StringBuilder();
+
+    public Play(string scene = Game.FirstScene, string data = null)
+    {
+        foreach (KeyValuePair<FieldInfo, object> kv in fresh) kv.Key.SetValue(null, kv.Value);
+        Data = data ?? Path.Combine(Path.GetTempPath(), "ptb-test-" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(Data);
+        Game.Setup(Data, s => Out.AppendLine(s));
+        Game.Start(scene);
+    }
+
+    // runs the commands, one a line; returns what they printed
+    public string Do(string commands)
+    {
+        int from = Out.Length;
+        foreach (string line in commands.Split('\n')) Game.Do(line);
+        return Out.ToString(from, Out.Length - from);
+    }
+
+    public string File(string name)
+    {
+        return System.IO.File.ReadAllText(Path.Combine(Data, name));
+    }
+
+    public bool Has(string name)
+    {
+        return System.IO.File.Exists(Path.Combine(Data, name));
+    }
+
+    public string Scene { get { return UnityEngine.Application.loadedLevelName; } }
+}
