@@ -84,7 +84,7 @@ namespace Host
 
         public static string Look()
         {
-            StringBuilder sb = new StringBuilder("scene: " + Application.loadedLevelName + "\n");
+            StringBuilder sb = new StringBuilder("look at " + Application.loadedLevelName + ":\n");
             foreach (GameObject go in Player.SceneObjects)
             {
                 if (!go.activeInHierarchy) continue;

@@ -31,8 +31,7 @@ public struct POINTER_INFO
 	public POINTER_TYPE type;
 	public int id;
 	public Vector3 devicePos;	// screen pixels
-	public Vector3 worldPos;	// the pointer on the camera's plane, world units
-	public Ray ray;
+	public Ray ray;				// from the pointer on the camera's plane along +z
 	public float rayDepth;
 	public int layerMask;
 	public RaycastHit hitInfo;	// the collider under the pointer (none when nothing is)
@@ -60,11 +59,6 @@ public abstract class AutoSpriteControlBase : AutoSpriteBase, IUIObject
 	public void SetValueChangedDelegate(EZValueChangedDelegate del)
 	{
 		changeDelegate = del;
-	}
-
-	public void AddValueChangedDelegate(EZValueChangedDelegate del)
-	{
-		changeDelegate += del;
 	}
 
 	public void RemoveValueChangedDelegate(EZValueChangedDelegate del)
@@ -235,7 +229,7 @@ public class UISlider : AutoSpriteControlBase
 		POINTER_INFO.INPUT_EVENT e = ptr.evt;
 		if (width > 0f && (e == POINTER_INFO.INPUT_EVENT.PRESS || e == POINTER_INFO.INPUT_EVENT.DRAG
 			|| e == POINTER_INFO.INPUT_EVENT.RELEASE || e == POINTER_INFO.INPUT_EVENT.TAP))
-			Value = (ptr.worldPos.x - (transform.position.x - width / 2f)) / width;
+			Value = (ptr.ray.origin.x - (transform.position.x - width / 2f)) / width;
 	}
 }
 
@@ -249,11 +243,6 @@ public class UIStateToggleBtn : AutoSpriteControlBase
 		get { return m_state < states.Length ? states[m_state] : ""; }
 	}
 
-	public int StateNum
-	{
-		get { return m_state; }
-	}
-
 	// the next state (shown as the sprite's frame); returns its index
 	public int ToggleState()
 	{
@@ -261,7 +250,7 @@ public class UIStateToggleBtn : AutoSpriteControlBase
 		return m_state;
 	}
 
-	public void SetToggleState(int s)
+	protected void SetToggleState(int s)
 	{
 		m_state = s;
 		SetCurFrame(s);

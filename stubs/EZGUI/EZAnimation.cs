@@ -22,8 +22,6 @@ public abstract class EZAnimation
 	internal bool running;
 	bool started, atEnd;
 
-	public bool Running { get { return running; } }
-
 	// what is animated (the pump replaces a running animation of the same kind on the same subject)
 	internal abstract UnityEngine.Object Subject { get; }
 	protected abstract float[] Read();

@@ -29,8 +29,6 @@ public class BlankSpriteMesh : ISpriteMesh
 		}
 	}
 
-	public bool IsHidden { get { return hidden; } }
-
 	public void Hide(bool tf)
 	{
 		hidden = tf;

@@ -40,16 +40,6 @@ public class UIScrollList : MonoBehaviour
 	public float itemSpacing;
 	protected List<IUIListObject> items = new List<IUIListObject>();
 
-	public int Count
-	{
-		get { return items.Count; }
-	}
-
-	public IUIListObject GetItem(int i)
-	{
-		return items[i];
-	}
-
 	// the item becomes the list's child, below the items before it
 	public void AddItem(IUIListObject item)
 	{
@@ -84,11 +74,6 @@ public class UIPanelBase : MonoBehaviour
 	protected TransitionCompleteDelegate tempTransitionDelegate;
 	protected EZTransition m_transition;
 	protected float m_transitionLeft;
-
-	public bool IsTransitioning
-	{
-		get { return m_transition != null; }
-	}
 
 	// called once, when the next transition ends
 	public void AddTempTransitionDelegate(TransitionCompleteDelegate del)

@@ -78,7 +78,6 @@ public class UIManager : MonoBehaviour
 		POINTER_INFO ptr = new POINTER_INFO();
 		ptr.type = POINTER_INFO.POINTER_TYPE.MOUSE;
 		ptr.devicePos = m;
-		ptr.worldPos = w;
 		ptr.ray = new Ray(w, new Vector3(0f, 0f, 1f));
 		ptr.rayDepth = rayDepth;
 		ptr.layerMask = rayMask;
