@@ -319,6 +319,8 @@ public partial class Main_Script : MonoBehaviour
 			yesButton.SetValueChangedDelegate(yesKlik);
 			noButton.SetValueChangedDelegate(noKlik);
 
+			if (userDataSaveLoad.FILENAME == string.Empty)
+				userDataSaveLoad.FILENAME = "GameData - .txt";	// no profile chosen: the user data stays in memory
 			SaveValue.Instance.UnlockedLevel = 100;
 		}
 		if (BGM_Game == null)

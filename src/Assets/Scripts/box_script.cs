@@ -1943,6 +1943,14 @@ public class box_script : MonoBehaviour {
 			}
 		}
 	}
+	// a sliding ice box or a blown box that met a wolf tries its move again
+	void repeatCheckMove(){
+		if (onblowing) {
+			blowingItem ((int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / 128), (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / 128), blowItemType, blowDirection);
+		} else {
+			cekIceMove (null);
+		}
+	}
 	void cekNextBlow(EZAnimation anim)
 	{
 		main.SC.stopBoxMoving ();
