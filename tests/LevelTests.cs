@@ -1,0 +1,194 @@
+using System.Reflection;
+using System.Text.RegularExpressions;
+using UnityEngine;
+using Xunit;
+
+public class LevelTests
+{
+    // level 1 (small board, cells at x = -383 + 128 col, y = 257 - 128 row): the pig at (2,0), a wooden box at (1,3),
+    // a hostage at (2,3), the open door right of (2,6). This path pushes the box to (1,4), frees the hostage, leaves.
+    const string WinLevel1 = "down swine\nmove -255 1\nmove -127 1\nmove -127 129\nmove 1 129\nmove 1 1\nmove 129 1\nmove 257 1\nmove 385 1\nmove 470 1\nup";
+    // level 1's two tutorial pictures: a click steps the first, Space the second, then the board comes
+    const string PastTutorial = "click 0 0\nwait 2\nkey space\nwait 3";
+
+    // the real start: splash, logo, the main screen and a new profile "Bob"
+    static Play Profile()
+    {
+        Play p = new Play();
+        p.Do("wait 16\nclick btnAcc(Clone)\nclick 0 150\ntype Bob\nkey return\nwait 0.5");
+        return p;
+    }
+
+    // level n picked. Play on the main screen (MainScreen_Script.gotoPlayMode) and a box of the level select
+    // (selectLevel_script.changeLevel) do exactly this; set here so that any level of the data opens at once
+    static Play At(int level)
+    {
+        Play p = Profile();
+        userDataSaveLoad.FILENAME = "GameData - Bob.txt";
+        SaveValue.Instance.newGame();
+        SaveValue.Instance.saveUserData();
+        GlobalInstance.Instance.ChangeScene("PushTheBox - Game");
+        GlobalInstance.Instance.LEVELSELECTED = level;
+        p.Do("wait 3");
+        return p;
+    }
+
+    static Main_Script Controller()
+    {
+        return GameObject.Find("Controller").GetComponent<Main_Script>();
+    }
+
+    [Fact]
+    public void PickingALevelBuildsItAndSavesTheProgress()
+    {
+        Play p = Profile();
+        p.Do("click play(Clone)\nwait 4\nkey space\nwait 4\nclick -270 200\nwait 3");
+        Assert.Equal("PushTheBox - Game", p.Scene);
+        string user = p.File("GameData - Bob.txt");
+        Assert.Contains("<unlocked>2</unlocked><lastLevelPlay>1</lastLevelPlay>", user);
+        string shown = p.Do(PastTutorial + "\nlook");
+        Assert.Contains("text \"Level \"", shown);
+        Assert.Contains("text \"1\"", shown);
+        Assert.Contains("swine (-383, 1)", shown);
+        Assert.Contains("box_wood(Clone) (1, 129)", shown);
+        Assert.Contains("trappedSwine(Clone) (1, 1)", shown);
+        Assert.Contains("door (470, 1) frame 0", shown);
+    }
+
+    [Fact]
+    public void TheBigBoardIsTenByEight()
+    {
+        Play p = At(3);
+        string shown = p.Do("look");
+        Assert.Equal(80, Controller().map.Length);
+        Assert.Contains("swine (-576, 66)", shown);
+        Assert.Contains("door (661, 66) frame 2", shown);
+        Assert.Contains("zoomBut (460, -345)", shown);
+    }
+
+    [Fact]
+    public void ALevelMissingFromTheDataGivesAnEmptyBoard()
+    {
+        Play p = At(50);
+        string shown = p.Do("look");
+        Assert.Equal(35 + 63, Regex.Matches(shown, "emptyObj\\(Clone\\)").Count);
+        Assert.Contains("swine (-780, 530)", shown);
+        Assert.DoesNotContain("text \"Level \"", shown);
+        Assert.Contains("<lastLevelPlay>50</lastLevelPlay>", p.File("GameData - Bob.txt"));
+    }
+
+    [Fact]
+    public void TheFirstPlayOfLevel1ShowsItsTutorialPictures()
+    {
+        Play p = At(1);
+        Assert.DoesNotContain("box_wood", p.Do("look"));
+        Assert.Equal("instruction01pc", Picture());
+        p.Do("click 0 0\nwait 2");
+        Assert.Equal("instruction02", Picture());
+        string shown = p.Do("key space\nwait 3\nlook");
+        Assert.DoesNotContain("instruction-but", shown);
+        Assert.Contains("box_wood(Clone) (1, 129)", shown);
+    }
+
+    static string Picture()
+    {
+        return GameObject.Find("instructionPic").GetComponent<Renderer>().material.mainTexture.name;
+    }
+
+    [Fact]
+    public void TheDrawnPathIsWalkedPushingTheBoxAndFreeingTheHostage()
+    {
+        Play p = At(1);
+        p.Do(PastTutorial + "\ndown swine\nmove -255 1\nmove -127 1\nmove -127 129\nmove 1 129\nmove 1 1\nmove 129 1\nup");
+        // the cell the pig steps to, every tenth of a second
+        string cells = "";
+        for (int i = 0; i < 50; i++)
+        {
+            string cell = Controller().koorSwineY + "," + Controller().koorSwineX + " ";
+            if (!cells.EndsWith(cell)) cells += cell;
+            p.Do("wait 0.1");
+        }
+        Assert.Equal("2,1 2,2 1,2 1,3 2,3 2,4 ", cells);
+        string shown = p.Do("look");
+        Assert.Contains("swine (129, 1)", shown);
+        Assert.Contains("item - 1, 4 (129, 129)", shown);
+        Assert.DoesNotContain("trappedSwine", shown);
+        // the count of freed hostages is the controller's own
+        Assert.Equal(1, typeof(Main_Script).GetField("releasedSwine", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Controller()));
+    }
+
+    [Fact]
+    public void APressReleasedOnThePigsOwnCellWalksNothing()
+    {
+        Play p = At(2);
+        string shown = p.Do("down swine\nmove -370 10\nup\nwait 2\nlook");
+        Assert.Contains("swine (-383, 1)", shown);
+        Assert.DoesNotContain("line(Clone)", shown);
+        Assert.Equal(0, Controller().countMove);
+        Assert.Contains("swine (-255, 1)", p.Do("down swine\nmove -255 1\nup\nwait 1\nlook"));
+    }
+
+    [Fact]
+    public void ReachingTheOpenDoorWinsScoresAndSaves()
+    {
+        Play p = At(1);
+        string shown = p.Do(PastTutorial + "\n" + WinLevel1 + "\nwait 10\nlook");
+        // one hostage: 1000, and a level done within 30 seconds: 3000
+        Assert.Equal(4000, SaveValue.Instance.LastScore);
+        Assert.Contains("text70(Clone) (-85, 20) text \"4000\"", shown);
+        Assert.Contains("star-score(Clone)", shown);
+        Assert.Contains("highScore(Clone)", shown);
+        Assert.Contains("replay-score(Clone)", shown);
+        Assert.Contains("next-score(Clone)", shown);
+        Assert.Contains("selectLevelBut(Clone)", shown);
+        Assert.Contains("<level>1</level><star>1</star><score>4000</score>", p.File("GameData - Bob.txt"));
+    }
+
+    [Theory]
+    [InlineData("replay-score(Clone)", "1", "box_wood(Clone) (1, 129)")]
+    [InlineData("next-score(Clone)", "2", "trap(Clone) (-127, 1)")]
+    public void ReplayAndNextLoadTheLevel(string button, string level, string item)
+    {
+        Play p = At(1);
+        p.Do(PastTutorial + "\n" + WinLevel1 + "\nwait 10");
+        string shown = p.Do("click " + button + "\nwait 3\nlook");
+        Assert.Contains("text \"" + level + "\"", shown);
+        Assert.Contains("swine (-383, 1)", shown);
+        Assert.Contains(item, shown);
+        Assert.DoesNotContain("Set1(Clone)", shown);
+    }
+
+    [Fact]
+    public void SelectLevelGoesToTheLevelSelect()
+    {
+        Play p = At(1);
+        p.Do(PastTutorial + "\n" + WinLevel1 + "\nwait 10\nclick selectLevelBut(Clone)\nwait 3");
+        Assert.Equal("InLevelSelect", p.Scene);
+    }
+
+    [Theory]
+    [InlineData("move -255 1\nmove -127 1")]               // into the trap at (2,2)
+    [InlineData("move -255 1\nmove -255 129\nmove -127 129")] // into the hole at (1,2)
+    public void WalkingIntoATrapOrAHoleLoses(string path)
+    {
+        Play p = At(2);
+        string shown = p.Do("down swine\n" + path + "\nup\nwait 6\nlook");
+        Assert.Contains("textlose-score(Clone)", shown);
+        Assert.Contains("replay-score(Clone)", shown);
+        Assert.Contains("selectLevelBut(Clone)", shown);
+        Assert.DoesNotContain("next-score", shown);
+        Assert.Contains("<level>2</level><star>0</star><score>0</score>", p.File("GameData - Bob.txt"));
+    }
+
+    [Fact]
+    public void RefreshPutsThePigAndTheBoxBack()
+    {
+        Play p = At(1);
+        string moved = p.Do(PastTutorial + "\ndown swine\nmove -255 1\nmove -127 1\nmove -127 129\nmove 1 129\nup\nwait 4\nlook");
+        Assert.Contains("item - 1, 4 (129, 129)", moved);
+        string shown = p.Do("click refreshBut\nwait 3\nlook");
+        Assert.Contains("swine (-383, 1)", shown);
+        Assert.Contains("box_wood(Clone) (1, 129)", shown);
+        Assert.DoesNotContain("item - 1, 4", shown);
+    }
+}
