@@ -23,6 +23,10 @@ public class resetGamePlay : MonoBehaviour {
 		Input.multiTouchEnabled = false;
 		CustomCursor.HideCursor(false);
 		blhKlik = true;
+		if(userDataSaveLoad.FILENAME == string.Empty){
+			userDataSaveLoad.FILENAME = "GameData - " + gameDataSaveLoad._DataGame.lastUser + ".txt";
+			SaveValue.Instance.newGame();
+		}
 		
 		idxFrame[0] = 0; idxFrame[1] = 0; idxFrame[2] = 0;
 		optionLine[0].Hide(true);
@@ -181,7 +185,7 @@ public class resetGamePlay : MonoBehaviour {
 				animSwine_Box.End();
 				swine_box.StopAnim();
 				SaveValue.Instance.RESETGAME = true;
-				gameDataSaveLoad.resetGameData();
+				userDataSaveLoad.resetGameData();
 				CustomCursor.HideCursor(true);
 				GlobalInstance.Instance.ChangeScene("Option - Screen");
 			}
