@@ -8,6 +8,8 @@ namespace Host
             Menus();
             LevelSelect();
             Level();
+            Pause();
+            Items();
             Options();
             Editor();
         }
@@ -15,6 +17,8 @@ namespace Host
         static partial void Menus();
         static partial void LevelSelect();
         static partial void Level();
+        static partial void Pause();
+        static partial void Items();
         static partial void Options();
         static partial void Editor();
     }
