@@ -85,6 +85,8 @@ namespace Host
         public static string Look()
         {
             StringBuilder sb = new StringBuilder("look at " + Application.loadedLevelName + ":\n");
+            Camera cam = Camera.main;
+            if (cam != null) sb.Append(string.Format(CultureInfo.InvariantCulture, "  camera ({0:0.#}, {1:0.#}) size {2:0.#}\n", cam.transform.position.x, cam.transform.position.y, cam.orthographicSize));
             foreach (GameObject go in Player.SceneObjects)
             {
                 if (!go.activeInHierarchy) continue;

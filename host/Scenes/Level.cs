@@ -49,6 +49,7 @@ namespace Host
             m.menuBut = Sprite<UIButtonMaxi>("menuBut", 460, 345, 700, 80, 80, 2);
             m.refreshBut = Sprite<UIButtonMaxi>("refreshBut", 370, 345, 700, 80, 80, 2);
             m.zoomBut = Sprite<UIButtonMaxi>("zoomBut", -2000, -345, 700, 80, 80, 2);
+            m.zoomBut.whenToInvoke = POINTER_INFO.INPUT_EVENT.PRESS; // held: the whole board until released
             // the editor's play/stop buttons and wall palette (a level only sets their frames)
             m.playGame = Sprite<UIButtonMaxi>("playGame", -2000, 300, 700, 80, 80, 2);
             m.stopGame = Sprite<UIButtonMaxi>("stopGame", -2000, 200, 700, 80, 80, 2);
