@@ -168,9 +168,9 @@ public partial class Main_Script : MonoBehaviour {
 			wolfInGame.Add(item[idxItem]);
 			BoxCollider[] c = new BoxCollider[3];
 			c = wolfInGame[wolfInGame.Count-1].gameObject.GetComponentsInChildren<BoxCollider>();
-			c[0].collider.enabled=false;
 			c[1].collider.enabled=false;
 			c[2].collider.enabled=false;
+			c[3].collider.enabled=false;
 			if(gameMode==2){
 				UIButtonMaxi[] d = new UIButtonMaxi[2];
 				d = wolfInGame[wolfInGame.Count-1].gameObject.GetComponentsInChildren<UIButtonMaxi>();

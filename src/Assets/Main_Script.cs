@@ -549,6 +549,7 @@ public partial class Main_Script : MonoBehaviour {
 												}
 												else if(getTipeItem == 22){
 													item[idxItem-1].transform.position = new Vector3(secEmptyObj[i,j].transform.position.x,secEmptyObj[i,j].transform.position.y,item[idxItem-1].transform.position.z);
+													if(j == 1 || j == p) ketemu3 = false;
 													for(int x = 0; x < (scoutInGame.Count-1); x++){
 														if(j == 1 || j == p){
 															ketemu3 = false;
@@ -637,6 +638,7 @@ public partial class Main_Script : MonoBehaviour {
 												}
 												else if(getTipeItem == 22){
 													item[idxItem-1].transform.position = new Vector3(secEmptyObj[i,j].transform.position.x,secEmptyObj[i,j].transform.position.y,item[idxItem-1].transform.position.z);
+													if(j == 1 || j == p) ketemu3 = false;
 													for(int x = 0; x < (scoutInGame.Count-1); x++){
 														if(j == 1 || j == p){
 															ketemu3 = false;
@@ -723,6 +725,7 @@ public partial class Main_Script : MonoBehaviour {
 												}
 												else if(getTipeItem == 22){
 													item[idxItem-1].transform.position = new Vector3(secEmptyObj[i,j].transform.position.x,secEmptyObj[i,j].transform.position.y,item[idxItem-1].transform.position.z);
+													if(i == 1 || i == l) ketemu3 = false;
 													for(int x = 0; x < (scoutInGame.Count-1); x++){
 														if(i == 1 || i == l){
 															ketemu3 = false;
@@ -809,6 +812,7 @@ public partial class Main_Script : MonoBehaviour {
 												}
 												else if(getTipeItem == 22){
 													item[idxItem-1].transform.position = new Vector3(secEmptyObj[i,j].transform.position.x,secEmptyObj[i,j].transform.position.y,item[idxItem-1].transform.position.z);
+													if(i == 1 || i == l) ketemu3 = false;
 													for(int x = 0; x < (scoutInGame.Count-1); x++){
 														if(i == 1 || i == l){
 															ketemu3 = false;

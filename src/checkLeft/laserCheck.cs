@@ -266,6 +266,7 @@ public class laserCheck : MonoBehaviour {
 				GetComponent<BoxCollider>().size = new Vector3(3, 1000, 70);
 			}
 		}else if(arahLaserKu == "bawah"){
+			objekPos.y = -1000;
 			GetComponent<LineRenderer>().SetPosition(1, new Vector3(gameObject.transform.position.x, main.secEmptyObj[(main.l+1), transform.parent.GetComponent<laser_script>().laserX+1].transform.position.y+50, 810));
 			line2.y = main.secEmptyObj[(main.l+1), transform.parent.GetComponent<laser_script>().laserX+1].transform.position.y+50;
 			GetComponent<BoxCollider>().center = new Vector3(0, line1.y + 2 * line2.y, -25);
@@ -275,6 +276,7 @@ public class laserCheck : MonoBehaviour {
 				GetComponent<BoxCollider>().size = new Vector3(3, 1000, 70);
 			}
 		}else if(arahLaserKu == "kiri"){
+			objekPos.x = -1000;
 			GetComponent<LineRenderer>().SetPosition(1, new Vector3(main.secEmptyObj[transform.parent.GetComponent<laser_script>().laserY+1, 0].transform.position.x+50, gameObject.transform.position.y, 810));
 			line2.x = main.secEmptyObj[transform.parent.GetComponent<laser_script>().laserY+1, 0].transform.position.x+50;
 			GetComponent<BoxCollider>().center = new Vector3(line1.x + 2 * line2.x, 0, -25);

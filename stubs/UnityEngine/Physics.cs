@@ -68,7 +68,7 @@ namespace UnityEngine
         public const int AllLayers = -1;
 
         sealed class Contact { public Collider a, b; public bool trigger; public int seen; }
-        struct Box { public Collider col; public bool listens; public float minX, maxX, minY, maxY; }
+        struct Box { public Collider col; public bool listens; public float minX, maxX, minY, maxY, minZ, maxZ; }
         static readonly Dictionary<long, Contact> contacts = new Dictionary<long, Contact>();
         static readonly List<Box> live = new List<Box>();
         static readonly List<KeyValuePair<Contact, int>> events = new List<KeyValuePair<Contact, int>>();
@@ -117,6 +117,16 @@ namespace UnityEngine
             return false;
         }
 
+        static bool Unstarted(GameObject go)
+        {
+            foreach (Component c in go.components)
+            {
+                MonoBehaviour mb = c as MonoBehaviour;
+                if (mb != null && mb.e_enabled && !mb.e_started) return true;
+            }
+            return false;
+        }
+
         // one pass a frame: only pairs where one side has a trigger/collision handler are tested
         internal static void Step()
         {
@@ -124,17 +134,16 @@ namespace UnityEngine
             bool any = false;
             foreach (Collider c in Player.colliders)
             {
-                if (!c.Alive) continue;
+                if (!c.Alive || Unstarted(c.e_go)) continue;	// made this frame: it meets others from the next frame, after its Start
                 Box b = new Box { col = c, listens = Listens(c.e_go) };
                 any |= b.listens;
                 live.Add(b);
             }
             if (!any && contacts.Count == 0) return;
-            float minZ, maxZ;
             for (int i = 0; i < live.Count; i++)
             {
                 Box b = live[i];
-                b.col.WorldBox(out b.minX, out b.maxX, out b.minY, out b.maxY, out minZ, out maxZ);
+                b.col.WorldBox(out b.minX, out b.maxX, out b.minY, out b.maxY, out b.minZ, out b.maxZ);
                 live[i] = b;
             }
             int frame = Player.frameCount;
@@ -148,6 +157,8 @@ namespace UnityEngine
                     Box b = live[j];
                     if (j == i || (b.listens && j < i) || b.col.e_go == a.col.e_go) continue;
                     if (a.maxX <= b.minX + Eps || b.maxX <= a.minX + Eps || a.maxY <= b.minY + Eps || b.maxY <= a.minY + Eps) continue;
+                    // Unity's physics is 3D: the boxes must meet in z too (flat EZ GUI boxes at the same z touch)
+                    if (a.maxZ < b.minZ - Eps || b.maxZ < a.minZ - Eps) continue;
                     int ia = a.col.GetInstanceID(), ib = b.col.GetInstanceID();
                     long key = ia < ib ? ((long)ia << 32) | (uint)ib : ((long)ib << 32) | (uint)ia;
                     Contact c;

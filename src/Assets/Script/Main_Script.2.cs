@@ -163,6 +163,7 @@ public partial class Main_Script : MonoBehaviour {
 					   || map[koorSwineY-1, koorSwineX] == 6 || map[koorSwineY-1, koorSwineX] == 10 || map[koorSwineY-1, koorSwineX] == 11 || map[koorSwineY-1, koorSwineX] == 13
 					   || map[koorSwineY-1, koorSwineX] == 16 || map[koorSwineY-1, koorSwineX] == 20){ //ini dilogikain, kalo jalannya tu free, smntara klo kehalang, jngan jalan dulu
 						if(map[koorSwineY-1, koorSwineX] == 16){ // kena bintang
+							releasedSwine++;
 							for(int i=0;i<star.Count;i++){
 								if(Mathf.Round(star[i].transform.position.x) == Mathf.Round(mapObj[koorSwineY-1, koorSwineX].transform.position.x)){
 									if(Mathf.Round(star[i].transform.position.y) == Mathf.Round(mapObj[koorSwineY-1, koorSwineX].transform.position.y)){
@@ -223,6 +224,7 @@ public partial class Main_Script : MonoBehaviour {
 					   || map[koorSwineY+1, koorSwineX] == 16 || map[koorSwineY+1, koorSwineX] == 20){
 						
 						if(map[koorSwineY+1, koorSwineX] == 16){
+							releasedSwine++;
 							for(int i=0;i<star.Count;i++){
 								if(Mathf.Round(star[i].transform.position.x) == Mathf.Round(mapObj[koorSwineY+1, koorSwineX].transform.position.x)){
 									if(Mathf.Round(star[i].transform.position.y) == Mathf.Round(mapObj[koorSwineY+1, koorSwineX].transform.position.y)){
@@ -283,6 +285,7 @@ public partial class Main_Script : MonoBehaviour {
 					   || map[koorSwineY, koorSwineX-1] == 16 || map[koorSwineY, koorSwineX-1] == 20){
 						
 						if(map[koorSwineY, koorSwineX-1] == 16){
+							releasedSwine++;
 							for(int i=0;i<star.Count;i++){
 								if(Mathf.Round(star[i].transform.position.x) == Mathf.Round(mapObj[koorSwineY, koorSwineX-1].transform.position.x)){
 									if(Mathf.Round(star[i].transform.position.y) == Mathf.Round(mapObj[koorSwineY, koorSwineX-1].transform.position.y)){
@@ -344,6 +347,7 @@ public partial class Main_Script : MonoBehaviour {
 					   || map[koorSwineY, koorSwineX+1] == 16 || map[koorSwineY, koorSwineX+1] == 20){
 						
 						if(map[koorSwineY, koorSwineX+1] == 16){
+							releasedSwine++;
 							for(int i=0;i<star.Count;i++){
 								if(Mathf.Round(star[i].transform.position.x) == Mathf.Round(mapObj[koorSwineY, koorSwineX+1].transform.position.x)){
 									if(Mathf.Round(star[i].transform.position.y) == Mathf.Round(mapObj[koorSwineY, koorSwineX+1].transform.position.y)){

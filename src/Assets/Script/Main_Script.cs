@@ -5,7 +5,7 @@ public partial class Main_Script : MonoBehaviour
 {
 	void changeDoor(IUIObject obj)
 	{
-		if(onLevelEditor && !startPlay && !modeRotate && !startPlay)
+		if(onLevelEditor && !startPlay && !modeRotate && !modePatroli)
 		{
 			doorBut.playAnimCode(0);
 			if(door.GetCurrentFrame() % 2 == 0)
@@ -23,7 +23,7 @@ public partial class Main_Script : MonoBehaviour
 	
 	void klikDoor(IUIObject obj)
 	{
-		if(onLevelEditor && !startPlay && !modeRotate && !startPlay)
+		if(onLevelEditor && !startPlay && !modeRotate && !modePatroli)
 		{
 			Vector3 awal = cam.ScreenToWorldPoint(Input.mousePosition);
 			door.transform.position = new Vector3(awal.x, awal.y, door.transform.position.z);
@@ -33,7 +33,7 @@ public partial class Main_Script : MonoBehaviour
 	
 	void klikDoorLever(IUIObject obj)
 	{
-		if(onLevelEditor && !startPlay && !modeRotate && !startPlay)
+		if(onLevelEditor && !startPlay && !modeRotate && !modePatroli)
 		{
 			Vector3 awal = cam.ScreenToWorldPoint(Input.mousePosition);
 			doorLever.transform.position = new Vector3(awal.x, awal.y, doorLever.transform.position.z);
@@ -43,7 +43,7 @@ public partial class Main_Script : MonoBehaviour
 	
 	void klikLaserLever(IUIObject obj)
 	{
-		if(onLevelEditor && !startPlay && !modeRotate && !startPlay)
+		if(onLevelEditor && !startPlay && !modeRotate && !modePatroli)
 		{
 			Vector3 awal = cam.ScreenToWorldPoint(Input.mousePosition);
 			laserLever.transform.position = new Vector3(awal.x, awal.y, laserLever.transform.position.z);
@@ -181,7 +181,7 @@ public partial class Main_Script : MonoBehaviour
 				obj = laserInGame[p].gameObject.GetComponentsInChildren<LineRenderer>();
 				obj[0].GetComponent<laserCheck>().objekCol = null;
 				obj[0].GetComponent<laserCheck>().onCek = false;
-				obj[0].GetComponent<laserCheck>().objekPos = new Vector3(1000f,1000f,1000f);
+				obj[0].GetComponent<laserCheck>().objekPos = new Vector3(1000f,-1000f,1000f);
 				obj[0].SetPosition(0, new Vector3(laserInGame[p].transform.position.x, laserInGame[p].transform.position.y - 15, 810f));
 				obj[0].SetPosition(1, new Vector3(laserInGame[p].transform.position.x, secEmptyObj[l+1, x+1].transform.position.y + 50, 810f));
 				obj[0].gameObject.GetComponent<laserCheck>().line1.x = laserInGame[p].transform.position.x;
@@ -205,7 +205,7 @@ public partial class Main_Script : MonoBehaviour
 				obj = laserInGame[p].gameObject.GetComponentsInChildren<LineRenderer>();
 				obj[0].GetComponent<laserCheck>().objekCol = null;
 				obj[0].GetComponent<laserCheck>().onCek = false;
-				obj[0].GetComponent<laserCheck>().objekPos = new Vector3(1000f,1000f,1000f);
+				obj[0].GetComponent<laserCheck>().objekPos = new Vector3(-1000f,1000f,1000f);
 				obj[0].SetPosition(0, new Vector3(laserInGame[p].transform.position.x - 15, laserInGame[p].transform.position.y, 810f));
 				obj[0].SetPosition(1, new Vector3(secEmptyObj[y+1, 0].transform.position.x + 50, laserInGame[p].transform.position.y, 810f));
 				obj[0].gameObject.GetComponent<laserCheck>().line1.x = laserInGame[p].transform.position.x - 15;

@@ -85,6 +85,7 @@ public partial class Main_Script : MonoBehaviour {
 		                                                          (float)door.transform.position.x, (float)door.transform.position.y + 10f) - 90);
 		arahkePintu = string.Empty;
 		koorPintuY = koorPintuX = -1;
+		if(doorClosed) door.gotoAndStop(door.GetCurrentFrame() - 1);
 		doorClosed = false;
 
 		arahDoorLever = string.Empty;
@@ -259,6 +260,7 @@ public partial class Main_Script : MonoBehaviour {
 			};
 		}else{
 			gameMode = 1;
+			jenisLatar = 1;
 			prepare();	
 
 			Texture2D latarLantai = Resources.Load("InGame/Latar/latar_kecil-kayu-lantai") as Texture2D;

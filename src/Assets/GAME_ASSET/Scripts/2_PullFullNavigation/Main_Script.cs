@@ -218,7 +218,7 @@ public partial class Main_Script:MonoBehaviour
 					{
 						if(wolfInGame[a].gameObject.GetComponent<wolf_script>().patrolLine[i] != null)
 						{
-							Destroy(wolfInGame[a].gameObject.GetComponent<wolf_script>().patrolLine[i]);
+							Destroy(wolfInGame[a].gameObject.GetComponent<wolf_script>().patrolLine[i].gameObject);
 						}
 					}
 				}
@@ -507,6 +507,7 @@ public partial class Main_Script:MonoBehaviour
 			wallBig.gotoAndStop(Mathf.Abs(gameMode+jenisLatar));
 			wallSmall.gotoAndStop(Mathf.Abs(gameMode+jenisLatar));
 			door.gotoAndStop(2);
+			doorClosed = false;
 		}
 		else if(gameMode == 2)
 		{
@@ -544,6 +545,7 @@ public partial class Main_Script:MonoBehaviour
 			wallBig.gotoAndStop(Mathf.Abs(gameMode-jenisLatar));
 			wallSmall.gotoAndStop(Mathf.Abs(gameMode-jenisLatar));
 			door.gotoAndStop(0);
+			doorClosed = false;
 		}
 		
 		for(int y = 0; y < l; y++)

@@ -1,0 +1,351 @@
+using System.Reflection;
+using System.Text.RegularExpressions;
+using UnityEngine;
+using Xunit;
+
+// The board's items, one short test a job, grouped by kind. Levels 4-21 of the level data hold them (small board,
+// cell (row, col) at x = -383 + 128 col, y = 257 - 128 row); a path is drawn from the pig through the cells given.
+public class ItemTests
+{
+    // level n picked, as in LevelTests: Play on the main screen and a box of the level select do exactly this
+    static Play At(int level)
+    {
+        Play p = new Play();
+        p.Do("wait 16\nclick btnAcc(Clone)\nclick 0 150\ntype Bob\nkey return\nwait 0.5");
+        userDataSaveLoad.FILENAME = "GameData - Bob.txt";
+        SaveValue.Instance.newGame();
+        SaveValue.Instance.saveUserData();
+        GlobalInstance.Instance.ChangeScene("PushTheBox - Game");
+        GlobalInstance.Instance.LEVELSELECTED = level;
+        p.Do("wait 3");
+        return p;
+    }
+
+    static string Cell(int row, int col)
+    {
+        return (-383 + 128 * col) + " " + (257 - 128 * row);
+    }
+
+    // press on the pig and drag through the cells (row, col, row, col...); Walk releases at the end
+    static string Drag(params int[] cells)
+    {
+        string s = "down swine";
+        for (int i = 0; i < cells.Length; i += 2) s += "\nmove " + Cell(cells[i], cells[i + 1]);
+        return s;
+    }
+
+    static string Walk(params int[] cells)
+    {
+        return Drag(cells) + "\nup";
+    }
+
+    static Main_Script Controller()
+    {
+        return GameObject.Find("Controller").GetComponent<Main_Script>();
+    }
+
+    static int Map(int row, int col)
+    {
+        return Controller().map[row, col];
+    }
+
+    static bool Lost(string shown)
+    {
+        return shown.Contains("textlose-score(Clone)");
+    }
+
+    // ---- boxes (level 4: wooden box (2,2), wall (2,4), wooden boxes (3,3) (3,4), iron box (0,1), glove (4,0))
+
+    [Fact]
+    public void AWoodenBoxIsPushedOneCell()
+    {
+        Play p = At(4);
+        string shown = p.Do(Walk(2, 1, 2, 2) + "\nwait 3\nlook");
+        Assert.Contains("swine (-127, 1)", shown);
+        Assert.Contains("item - 2, 3 (1, 1)", shown);
+        Assert.Equal(9, Map(2, 3));
+        Assert.Equal(20, Map(2, 2));
+    }
+
+    [Theory]
+    [InlineData(new[] { 2, 1, 2, 2, 2, 3 }, "swine (-127, 1)", "item - 2, 3 (1, 1)")]           // the box (2,3) against the wall (2,4)
+    [InlineData(new[] { 2, 1, 3, 1, 3, 2, 3, 3 }, "swine (-127, -127)", "box_wood(Clone) (1, -127)")] // the box (3,3) against the box (3,4)
+    [InlineData(new[] { 1, 0, 1, 1, 1, 2, 1, 3, 1, 4, 2, 4 }, "swine (129, 129)", "wall_small(Clone) (129, -31)")] // the pig against the wall
+    public void WallsAndBoxesBlock(int[] path, string pig, string item)
+    {
+        Play p = At(4);
+        string shown = p.Do(Walk(path) + "\nwait 7\nlook");
+        Assert.Contains(pig, shown);
+        Assert.Contains(item, shown);
+        Assert.Equal(9, Map(3, 4));
+        Assert.Equal(19, Map(2, 4));
+    }
+
+    [Fact]
+    public void TheIronBoxMovesOnlyAfterTheGloveIsPickedUp()
+    {
+        Play p = At(4);
+        Assert.Contains("swine (-383, 257)", p.Do(Walk(1, 0, 0, 0, 0, 1) + "\nwait 4\nlook"));
+        Assert.Equal(7, Map(0, 1));
+        p = At(4);
+        string shown = p.Do(Walk(3, 0, 4, 0, 4, 1, 3, 1, 2, 1, 1, 1, 1, 0, 0, 0, 0, 1) + "\nwait 9\nlook");
+        Assert.DoesNotContain("glove", shown);
+        Assert.Contains("item - 0, 2 (-127, 257)", shown);
+        Assert.Equal(7, Map(0, 2));
+    }
+
+    [Fact]
+    public void BombBoxesSideBySideBlinkThenBothExplode()
+    {
+        Play p = At(5); // a + at (2,2), a - at (2,4)
+        string shown = p.Do(Walk(2, 1, 2, 2) + "\nwait 2.5\nlook");
+        Assert.Contains("item - 2, 3 (1, 1) frame 1", shown);
+        Assert.Contains("box_bom-(Clone) (129, 1) frame 1", shown);
+        Assert.Equal(1, Map(2, 3));
+        shown = p.Do("wait 6\nlook");
+        Assert.DoesNotContain("item - 2, 3 (1, 1)", shown);
+        Assert.DoesNotContain("box_bom-(Clone) (129, 1)", shown);
+        Assert.Equal(0, Map(2, 3));
+        Assert.Equal(0, Map(2, 4));
+    }
+
+    [Fact]
+    public void AnIceBoxSlidesUntilItIsBlocked()
+    {
+        Play p = At(6); // ice (1,2), wooden box (1,5)
+        string shown = p.Do(Walk(1, 0, 1, 1, 1, 2) + "\nwait 5\nlook");
+        Assert.Contains("swine (-127, 129)", shown);
+        Assert.Contains("item - 1, 4 (129, 129)", shown);
+        Assert.Equal(3, Map(1, 4));
+    }
+
+    [Fact]
+    public void AnIceBoxMeltsOnTheFireAndPutsItOut()
+    {
+        Play p = At(6); // ice (2,2), fire (2,5)
+        Assert.Matches("fire\\(Clone\\) \\(257, 1\\) frame [34]", p.Do("look")); // burning
+        string shown = p.Do(Walk(2, 1, 2, 2) + "\nwait 5\nlook");
+        Assert.Contains("fire(Clone) (257, 1) frame 0", shown);
+        Assert.DoesNotContain("item - 2, 3", shown);
+        Assert.Equal(4, Map(2, 5));
+        // the fire out, the pig walks over it
+        shown = p.Do(Walk(2, 3, 2, 4, 2, 5) + "\nwait 5\nlook");
+        Assert.Contains("swine (257, 1)", shown);
+        Assert.False(Lost(shown));
+    }
+
+    [Fact]
+    public void ThePigHidesInACardboardBoxFromTheWolf()
+    {
+        Play p = At(17); // a wolf at (0,3) looking down, a cardboard box at (2,3)
+        string shown = p.Do(Walk(2, 1, 2, 2, 2, 3) + "\nwait 9\nlook");
+        Assert.Contains("swine (1, 1)", shown);
+        Assert.Contains("box_cardBoard(Clone) (1, 1) frame 1", shown);
+        Assert.False(Controller().wolfInGame[0].GetComponent<wolf_script>().discovered);
+        Assert.False(Lost(shown));
+    }
+
+    // ---- hazards (level 7: thorn (1,1), fire (2,2))
+
+    [Fact]
+    public void ThePigOnALitFireBurns()
+    {
+        Play p = At(7);
+        string shown = p.Do(Walk(2, 1, 2, 2) + "\nwait 6\nlook");
+        Assert.True(Lost(shown));
+        Assert.Contains("<level>7</level><star>0</star><score>0</score>", p.File("GameData - Bob.txt"));
+    }
+
+    [Fact]
+    public void ThornsRiseAndFallOnTheirTimer()
+    {
+        Play p = At(7);
+        Assert.Contains("thorn(Clone) (-255, 129) frame 0", p.Do("wait 1\nlook"));
+        Assert.Contains("thorn(Clone) (-255, 129) frame 1", p.Do("wait 3\nlook"));
+        Assert.Contains("thorn(Clone) (-255, 129) frame 0", p.Do("wait 3\nlook"));
+        Assert.Contains("thorn(Clone) (-255, 129) frame 1", p.Do("wait 5\nlook"));
+    }
+
+    [Fact]
+    public void ThePigOnAThornDiesWhenItRises()
+    {
+        Play p = At(7);
+        Assert.False(Lost(p.Do(Walk(1, 0, 1, 1) + "\nwait 1\nlook")));
+        Assert.True(Lost(p.Do("wait 8\nlook")));
+    }
+
+    // ---- hostages (level 8: two on the way to the door, one off it)
+
+    [Fact]
+    public void TheStarsCountTheHostagesFreed()
+    {
+        Play p = At(8);
+        string shown = p.Do(Drag(2, 1, 2, 2, 2, 3, 2, 4, 2, 5, 2, 6) + "\nmove 470 1\nup\nwait 12\nlook");
+        Assert.Equal(2, Regex.Matches(shown, "star-score\\(Clone\\)").Count);
+        Assert.Contains("text70(Clone) (-85, 20) text \"5000\"", shown);
+        Assert.Contains("<level>8</level><star>2</star><score>5000</score>", p.File("GameData - Bob.txt"));
+    }
+
+    // ---- spring, portal, escalator
+
+    [Fact]
+    public void TheSpringThrowsThePigTwoCells()
+    {
+        Play p = At(9); // a spring (2,1) to the right, a wooden box (2,2)
+        string shown = p.Do(Walk(2, 1) + "\nwait 4\nlook");
+        Assert.Contains("swine (1, 1)", shown);
+        Assert.Contains("box_wood(Clone) (-127, 1)", shown);
+    }
+
+    [Fact]
+    public void ThePigComesOutOfThePairedPortal()
+    {
+        Play p = At(10); // portals (2,2) and (0,5)
+        string shown = p.Do(Walk(2, 1, 2, 2) + "\nwait 5\nlook");
+        Assert.Contains("swine (257, 257)", shown);
+        Assert.Equal(0, Controller().koorSwineY);
+        Assert.Equal(5, Controller().koorSwineX);
+    }
+
+    [Theory]
+    [InlineData(new[] { 2, 1, 2, 2 }, "swine (257, 1)")]                    // on (2,2)-(2,4): carried to (2,5)
+    [InlineData(new[] { 1, 0, 1, 1 }, "item - 1, 2 (129, 129)")]            // the box pushed onto (1,2)-(1,3): carried to (1,4)
+    public void TheEscalatorCarriesThePigAndBoxes(int[] path, string carried)
+    {
+        Play p = At(11);
+        Assert.Contains(carried, p.Do(Walk(path) + "\nwait 6\nlook"));
+    }
+
+    // ---- fans
+
+    [Fact]
+    public void TheFanBlowsThePigAlongItsRowFreeingTheHostageOnTheWay()
+    {
+        Play p = At(12); // blowing left along row 2; a hostage (2,1); the door on the left of row 2; the pig at (1,3)
+        string shown = p.Do(Walk(2, 3) + "\nwait 6\nlook");
+        Assert.Contains("swine (-383, 1)", shown);
+        Assert.DoesNotContain("trappedSwine", shown);
+        shown = p.Do("down swine\nmove -460 1\nup\nwait 12\nlook");
+        Assert.Contains("star-score(Clone)", shown);
+        Assert.Contains("<level>12</level><star>1</star><score>4000</score>", p.File("GameData - Bob.txt"));
+    }
+
+    [Fact]
+    public void WalkingAgainstTheWindIsBlocked()
+    {
+        Play p = At(12);
+        p.Do(Walk(2, 3) + "\nwait 6");
+        Assert.Contains("swine (-383, 1)", p.Do(Walk(2, 1, 2, 2) + "\nwait 3\nlook"));
+        Assert.Contains("swine (-255, 129)", p.Do(Walk(1, 0, 1, 1) + "\nwait 3\nlook"));
+    }
+
+    [Fact]
+    public void TheFanBlowsTheFirstBoxInItsLine()
+    {
+        Play p = At(15); // blowing up column 4, a wooden box (3,4)
+        string shown = p.Do(Walk(2, 1) + "\nwait 5\nlook");
+        Assert.Contains("box_wood(Clone) (129, 257)", shown);
+        Assert.Equal(9, Map(0, 4));
+        Assert.Equal(0, Map(3, 4));
+    }
+
+    // ---- wolves (level 16: a wolf at (0,4) patrolling (0,4)-(0,5))
+
+    [Fact]
+    public void TheWolfPatrolsItsPath()
+    {
+        Play p = At(16);
+        Assert.Contains("wolf(Clone) (129, 257)", p.Do("look"));
+        Assert.Contains("wolf(Clone) (257, 257)", p.Do("wait 3\nlook"));
+        Assert.Contains("wolf(Clone) (129, 257)", p.Do("wait 6\nlook"));
+    }
+
+    [Fact]
+    public void TheWolfSeeingThePigRaisesTheAlertChasesAndCatchesIt()
+    {
+        Play p = At(16);
+        p.Do(Walk(1, 0, 0, 0));
+        wolf_script w = Controller().wolfInGame[0].GetComponent<wolf_script>();
+        string shown = "";
+        for (int i = 0; i < 40 && !w.discovered; i++) p.Do("wait 0.2");
+        Assert.True(w.discovered);
+        shown = p.Do("wait 0.3\nlook");
+        Assert.Matches("wolf\\(Clone\\) \\(\\S+, 257\\) frame 7", shown); // "alert"
+        Assert.True(Lost(p.Do("wait 8\nlook")));
+    }
+
+    // ---- lasers (level 19: along row 2 from the left to the box (2,3); down column 5 to the box (3,5); the lever at
+    // the top of (0,1); the pig at (1,0))
+
+    static LineRenderer Beam(int laser)
+    {
+        return Controller().laserInGame[laser].GetComponentInChildren<LineRenderer>();
+    }
+
+    [Theory]
+    [InlineData(new[] { 2, 0 })]                         // into the beam along row 2
+    [InlineData(new[] { 1, 1, 1, 2, 1, 3, 1, 4, 1, 5 })] // into the beam down column 5
+    public void TheLaserKillsThePigThatStepsIntoIt(int[] path)
+    {
+        Play p = At(19);
+        Assert.True(Lost(p.Do("wait 3\n" + Walk(path) + "\nwait 8\nlook")));
+    }
+
+    [Fact]
+    public void TheBeamStopsAtTheFirstBox()
+    {
+        Play p = At(19);
+        string shown = p.Do("wait 3\n" + Walk(1, 1, 1, 2, 1, 3, 1, 4, 2, 4) + "\nwait 6\nlook");
+        Assert.Contains("swine (129, 1)", shown);
+        Assert.False(Lost(shown));
+        Assert.Equal(1 - 64, Beam(1).GetPosition(1).x);   // the left side of the box (2,3)
+        Assert.Equal(-127 + 64, Beam(0).GetPosition(1).y); // the top of the box (3,5)
+    }
+
+    [Fact]
+    public void TheLaserLeverTurnsTheLasersOffAndOn()
+    {
+        Play p = At(19);
+        string shown = p.Do("wait 3\n" + Walk(0, 0, 0, 1) + "\nwait 3\nlook");
+        Assert.Contains("laser lever (-255, 321) frame 0", shown);
+        Assert.False(Controller().laserOn);
+        Assert.False(Lost(p.Do(Walk(1, 1, 2, 1) + "\nwait 5\nlook")));
+        // back onto the lever: on again, and the beam down column 5 still stops at its box and kills
+        p = At(19);
+        p.Do("wait 3\n" + Walk(0, 0, 0, 1) + "\nwait 3\n" + Walk(0, 2) + "\nwait 2\n" + Walk(0, 1) + "\nwait 4");
+        Assert.True(Controller().laserOn);
+        Assert.Equal(-127 + 64, Beam(0).GetPosition(1).y);
+        Assert.True(Lost(p.Do(Walk(1, 1, 1, 2, 1, 3, 1, 4, 1, 5) + "\nwait 8\nlook")));
+    }
+
+    // ---- door and its lever (level 20: the door right of (2,6) closed, its lever at the top of (0,3))
+
+    [Fact]
+    public void TheClosedDoorOpensOnlyAfterTheLever()
+    {
+        Play p = At(20);
+        string shown = p.Do(Drag(2, 1, 2, 2, 2, 3, 2, 4, 2, 5, 2, 6) + "\nmove 470 1\nup\nwait 8\nlook");
+        Assert.Contains("swine (385, 1)", shown);
+        Assert.Contains("door (470, 1) frame 1", shown);
+        shown = p.Do(Drag(1, 6, 1, 5, 1, 4, 1, 3, 0, 3) + "\nmove 1 330\nup\nwait 8\nlook");
+        Assert.Contains("door lever (1, 321) frame 1", shown);
+        Assert.Contains("door (470, 1) frame 0", shown);
+        shown = p.Do(Drag(1, 3, 1, 4, 2, 4, 2, 5, 2, 6) + "\nmove 470 1\nup\nwait 10\nlook");
+        Assert.Contains("textClear-score(Clone)", shown);
+    }
+
+    // ---- scout camera (level 21: below the bottom edge of column 3, sweeping up)
+
+    [Fact]
+    public void TheScoutCameraFindingThePigCallsAChasingWolf()
+    {
+        Play p = At(21);
+        Assert.Empty(Controller().wolfInGame);
+        string shown = p.Do(Walk(3, 0, 4, 0, 4, 1, 4, 2));
+        for (int i = 0; i < 50 && !shown.Contains("gotcha"); i++) shown += p.Do("wait 0.2");
+        Assert.Contains("gotcha", shown);
+        Assert.Single(Controller().wolfInGame);
+        Assert.Contains("wolf(Clone)", p.Do("look"));
+        Assert.True(Lost(p.Do("wait 8\nlook")));
+    }
+}
