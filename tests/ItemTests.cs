@@ -1,4 +1,3 @@
-using System.Reflection;
 using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
@@ -54,7 +53,8 @@ public class ItemTests
         return shown.Contains("textlose-score(Clone)");
     }
 
-    // ---- boxes (level 4: wooden box (2,2), wall (2,4), wooden boxes (3,3) (3,4), iron box (0,1), glove (4,0))
+    // ---- boxes and walls (level 4: wooden box (2,2), small wall (2,4), wooden boxes (3,3) (3,4), iron box (0,1), glove (4,0),
+    // a big wall on the top edge (0,5) with its inner half (1,5))
 
     [Fact]
     public void AWoodenBoxIsPushedOneCell()
@@ -71,6 +71,7 @@ public class ItemTests
     [InlineData(new[] { 2, 1, 2, 2, 2, 3 }, "swine (-127, 1)", "item - 2, 3 (1, 1)")]           // the box (2,3) against the wall (2,4)
     [InlineData(new[] { 2, 1, 3, 1, 3, 2, 3, 3 }, "swine (-127, -127)", "box_wood(Clone) (1, -127)")] // the box (3,3) against the box (3,4)
     [InlineData(new[] { 1, 0, 1, 1, 1, 2, 1, 3, 1, 4, 2, 4 }, "swine (129, 129)", "wall_small(Clone) (129, -31)")] // the pig against the wall
+    [InlineData(new[] { 1, 0, 1, 1, 1, 2, 1, 3, 1, 4, 1, 5 }, "swine (129, 129)", "wall_big(Clone) (257, 225)")]   // against the big wall's inner half
     public void WallsAndBoxesBlock(int[] path, string pig, string item)
     {
         Play p = At(4);
@@ -132,6 +133,19 @@ public class ItemTests
         shown = p.Do(Walk(2, 3, 2, 4, 2, 5) + "\nwait 5\nlook");
         Assert.Contains("swine (257, 1)", shown);
         Assert.False(Lost(shown));
+    }
+
+    [Fact]
+    public void AnIceBoxSlidingIntoAWolfWaitsTillItMoves()
+    {
+        Play p = At(16); // the wolf patrolling (0,4)-(0,5) is back on (0,4) when the ice (3,4) is pushed up
+        string shown = p.Do("wait 4\n" + Walk(3, 0, 4, 0, 4, 1, 4, 2, 4, 3, 4, 4, 3, 4) + "\nwait 6\nlook");
+        Assert.Contains("wolf(Clone) (129, 257)", shown);
+        Assert.Contains("item - 1, 4 (129, 129)", shown);
+        shown = p.Do("wait 6\nlook");
+        Assert.Contains("wolf(Clone) (257, 257)", shown);
+        Assert.Contains("item - 0, 4 (129, 257)", shown);
+        Assert.Equal(3, Map(0, 4));
     }
 
     [Fact]
@@ -266,12 +280,18 @@ public class ItemTests
         Play p = At(16);
         p.Do(Walk(1, 0, 0, 0));
         wolf_script w = Controller().wolfInGame[0].GetComponent<wolf_script>();
-        string shown = "";
         for (int i = 0; i < 40 && !w.discovered; i++) p.Do("wait 0.2");
         Assert.True(w.discovered);
-        shown = p.Do("wait 0.3\nlook");
+        string shown = p.Do("wait 0.3\nlook");
         Assert.Matches("wolf\\(Clone\\) \\(\\S+, 257\\) frame 7", shown); // "alert"
         Assert.True(Lost(p.Do("wait 8\nlook")));
+    }
+
+    [Fact]
+    public void ThePigBesideTheWolfIsCaught()
+    {
+        Play p = At(17); // the wolf at (0,3) looking down; the pig stops at (0,2)
+        Assert.True(Lost(p.Do(Walk(1, 0, 0, 0, 0, 1, 0, 2) + "\nwait 9\nlook")));
     }
 
     // ---- lasers (level 19: along row 2 from the left to the box (2,3); down column 5 to the box (3,5); the lever at

@@ -22,7 +22,7 @@ namespace Host
                 // the patrol cursor: its trigger meets the cells it is dragged over
                 m.check.gameObject.AddComponent<cekTrigger>();
                 BoxCollider c = m.check.gameObject.AddComponent<BoxCollider>();
-                c.size = new Vector3(20, 20, 0);
+                c.size = new Vector3(20, 20, 100);   // deep enough to meet the door and the levers (z 810) as well as the cells (z 850)
                 c.isTrigger = true;
 
                 // the buttons along the top; play/stop, rotate and patrol show their state in frame 1

@@ -26,7 +26,7 @@ namespace Host
 
             Player.AddPrefab("InGame/glove", () => Item<extraItems_script>("glove", 831, 11).gameObject);
             Player.AddPrefab("InGame/spring", () => Codes(Item<extraItems_script>("spring", 835, 12, 3), "anim1=2,3,1").gameObject);
-            // portal: frames 0-4 the colour of its pair; its anim code 0 only holds the frame it is given
+            // portal: frames 0-4 the colour of its pair (set as the level loads); its anim code 0, played at the start, shows frame 0
             Player.AddPrefab("InGame/portal", () => Codes(Item<extraItems_script>("portal", 835, 13, 5), "glow=1").gameObject);
             Player.AddPrefab("InGame/escalator", () => Codes(Item<extraItems_script>("escalator", 835, 14, 3), "run=1,2,3~").gameObject);
             Player.AddPrefab("InGame/fan", () => Codes(Item<fan_script>("fan", 835, 21, 3), "spin=1,2,3~").gameObject);
@@ -50,7 +50,8 @@ namespace Host
 
             // wolf: "diam" idle, "jalan" walking, "alert" when it sees the pig. Its colliders in order: its own, checkLeft and
             // checkRight (the cells beside and ahead of it: its left is +x when it faces down), then the shadow's: the line of
-            // sight (80x1300 ahead, set at play) that becomes the head (30x100) while it chases
+            // sight (80x1300 ahead, set at play) that becomes the head (30x100) while it chases. The detectors lie just behind
+            // the pig (z 800): they reach its shadows (801) and never take a press meant for the pig
             Player.AddPrefab("InGame/wolf", () =>
             {
                 UIButtonMaxi w = Codes(Item<wolf_script>("wolf", 799, 17, 8), "diam=2,3,1", "jalan=4,5,6,7~", "alert=8,8,8,8,1");
@@ -58,7 +59,7 @@ namespace Host
                 w.whenToInvoke = POINTER_INFO.INPUT_EVENT.PRESS; // the editor's patrol path is dragged from it
                 Side("checkLeft", 128, w.gameObject);
                 Side("checkRight", -128, w.gameObject);
-                UIButtonMaxi s = Sprite<UIButtonMaxi>("wolf's shadow", 0, 0, 800, 30, 100, 2, w.gameObject);
+                UIButtonMaxi s = Sprite<UIButtonMaxi>("wolf's shadow", 0, 0, 803, 30, 100, 2, w.gameObject);
                 s.gameObject.AddComponent<BoxCollider>().size = new Vector3(30, 100, 5);
                 s.gameObject.AddComponent<cekCollision>();
                 return w.gameObject;
@@ -76,7 +77,7 @@ namespace Host
         // a wolf's side detector: the cells beside it and one ahead
         static void Side(string name, float x, GameObject wolf)
         {
-            BoxCollider b = Component<BoxCollider>(name, x, -64, 800, wolf);
+            BoxCollider b = Component<BoxCollider>(name, x, -64, 803, wolf);
             b.size = new Vector3(100, 228, 5);
             b.gameObject.AddComponent<cekCollision>();
         }
