@@ -8,13 +8,10 @@ public delegate void EZKeyboardCommitDelegate(IKeyFocusable control);
 public interface IUIObject
 {
 	string name { get; }
-	GameObject gameObject { get; }
-	Transform transform { get; }
 }
 
 public interface IUIListObject
 {
-	GameObject gameObject { get; }
 	Transform transform { get; }
 }
 
@@ -25,17 +22,14 @@ public interface IKeyFocusable
 public struct POINTER_INFO
 {
 	public enum INPUT_EVENT { NO_CHANGE, PRESS, DRAG, TAP, RELEASE, RELEASE_OFF, MOVE, MOVE_OFF }
-	public enum POINTER_TYPE { MOUSE, TOUCHPAD, RAY }
+	public enum POINTER_TYPE { MOUSE, TOUCHPAD }
 
 	public INPUT_EVENT evt;
 	public POINTER_TYPE type;
-	public int id;
-	public Vector3 devicePos;	// screen pixels
 	public Ray ray;				// from the pointer on the camera's plane along +z
 	public float rayDepth;
 	public int layerMask;
 	public RaycastHit hitInfo;	// the collider under the pointer (none when nothing is)
-	public IUIObject targetObj;
 }
 
 public abstract class AutoSpriteControlBase : AutoSpriteBase, IUIObject
@@ -136,7 +130,7 @@ public abstract class AutoSpriteControlBase : AutoSpriteBase, IUIObject
 
 public class UIButton : AutoSpriteControlBase
 {
-	public enum CONTROL_STATE { NORMAL, OVER, ACTIVE, DISABLED }
+	public enum CONTROL_STATE { NORMAL, ACTIVE, DISABLED }
 
 	public AudioSource soundOnOver;
 	public AudioSource soundOnClick;
@@ -283,7 +277,6 @@ public class UITextField : AutoSpriteControlBase, IKeyFocusable
 
 	public string Text
 	{
-		get { return m_text; }
 		set
 		{
 			m_text = value ?? "";

@@ -1,5 +1,4 @@
 // Replacement for EZ GUI's (SpriteManager 2) sprite classes (EZ GUI cannot be had here): SpriteRoot, SpriteBase, AutoSpriteBase, PackedSprite and their frame animation, state only (no meshes).
-using System.Collections.Generic;
 using UnityEngine;
 
 public struct SPRITE_FRAME
@@ -44,8 +43,6 @@ public class UVAnimation
 	{
 		this.owner = owner;
 	}
-
-	public string name = "";
 
 	public int GetFrameCount()
 	{

@@ -4,18 +4,16 @@ using UnityEngine;
 
 public class SpriteText : MonoBehaviour
 {
-	public enum Anchor_Pos { Upper_Left, Upper_Center, Upper_Right, Middle_Left, Middle_Center, Middle_Right, Lower_Left, Lower_Center, Lower_Right }
+	public enum Anchor_Pos { Upper_Left, Middle_Center }
 
 	public string text = "";
 	public float characterSize = 1f;
 	public Anchor_Pos anchor = Anchor_Pos.Upper_Left;
 	public float maxWidth;
-	public Color color = new Color(1f, 1f, 1f, 1f);
 	protected bool m_hidden;
 
 	public string Text
 	{
-		get { return text; }
 		set { text = value ?? ""; }
 	}
 

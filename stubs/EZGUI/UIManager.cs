@@ -32,7 +32,6 @@ public class UIManager : MonoBehaviour
 
 	public IKeyFocusable FocusObject
 	{
-		get { return Alive(focus) ? focus : null; }
 		set { focus = value; }
 	}
 
@@ -77,7 +76,6 @@ public class UIManager : MonoBehaviour
 		Vector3 w = cam.ScreenToWorldPoint(new Vector3(m.x, m.y, 0f));
 		POINTER_INFO ptr = new POINTER_INFO();
 		ptr.type = POINTER_INFO.POINTER_TYPE.MOUSE;
-		ptr.devicePos = m;
 		ptr.ray = new Ray(w, new Vector3(0f, 0f, 1f));
 		ptr.rayDepth = rayDepth;
 		ptr.layerMask = rayMask;
@@ -168,7 +166,6 @@ public class UIManager : MonoBehaviour
 		if (c == null)
 			return;
 		ptr.evt = evt;
-		ptr.targetObj = c;
 		c.OnInput(ref ptr);
 	}
 

@@ -4,10 +4,6 @@ namespace UnityEngine
     public class Camera : Behaviour
     {
         public float orthographicSize = 384;
-        public bool orthographic = true;
-        public float nearClipPlane = 0.3f, farClipPlane = 1000f, depth;
-        public int cullingMask = -1;
-        public Color backgroundColor = new Color(0, 0, 0, 1);
         static Camera cached;
 
         internal static void Clear() { cached = null; }
@@ -30,10 +26,6 @@ namespace UnityEngine
         }
         public static Camera mainCamera { get { return main; } }
 
-        public float aspect { get { return (float)Screen.width / Screen.height; } }
-        public int pixelWidth { get { return Screen.width; } }
-        public int pixelHeight { get { return Screen.height; } }
-
         public Vector3 ScreenToWorldPoint(Vector3 s)
         {
             float k = orthographicSize / (Screen.height / 2f);
@@ -46,6 +38,5 @@ namespace UnityEngine
             Vector3 p = transform.position;
             return new Vector3((w.x - p.x) * k + Screen.width / 2f, (w.y - p.y) * k + Screen.height / 2f, w.z - p.z);
         }
-        public Ray ScreenPointToRay(Vector3 s) { return new Ray(ScreenToWorldPoint(new Vector3(s.x, s.y, 0)), Vector3.forward); }
     }
 }

@@ -42,13 +42,6 @@ namespace UnityEngine
             catch (Exception e) { Player.LogException(e); }
         }
 
-        internal override void EnabledChanged()
-        {
-            if (Player.hold > 0 || e_destroyed || !e_awoken || !e_go.e_live) return;
-            Send(e_enabled ? Msg.OnEnable : Msg.OnDisable);
-        }
-
-        public bool useGUILayout = true;
         public static void print(object message) { Debug.Log(message); }
 
         public Coroutine StartCoroutine(IEnumerator routine)
@@ -59,17 +52,6 @@ namespace UnityEngine
             co.Step();
             return co;
         }
-        public Coroutine StartCoroutine(string methodName)
-        {
-            MethodInfo mi = Msgs.Find(GetType(), methodName);
-            if (mi == null) return null;
-            Coroutine co = StartCoroutine((IEnumerator)mi.Invoke(this, null));
-            if (co != null) co.method = methodName;
-            return co;
-        }
-        public void StopCoroutine(string methodName) { foreach (Coroutine c in Player.routines) if (c.owner == this && c.method == methodName) c.done = true; }
-        public void StopCoroutine(IEnumerator routine) { foreach (Coroutine c in Player.routines) if (c.owner == this && c.root == routine) c.done = true; }
-        public void StopCoroutine(Coroutine routine) { if (routine != null) routine.done = true; }
         public void StopAllCoroutines() { e_routineGen++; }
 
         public void Invoke(string methodName, float time) { InvokeRepeating(methodName, time, 0); }
@@ -79,15 +61,7 @@ namespace UnityEngine
             if (mi == null) return;  // Unity only logs that it could not be called
             Player.invokes.Add(new Invocation { target = this, method = mi, name = methodName, due = Time.e_time + time, rate = repeatRate, gen = e_invokeGen });
         }
-        public void CancelInvoke() { e_invokeGen++; }
         public void CancelInvoke(string methodName) { foreach (Invocation i in Player.invokes) if (i.target == this && i.name == methodName) i.dead = true; }
-        public bool IsInvoking() { return IsInvoking(null); }
-        public bool IsInvoking(string methodName)
-        {
-            foreach (Invocation i in Player.invokes)
-                if (i.target == this && i.Alive && (methodName == null || i.name == methodName)) return true;
-            return false;
-        }
     }
 
     internal enum Msg { Awake, OnEnable, Start, Update, LateUpdate, OnGUI, OnDisable, OnDestroy, OnTriggerEnter, OnTriggerStay, OnTriggerExit, OnCollisionEnter, OnCollisionStay, OnCollisionExit, Count }
@@ -179,16 +153,12 @@ namespace UnityEngine
     public sealed class WaitForEndOfFrame : YieldInstruction { }
     public class AsyncOperation : YieldInstruction
     {
-        public bool isDone { get { return true; } }
-        public float progress { get { return 1; } }
     }
 
     public sealed class Coroutine : YieldInstruction
     {
         enum Wait { Frame, Seconds, EndOfFrame, Routine }
         internal readonly MonoBehaviour owner;
-        internal readonly IEnumerator root;
-        internal string method;
         internal bool done;
         readonly int gen;
         readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
@@ -199,7 +169,7 @@ namespace UnityEngine
 
         internal Coroutine(MonoBehaviour owner, IEnumerator routine)
         {
-            this.owner = owner; root = routine; gen = owner.e_routineGen;
+            this.owner = owner; gen = owner.e_routineGen;
             stack.Push(routine);
         }
         bool Dead { get { return done || owner.e_destroyed || gen != owner.e_routineGen; } }

@@ -27,7 +27,6 @@ namespace UnityEngine
         public static implicit operator bool(Object o) { return !Dead(o); }
 
         public static void Destroy(Object obj) { Player.Destroy(obj, 0); }
-        public static void Destroy(Object obj, float t) { Player.Destroy(obj, t); }
         public static void DestroyImmediate(Object obj) { if (obj) Player.Kill(obj); }
         public static void DontDestroyOnLoad(Object target)
         {
@@ -37,25 +36,6 @@ namespace UnityEngine
         }
         public static Object Instantiate(Object original) { return Player.Clone(original, false, Vector3.zero, Quaternion.identity); }
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) { return Player.Clone(original, true, position, rotation); }
-        public static T Instantiate<T>(T original) where T : Object { return (T)Instantiate((Object)original); }
-        public static Object FindObjectOfType(Type type)
-        {
-            Object[] all = FindObjectsOfType(type);
-            return all.Length > 0 ? all[0] : null;
-        }
-        public static T FindObjectOfType<T>() where T : Object { return (T)FindObjectOfType(typeof(T)); }
-        public static Object[] FindObjectsOfType(Type type)
-        {
-            List<Object> found = new List<Object>();
-            foreach (GameObject go in Player.objects)
-            {
-                if (go.e_destroyed || !go.activeInHierarchy) continue;
-                if (type.IsInstanceOfType(go)) found.Add(go);
-                foreach (Component c in go.components)
-                    if (type.IsInstanceOfType(c) && (!(c is Behaviour) || ((Behaviour)c).e_enabled)) found.Add(c);
-            }
-            return found.ToArray();
-        }
     }
 
     public sealed class GameObject : Object
@@ -66,7 +46,6 @@ namespace UnityEngine
         public int layer;
         public string tag = "Untagged";
 
-        public GameObject() : this("New Game Object") { }
         public GameObject(string name)
         {
             this.name = name;
@@ -76,11 +55,9 @@ namespace UnityEngine
             components.Add(e_transform);
             Player.Register(this);
         }
-        public GameObject(string name, params Type[] types) : this(name) { foreach (Type t in types) AddComponent(t); }
 
         public Transform transform { get { return e_transform; } }
         public GameObject gameObject { get { return this; } }
-        public bool activeSelf { get { return e_active; } }
         public bool activeInHierarchy
         {
             get
@@ -90,19 +67,7 @@ namespace UnityEngine
                 return true;
             }
         }
-        public bool active { get { return activeInHierarchy; } set { SetActive(value); } }
-        public void SetActive(bool value)
-        {
-            if (e_active == value) return;
-            e_active = value;
-            Player.Refresh(this);
-        }
-        public void SetActiveRecursively(bool state)
-        {
-            foreach (Transform t in e_transform.Subtree()) t.e_go.e_active = state;
-            Player.Refresh(this);
-        }
-        public bool CompareTag(string t) { return tag == t; }
+        public bool active { get { return activeInHierarchy; } }
 
         public static GameObject Find(string name)
         {
@@ -142,18 +107,6 @@ namespace UnityEngine
             }
             return null;
         }
-        public T[] GetComponents<T>() where T : Component
-        {
-            List<T> found = new List<T>();
-            foreach (Component c in components) if (c is T) found.Add((T)c);
-            return found.ToArray();
-        }
-        public Component[] GetComponents(Type type)
-        {
-            List<Component> found = new List<Component>();
-            foreach (Component c in components) if (type.IsInstanceOfType(c)) found.Add(c);
-            return found.ToArray();
-        }
         public T[] GetComponentsInChildren<T>() where T : Component { return GetComponentsInChildren<T>(false); }
         public T[] GetComponentsInChildren<T>(bool includeInactive) where T : Component
         {
@@ -188,32 +141,17 @@ namespace UnityEngine
             get { return e_go != null ? e_go.name : base.name; }
             set { if (e_go != null) e_go.name = value; else base.name = value; }
         }
-        public string tag { get { return e_go.tag; } set { e_go.tag = value; } }
         public Renderer renderer { get { return GetComponent<Renderer>(); } }
         public Collider collider { get { return GetComponent<Collider>(); } }
-        public Camera camera { get { return GetComponent<Camera>(); } }
-        public AudioSource audio { get { return GetComponent<AudioSource>(); } }
 
         public T GetComponent<T>() where T : Component { return e_go.GetComponent<T>(); }
-        public Component GetComponent(Type type) { return e_go.GetComponent(type); }
-        public Component GetComponent(string type) { return e_go.GetComponent(type); }
-        public T[] GetComponents<T>() where T : Component { return e_go.GetComponents<T>(); }
         public T[] GetComponentsInChildren<T>() where T : Component { return e_go.GetComponentsInChildren<T>(false); }
-        public T[] GetComponentsInChildren<T>(bool includeInactive) where T : Component { return e_go.GetComponentsInChildren<T>(includeInactive); }
         public T GetComponentInChildren<T>() where T : Component { return e_go.GetComponentInChildren<T>(); }
-        public bool CompareTag(string t) { return e_go.tag == t; }
     }
 
     public class Behaviour : Component
     {
         internal bool e_enabled = true;
-        public bool enabled
-        {
-            get { return e_enabled; }
-            set { if (e_enabled == value) return; e_enabled = value; EnabledChanged(); }
-        }
-        public bool isActiveAndEnabled { get { return e_enabled && e_go.activeInHierarchy; } }
-        internal virtual void EnabledChanged() { }
     }
 
     // Positions follow the parent chain exactly (translate, z-rotate, scale); only z rotations exist.
@@ -271,23 +209,13 @@ namespace UnityEngine
             get { return new Vector3(0, 0, Norm(WorldAngle)); }
             set { e_angle = Norm(value.z - (e_parent == null ? 0 : e_parent.WorldAngle)); }
         }
-        public Vector3 localEulerAngles { get { return new Vector3(0, 0, e_angle); } set { e_angle = Norm(value.z); } }
-        public Quaternion rotation { get { return Quaternion.Euler(0, 0, Norm(WorldAngle)); } set { eulerAngles = value.eulerAngles; } }
-        public Quaternion localRotation { get { return Quaternion.Euler(0, 0, e_angle); } set { e_angle = value.eulerAngles.z; } }
+        public Vector3 localEulerAngles { set { e_angle = Norm(value.z); } }
+        public Quaternion rotation { set { eulerAngles = value.eulerAngles; } }
         public Vector3 localScale { get { return e_scale; } set { e_scale = value; } }
         public Vector3 lossyScale { get { return e_parent == null ? e_scale : Vector3.Scale(e_parent.lossyScale, e_scale); } }
         public void Rotate(float xAngle, float yAngle, float zAngle) { e_angle = Norm(e_angle + zAngle); }
-        public void Rotate(Vector3 eulers) { Rotate(eulers.x, eulers.y, eulers.z); }
-        public void Translate(Vector3 v)
-        {
-            float s, c;
-            SinCos(WorldAngle, out s, out c);
-            position += new Vector3(v.x * c - v.y * s, v.x * s + v.y * c, v.z);
-        }
-        public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z)); }
 
         public Transform parent { get { return e_parent; } set { SetParent(value, true); } }
-        public void SetParent(Transform p) { SetParent(p, true); }
         public void SetParent(Transform p, bool worldPositionStays)
         {
             if (ReferenceEquals(p, null) || p.e_destroyed) p = null;
@@ -312,30 +240,6 @@ namespace UnityEngine
             for (Transform t = this; t != null; t = t.e_parent) if (t == p) return true;
             return false;
         }
-        public int childCount { get { return e_children.Count; } }
-        public Transform GetChild(int index) { return e_children[index]; }
-        public Transform Find(string name)
-        {
-            Transform t = this;
-            foreach (string part in name.Split('/'))
-            {
-                Transform next = null;
-                foreach (Transform c in t.e_children) if (c.name == part) { next = c; break; }
-                if (next == null) return null;
-                t = next;
-            }
-            return t;
-        }
-        public Transform FindChild(string name) { return Find(name); }
-        public void DetachChildren() { foreach (Transform c in e_children.ToArray()) c.parent = null; }
         public IEnumerator GetEnumerator() { return e_children.ToArray().GetEnumerator(); }
-
-        // this and every descendant, parents before children, children in order
-        internal IEnumerable<Transform> Subtree()
-        {
-            yield return this;
-            foreach (Transform c in e_children.ToArray())
-                foreach (Transform d in c.Subtree()) yield return d;
-        }
     }
 }

@@ -6,7 +6,7 @@ namespace UnityEngine
     public class Collider : Component
     {
         internal bool e_enabled = true;
-        public bool enabled { get { return e_enabled; } set { e_enabled = value; } }
+        public bool enabled { set { e_enabled = value; } }
         public bool isTrigger;
         internal bool Alive { get { return !e_destroyed && e_enabled && e_go.e_live; } }
 
@@ -36,9 +36,8 @@ namespace UnityEngine
 
     public struct Ray
     {
-        public Vector3 origin, direction;
-        public Ray(Vector3 origin, Vector3 direction) { this.origin = origin; this.direction = direction.normalized; }
-        public Vector3 GetPoint(float distance) { return origin + direction * distance; }
+        public Vector3 origin;
+        public Ray(Vector3 origin, Vector3 direction) { this.origin = origin; }
     }
 
     public struct RaycastHit
@@ -49,24 +48,16 @@ namespace UnityEngine
         public Collider collider { get { return e_collider; } }
         public Vector3 point { get { return e_point; } }
         public float distance { get { return e_distance; } }
-        public Vector3 normal { get { return new Vector3(0, 0, -1); } }
-        public Transform transform { get { return e_collider != null ? e_collider.transform : null; } }
     }
 
     public class Collision
     {
         internal Collider e_collider;
-        public Collider collider { get { return e_collider; } }
         public GameObject gameObject { get { return e_collider.gameObject; } }
-        public Transform transform { get { return e_collider.transform; } }
-        public Vector3 relativeVelocity { get { return Vector3.zero; } }
     }
 
     public static class Physics
     {
-        public const int DefaultRaycastLayers = ~4;
-        public const int AllLayers = -1;
-
         sealed class Contact { public Collider a, b; public bool trigger; public int seen; }
         struct Box { public Collider col; public bool listens; public float minX, maxX, minY, maxY, minZ, maxZ; }
         static readonly Dictionary<long, Contact> contacts = new Dictionary<long, Contact>();
@@ -76,8 +67,6 @@ namespace UnityEngine
 
         internal static void Clear() { contacts.Clear(); live.Clear(); events.Clear(); }
 
-        public static RaycastHit[] RaycastAll(Ray ray) { return RaycastAll(ray, Mathf.Infinity, DefaultRaycastLayers); }
-        public static RaycastHit[] RaycastAll(Ray ray, float distance) { return RaycastAll(ray, distance, DefaultRaycastLayers); }
         // the ray runs along +z through (x, y): every collider box holding that point, nearest (smallest z) first
         public static RaycastHit[] RaycastAll(Ray ray, float distance, int layerMask)
         {
@@ -98,15 +87,6 @@ namespace UnityEngine
             System.Array.Sort(keys, all);
             return all;
         }
-        public static bool Raycast(Ray ray, out RaycastHit hitInfo) { return Raycast(ray, out hitInfo, Mathf.Infinity, DefaultRaycastLayers); }
-        public static bool Raycast(Ray ray, out RaycastHit hitInfo, float distance) { return Raycast(ray, out hitInfo, distance, DefaultRaycastLayers); }
-        public static bool Raycast(Ray ray, out RaycastHit hitInfo, float distance, int layerMask)
-        {
-            RaycastHit[] all = RaycastAll(ray, distance, layerMask);
-            hitInfo = all.Length > 0 ? all[0] : new RaycastHit();
-            return all.Length > 0;
-        }
-
         static bool Listens(GameObject go)
         {
             foreach (Component c in go.components)

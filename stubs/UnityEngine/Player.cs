@@ -26,7 +26,6 @@ namespace UnityEngine
         static readonly List<KeyValuePair<Object, double>> doomedLater = new List<KeyValuePair<Object, double>>();
         static readonly List<MonoBehaviour> unwoken = new List<MonoBehaviour>();
         static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
-        static readonly List<string> sceneOrder = new List<string>();
         static readonly Dictionary<string, Func<GameObject>> prefabBuilders = new Dictionary<string, Func<GameObject>>(StringComparer.OrdinalIgnoreCase);
         static readonly Dictionary<string, GameObject> prefabs = new Dictionary<string, GameObject>(StringComparer.OrdinalIgnoreCase);
         static readonly Dictionary<string, Object> placeholders = new Dictionary<string, Object>(StringComparer.OrdinalIgnoreCase);
@@ -46,7 +45,7 @@ namespace UnityEngine
             }
             objects.Clear(); behaviours.Clear(); colliders.Clear(); routines.Clear(); invokes.Clear();
             doomed.Clear(); doomedLater.Clear(); unwoken.Clear();
-            scenes.Clear(); sceneOrder.Clear(); prefabBuilders.Clear(); prefabs.Clear(); placeholders.Clear();
+            scenes.Clear(); prefabBuilders.Clear(); prefabs.Clear(); placeholders.Clear();
             hold = frameCount = 0;
             prefabMode = inFrame = endOfFrame = dirty = false;
             loadedLevel = ""; pendingScene = null; QuitRequested = false;
@@ -55,7 +54,7 @@ namespace UnityEngine
             if (OnReset != null) OnReset();
         }
 
-        public static void AddScene(string name, Action build) { if (!scenes.ContainsKey(name)) sceneOrder.Add(name); scenes[name] = build; }
+        public static void AddScene(string name, Action build) { scenes[name] = build; }
         public static void AddPrefab(string path, Func<GameObject> build) { prefabBuilders[path] = build; prefabs.Remove(path); }
         public static void LoadScene(string name)
         {
@@ -140,7 +139,6 @@ namespace UnityEngine
                 if (!go.e_destroyed && go.e_transform.e_parent == null && !go.e_keep) Kill(go);
             doomed.Clear();
             loadedLevel = name;
-            Time.e_levelStart = Time.e_time;
             Say("scene: " + name);
             int mark = objects.Count;
             hold++;
@@ -148,8 +146,6 @@ namespace UnityEngine
             finally { Release(mark); }
             Compact();
         }
-        internal static int SceneIndex(string name) { return sceneOrder.IndexOf(name); }
-        internal static string SceneName(int index) { return index >= 0 && index < sceneOrder.Count ? sceneOrder[index] : "#" + index; }
 
         internal static void Say(string s) { if (Output != null) Output(s); }
         internal static void Quit() { if (!QuitRequested) Say("quit"); QuitRequested = true; }

@@ -39,35 +39,26 @@ namespace UnityEngine
             }
             return Player.Placeholder(path, systemTypeInstance);
         }
-        public static T Load<T>(string path) where T : Object { return Load(path, typeof(T)) as T; }
         public static AsyncOperation UnloadUnusedAssets() { return new AsyncOperation(); }
     }
 
     public class TextAsset : Object
     {
         readonly string e_text;
-        public TextAsset() : this("") { }
         public TextAsset(string text) { e_text = text; }
-        public string text { get { return e_text; } }
-        public byte[] bytes { get { return System.Text.Encoding.UTF8.GetBytes(e_text); } }
         public override string ToString() { return e_text; }
     }
 
     public class Texture : Object
     {
-        internal int e_width = 64, e_height = 64;
-        public int width { get { return e_width; } set { e_width = value; } }
-        public int height { get { return e_height; } set { e_height = value; } }
     }
 
     // a blank picture: every pixel opaque white
     public class Texture2D : Texture
     {
         public Texture2D() { }
-        public Texture2D(int width, int height) { e_width = width; e_height = height; }
+        public Texture2D(int width, int height) { }
         public Color GetPixel(int x, int y) { return new Color(1, 1, 1, 1); }
-        public void SetPixel(int x, int y, Color color) { }
-        public void Apply() { }
     }
 
     public class Material : Object
@@ -80,11 +71,8 @@ namespace UnityEngine
 
     public class Renderer : Component
     {
-        internal bool e_enabled = true;
         Material e_shared;
         int e_owner;
-        public bool enabled { get { return e_enabled; } set { e_enabled = value; } }
-        public Material sharedMaterial { get { return e_shared; } set { e_shared = value; e_owner = 0; } }
         // like Unity, the first use makes this renderer's own copy (clones do not share it)
         public Material material
         {
@@ -97,27 +85,19 @@ namespace UnityEngine
                 }
                 return e_shared;
             }
-            set { e_shared = value; e_owner = GetInstanceID(); }
         }
     }
 
     // local files only, ready at once
-    public class WWW : IDisposable
+    public class WWW
     {
         readonly string e_url;
         Texture2D e_texture;
         public WWW(string url) { e_url = url; }
-        public string url { get { return e_url; } }
-        public bool isDone { get { return true; } }
-        public float progress { get { return 1; } }
-        public string error { get { return null; } }
         string File { get { return e_url.StartsWith("file://") ? e_url.Substring(7) : e_url; } }
-        public string text { get { return System.IO.File.Exists(File) ? System.IO.File.ReadAllText(File) : ""; } }
-        public byte[] bytes { get { return System.IO.File.Exists(File) ? System.IO.File.ReadAllBytes(File) : new byte[0]; } }
         public Texture2D texture
         {
             get { return e_texture ?? (e_texture = new Texture2D { name = Path.GetFileNameWithoutExtension(File) }); }
         }
-        public void Dispose() { }
     }
 }

@@ -5,21 +5,15 @@ namespace UnityEngine
 {
     public static class Time
     {
-        internal static double e_time, e_real, e_levelStart;
+        internal static double e_time, e_real;
         static float delta = 0.02f, scale = 1;
 
-        internal static void Clear() { e_time = e_real = e_levelStart = 0; scale = 1; delta = Player.FrameStep; fixedDeltaTime = 0.02f; }
+        internal static void Clear() { e_time = e_real = 0; scale = 1; delta = Player.FrameStep; }
         internal static void Advance(float step) { e_real += step; delta = step * scale; e_time += delta; }
 
-        public static float time { get { return (float)e_time; } }
-        public static float timeSinceLevelLoad { get { return (float)(e_time - e_levelStart); } }
         public static float deltaTime { get { return delta; } }
-        public static float smoothDeltaTime { get { return delta; } }
-        public static float unscaledDeltaTime { get { return Player.FrameStep; } }
         public static float realtimeSinceStartup { get { return (float)e_real; } }
         public static float timeScale { get { return scale; } set { scale = value; } }
-        public static int frameCount { get { return Player.frameCount; } }
-        public static float fixedDeltaTime = 0.02f;
     }
 
     public static class Input
@@ -62,13 +56,8 @@ namespace UnityEngine
         public static bool GetKeyUp(string name) { return keyUp.Contains(name.ToLowerInvariant()); }
         public static bool GetKey(KeyCode key) { return key >= KeyCode.Mouse0 ? GetMouseButton(key - KeyCode.Mouse0) : GetKey(Name(key)); }
         public static bool GetKeyDown(KeyCode key) { return key >= KeyCode.Mouse0 ? GetMouseButtonDown(key - KeyCode.Mouse0) : GetKeyDown(Name(key)); }
-        public static bool GetKeyUp(KeyCode key) { return key >= KeyCode.Mouse0 ? GetMouseButtonUp(key - KeyCode.Mouse0) : GetKeyUp(Name(key)); }
-        public static bool anyKey { get { return keys.Count > 0 || keyDown.Count > 0 || held || down; } }
-        public static bool anyKeyDown { get { return keyDown.Count > 0 || down; } }
         public static string inputString { get { return text; } }
         public static bool multiTouchEnabled { get; set; }
-        public static int touchCount { get { return 0; } }
-        public static bool mousePresent { get { return true; } }
 
         internal static string Name(KeyCode k)
         {
@@ -91,58 +80,42 @@ namespace UnityEngine
 
     public enum KeyCode
     {
-        None = 0, Backspace = 8, Tab = 9, Return = 13, Escape = 27, Space = 32,
-        Alpha0 = 48, Alpha1, Alpha2, Alpha3, Alpha4, Alpha5, Alpha6, Alpha7, Alpha8, Alpha9,
-        A = 97, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z, Delete = 127,
+        Escape = 27,
+        Alpha0 = 48, Alpha9 = 57,
+        A = 97, Z = 122,
         KeypadEnter = 271, UpArrow = 273, DownArrow = 274, RightArrow = 275, LeftArrow = 276,
         RightShift = 303, LeftShift = 304, RightControl = 305, LeftControl = 306,
-        Mouse0 = 323, Mouse1, Mouse2
+        Mouse0 = 323
     }
 
     public static class Screen
     {
         public static int width { get { return 1024; } }
         public static int height { get { return 768; } }
-        public static float dpi { get { return 96; } }
         public static bool fullScreen { get; set; }
         public static bool showCursor { get; set; }
         public static int sleepTimeout { get; set; }
-        public static void SetResolution(int width, int height, bool fullscreen) { fullScreen = fullscreen; }
         internal static void Clear() { fullScreen = false; showCursor = true; sleepTimeout = 0; }
     }
 
-    public enum RuntimePlatform { OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, OSXWebPlayer = 3, WindowsWebPlayer = 5, WindowsEditor = 7, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13 }
+    public enum RuntimePlatform { OSXPlayer = 1, WindowsPlayer = 2 }
 
     public static class Application
     {
         public static string loadedLevelName { get { return Player.loadedLevel; } }
-        public static int loadedLevel { get { return Player.SceneIndex(Player.loadedLevel); } }
-        public static bool isLoadingLevel { get { return false; } }
         // takes effect at the end of the frame
         public static void LoadLevel(string name) { Player.pendingScene = name; }
-        public static void LoadLevel(int index) { LoadLevel(Player.SceneName(index)); }
         public static bool isPlaying { get { return true; } }
-        public static bool isEditor { get { return false; } }
         public static string dataPath { get { return Player.DataPath; } }
         public static string persistentDataPath { get { return Player.PersistentDataPath; } }
-        public static string streamingAssetsPath { get { return System.IO.Path.Combine(Player.DataPath, "StreamingAssets"); } }
         public static RuntimePlatform platform { get { return RuntimePlatform.WindowsPlayer; } }
         public static void Quit() { Player.Quit(); }
-        public static int targetFrameRate { get; set; }
-        public static bool runInBackground { get; set; }
-        public static void OpenURL(string url) { }
     }
 
     public static class Debug
     {
         static string Text(object message) { return message == null ? "Null" : message.ToString(); }
-        public static bool isDebugBuild { get { return false; } }
         public static void Log(object message) { Player.Say(Text(message)); }
-        public static void Log(object message, Object context) { Log(message); }
-        public static void LogWarning(object message) { Player.Say(Text(message)); }
-        public static void LogWarning(object message, Object context) { LogWarning(message); }
         public static void LogError(object message) { Player.Say(Text(message)); }
-        public static void LogError(object message, Object context) { LogError(message); }
-        public static void LogException(System.Exception exception) { Player.LogException(exception); }
     }
 }
