@@ -2,6 +2,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
+using static Play;
 
 public class EditorTests
 {
@@ -11,11 +12,6 @@ public class EditorTests
     // level 1 as the game's own first level: the pig at (2,0) facing right, a box at (1,3), a hostage at (2,3), the door right of (2,6)
     const string Level1 = "down swine\nmove -383 1\nup\nclick rotate\nclick swine\nclick rotate\ndown door\nmove 513 1\nup\n"
         + "down box_wood\nmove 1 129\nup\ndown trappedSwine\nmove 1 1\nup";
-
-    static Main_Script Controller()
-    {
-        return GameObject.Find("Controller").GetComponent<Main_Script>();
-    }
 
     static Play Open(string data = null)
     {

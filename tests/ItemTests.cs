@@ -1,25 +1,12 @@
 using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
+using static Play;
 
 // The board's items, one short test a job, grouped by kind. Levels 4-21 of the level data hold them (small board,
 // cell (row, col) at x = -383 + 128 col, y = 257 - 128 row); a path is drawn from the pig through the cells given.
 public class ItemTests
 {
-    // level n picked, as in LevelTests: Play on the main screen and a box of the level select do exactly this
-    static Play At(int level)
-    {
-        Play p = new Play();
-        p.Do("wait 16\nclick btnAcc(Clone)\nclick 0 150\ntype Bob\nkey return\nwait 0.5");
-        userDataSaveLoad.FILENAME = "GameData - Bob.txt";
-        SaveValue.Instance.newGame();
-        SaveValue.Instance.saveUserData();
-        GlobalInstance.Instance.ChangeScene("PushTheBox - Game");
-        GlobalInstance.Instance.LEVELSELECTED = level;
-        p.Do("wait 3");
-        return p;
-    }
-
     static string Cell(int row, int col)
     {
         return (-383 + 128 * col) + " " + (257 - 128 * row);
@@ -36,11 +23,6 @@ public class ItemTests
     static string Walk(params int[] cells)
     {
         return Drag(cells) + "\nup";
-    }
-
-    static Main_Script Controller()
-    {
-        return GameObject.Find("Controller").GetComponent<Main_Script>();
     }
 
     static int Map(int row, int col)

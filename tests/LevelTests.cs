@@ -2,6 +2,7 @@ using System.Reflection;
 using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
+using static Play;
 
 public class LevelTests
 {
@@ -10,33 +11,6 @@ public class LevelTests
     const string WinLevel1 = "down swine\nmove -255 1\nmove -127 1\nmove -127 129\nmove 1 129\nmove 1 1\nmove 129 1\nmove 257 1\nmove 385 1\nmove 470 1\nup";
     // level 1's two tutorial pictures: a click steps the first, Space the second, then the board comes
     const string PastTutorial = "click 0 0\nwait 2\nkey space\nwait 3";
-
-    // the real start: splash, logo, the main screen and a new profile "Bob"
-    static Play Profile()
-    {
-        Play p = new Play();
-        p.Do("wait 16\nclick btnAcc(Clone)\nclick 0 150\ntype Bob\nkey return\nwait 0.5");
-        return p;
-    }
-
-    // level n picked. Play on the main screen (MainScreen_Script.gotoPlayMode) and a box of the level select
-    // (selectLevel_script.changeLevel) do exactly this; set here so that any level of the data opens at once
-    static Play At(int level)
-    {
-        Play p = Profile();
-        userDataSaveLoad.FILENAME = "GameData - Bob.txt";
-        SaveValue.Instance.newGame();
-        SaveValue.Instance.saveUserData();
-        GlobalInstance.Instance.ChangeScene("PushTheBox - Game");
-        GlobalInstance.Instance.LEVELSELECTED = level;
-        p.Do("wait 3");
-        return p;
-    }
-
-    static Main_Script Controller()
-    {
-        return GameObject.Find("Controller").GetComponent<Main_Script>();
-    }
 
     [Fact]
     public void PickingALevelBuildsItAndSavesTheProgress()

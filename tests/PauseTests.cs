@@ -1,26 +1,12 @@
 using UnityEngine;
 using Xunit;
+using static Play;
 
 public class PauseTests
 {
     // level 1 (small board, cells at x = -383 + 128 col, y = 257 - 128 row): the pig at (2,0), the open door right of (2,6)
     const string PastTutorial = "click 0 0\nwait 2\nkey space\nwait 3";
     const string WinLevel1 = "down swine\nmove -255 1\nmove -127 1\nmove -127 129\nmove 1 129\nmove 1 1\nmove 129 1\nmove 257 1\nmove 385 1\nmove 470 1\nup\nwait 10";
-
-    // level n picked for the profile "Bob" (as in LevelTests: the main screen's play and the level select's box set
-    // FILENAME, newGame and LEVELSELECTED so; set here so that any level of the data opens at once)
-    static Play At(int level)
-    {
-        Play p = new Play();
-        p.Do("wait 16\nclick btnAcc(Clone)\nclick 0 150\ntype Bob\nkey return\nwait 0.5");
-        userDataSaveLoad.FILENAME = "GameData - Bob.txt";
-        SaveValue.Instance.newGame();
-        SaveValue.Instance.saveUserData();
-        GlobalInstance.Instance.ChangeScene("PushTheBox - Game");
-        GlobalInstance.Instance.LEVELSELECTED = level;
-        p.Do("wait 3");
-        return p;
-    }
 
     [Fact]
     public void ArrowKeysWalkOneCellKeepWalkingWhileHeldAndWinThroughTheDoor()

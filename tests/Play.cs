@@ -55,4 +55,31 @@ public class Play
     }
 
     public string Scene { get { return UnityEngine.Application.loadedLevelName; } }
+
+    // the real start: splash, logo, the main screen and a new profile "Bob"
+    public static Play Profile()
+    {
+        Play p = new Play();
+        p.Do("wait 16\nclick btnAcc(Clone)\nclick 0 150\ntype Bob\nkey return\nwait 0.5");
+        return p;
+    }
+
+    // level n picked for Bob. Play on the main screen (MainScreen_Script.gotoPlayMode) and a box of the level select
+    // (selectLevel_script.changeLevel) do exactly this; set here so that any level of the data opens at once
+    public static Play At(int level)
+    {
+        Play p = Profile();
+        userDataSaveLoad.FILENAME = "GameData - Bob.txt";
+        SaveValue.Instance.newGame();
+        SaveValue.Instance.saveUserData();
+        GlobalInstance.Instance.ChangeScene("PushTheBox - Game");
+        GlobalInstance.Instance.LEVELSELECTED = level;
+        p.Do("wait 3");
+        return p;
+    }
+
+    public static Main_Script Controller()
+    {
+        return UnityEngine.GameObject.Find("Controller").GetComponent<Main_Script>();
+    }
 }
