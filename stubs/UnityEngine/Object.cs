@@ -26,7 +26,7 @@ namespace UnityEngine
         public static bool operator !=(Object a, Object b) { return !(a == b); }
         public static implicit operator bool(Object o) { return !Dead(o); }
 
-        public static void Destroy(Object obj) { Player.Destroy(obj, 0); }
+        public static void Destroy(Object obj) { Player.Destroy(obj); }
         public static void DestroyImmediate(Object obj) { if (obj) Player.Kill(obj); }
         public static void DontDestroyOnLoad(Object target)
         {

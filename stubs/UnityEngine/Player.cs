@@ -23,7 +23,6 @@ namespace UnityEngine
         internal static readonly List<Coroutine> routines = new List<Coroutine>();
         internal static readonly List<Invocation> invokes = new List<Invocation>();
         static readonly List<Object> doomed = new List<Object>();
-        static readonly List<KeyValuePair<Object, double>> doomedLater = new List<KeyValuePair<Object, double>>();
         static readonly List<MonoBehaviour> unwoken = new List<MonoBehaviour>();
         static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
         static readonly Dictionary<string, Func<GameObject>> prefabBuilders = new Dictionary<string, Func<GameObject>>(StringComparer.OrdinalIgnoreCase);
@@ -44,7 +43,7 @@ namespace UnityEngine
                 foreach (Component c in go.components) c.e_destroyed = true;
             }
             objects.Clear(); behaviours.Clear(); colliders.Clear(); routines.Clear(); invokes.Clear();
-            doomed.Clear(); doomedLater.Clear(); unwoken.Clear();
+            doomed.Clear(); unwoken.Clear();
             scenes.Clear(); prefabBuilders.Clear(); prefabs.Clear(); placeholders.Clear();
             hold = frameCount = 0;
             prefabMode = inFrame = endOfFrame = dirty = false;
@@ -95,8 +94,6 @@ namespace UnityEngine
             SendAll(Msg.OnGUI);
             endOfFrame = true;
             Coroutine.RunDue(true);
-            for (int i = 0; i < doomedLater.Count; i++)
-                if (doomedLater[i].Value <= Time.e_time + 1e-5) { doomed.Add(doomedLater[i].Key); doomedLater.RemoveAt(i--); }
             while (doomed.Count > 0)
             {
                 Object[] batch = doomed.ToArray();
@@ -250,13 +247,12 @@ namespace UnityEngine
             }
         }
 
-        internal static void Destroy(Object obj, float t)
+        internal static void Destroy(Object obj)
         {
             if (!obj) return;
             GameObject go = obj as GameObject ?? (obj is Component ? ((Component)obj).e_go : null);
             if (go != null && go.e_prefab && !prefabMode) return;  // assets are not destroyed
-            if (t > 0) doomedLater.Add(new KeyValuePair<Object, double>(obj, Time.e_time + t));
-            else doomed.Add(obj);
+            doomed.Add(obj);
         }
 
         internal static void Kill(Object o)
