@@ -6,11 +6,6 @@ using static Play;
 
 public class LevelTests
 {
-    // level 1 (small board, cells at x = -383 + 128 col, y = 257 - 128 row): the pig at (2,0), a wooden box at (1,3),
-    // a hostage at (2,3), the open door right of (2,6). This path pushes the box to (1,4), frees the hostage, leaves.
-    const string WinLevel1 = "down swine\nmove -255 1\nmove -127 1\nmove -127 129\nmove 1 129\nmove 1 1\nmove 129 1\nmove 257 1\nmove 385 1\nmove 470 1\nup";
-    // level 1's two tutorial pictures: a click steps the first, Space the second, then the board comes
-    const string PastTutorial = "click 0 0\nwait 2\nkey space\nwait 3";
 
     [Fact]
     public void PickingALevelBuildsItAndSavesTheProgress()

@@ -4,10 +4,6 @@ using static Play;
 
 public class PauseTests
 {
-    // level 1 (small board, cells at x = -383 + 128 col, y = 257 - 128 row): the pig at (2,0), the open door right of (2,6)
-    const string PastTutorial = "click 0 0\nwait 2\nkey space\nwait 3";
-    const string WinLevel1 = "down swine\nmove -255 1\nmove -127 1\nmove -127 129\nmove 1 129\nmove 1 1\nmove 129 1\nmove 257 1\nmove 385 1\nmove 470 1\nup\nwait 10";
-
     [Fact]
     public void ArrowKeysWalkOneCellKeepWalkingWhileHeldAndWinThroughTheDoor()
     {
@@ -49,7 +45,7 @@ public class PauseTests
     public void PauseStopsTimeAndShowsTheBestScoreAndContinueResumes()
     {
         Play p = At(1);
-        p.Do(PastTutorial + "\n" + WinLevel1 + "\nclick replay-score(Clone)\nwait 3");
+        p.Do(PastTutorial + "\n" + WinLevel1 + "\nwait 10\nclick replay-score(Clone)\nwait 3");
         p.Do("down swine\nmove -255 1\nmove -127 1\nmove -127 129\nmove 1 129\nup\nwait 0.8\nclick menuBut");
         string paused = p.Do("look");
         Assert.Equal(0f, Time.timeScale);

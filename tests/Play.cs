@@ -56,6 +56,12 @@ public class Play
 
     public string Scene { get { return UnityEngine.Application.loadedLevelName; } }
 
+    // level 1 (small board, cells at x = -383 + 128 col, y = 257 - 128 row): the pig at (2,0), a wooden box at (1,3),
+    // a hostage at (2,3), the open door right of (2,6). This path pushes the box to (1,4), frees the hostage, leaves.
+    public const string WinLevel1 = "down swine\nmove -255 1\nmove -127 1\nmove -127 129\nmove 1 129\nmove 1 1\nmove 129 1\nmove 257 1\nmove 385 1\nmove 470 1\nup";
+    // level 1's two tutorial pictures: a click steps the first, Space the second, then the board comes
+    public const string PastTutorial = "click 0 0\nwait 2\nkey space\nwait 3";
+
     // the real start: splash, logo, the main screen and a new profile "Bob"
     public static Play Profile()
     {
