@@ -52,6 +52,17 @@ public class EditorTests
     }
 
     [Fact]
+    public void AnItemDroppedOffTheBoardOrOnATakenCellLeavesItsList()
+    {
+        Play p = Open();
+        p.Do(Level1 + "\nclick laser\ndown fire\nmove 1 129\nup\nwait 0.2\nclick saveBut\nclick playGame\nwait 1\nclick stopGame\nwait 1");
+        Assert.Empty(Controller().laserInGame);
+        Assert.Empty(Controller().fire);
+        Assert.Contains("<levelGame>1</levelGame>", p.File("SoalPTBdb.txt"));
+        Assert.DoesNotContain("Exception", p.Out.ToString());
+    }
+
+    [Fact]
     public void LasersFansAndScoutsGoOnTheRingFacingIn()
     {
         Play p = Open();

@@ -490,6 +490,9 @@ public partial class Main_Script : MonoBehaviour {
 													else if(getTipeItem == 17){
 														wolfInGame.RemoveAt(wolfInGame.Count-1);
 													}
+													fire.Remove(item[idxItem-1]);
+													duri.Remove(item[idxItem-1]);
+													holeInGame.Remove(item[idxItem-1]);
 													Destroy(item[idxItem-1].gameObject);
 													idxItem--;
 													ketemu = true;
@@ -893,6 +896,16 @@ public partial class Main_Script : MonoBehaviour {
 				}
 
 				if(!ketemu){
+					laserInGame.Remove(item[idxItem-1]);
+					fanInGame.Remove(item[idxItem-1]);
+					scoutInGame.Remove(item[idxItem-1]);
+					wolfInGame.Remove(item[idxItem-1]);
+					fire.Remove(item[idxItem-1]);
+					duri.Remove(item[idxItem-1]);
+					holeInGame.Remove(item[idxItem-1]);
+					springInGame.Remove(item[idxItem-1]);
+					portalInGame.Remove(item[idxItem-1]);
+					escalatorInGame.Remove(item[idxItem-1]);
 					Destroy(item[idxItem-1].gameObject);
 					idxItem--;
 				}
