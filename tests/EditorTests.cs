@@ -96,6 +96,14 @@ public class EditorTests
     }
 
     [Fact]
+    public void ThePigSentBackFromATakenCellFreesItsOldCell()
+    {
+        Play p = Open();
+        p.Do("down box_wood\nmove 1 129\nup\ndown swine\nmove -255 -127\nup\ndown swine\nmove 1 129\nup");
+        Assert.Equal(0, Controller().map[3, 1]);
+    }
+
+    [Fact]
     public void RotateModeTurnsThePigAWolfASpringAndAnEscalator()
     {
         Play p = Open();

@@ -998,9 +998,9 @@ public partial class Main_Script : MonoBehaviour {
 											koorSwineX = j;
 										}
 										else{
-											if(map[i,j] == 20){
-												map[i,j] = 0;
-												mapObj[i,j] = null;
+											if(koorSwineY != -1 && koorSwineX != -1){
+												map[koorSwineY,koorSwineX] = 0;
+												mapObj[koorSwineY,koorSwineX] = null;
 											}
 											swine.transform.position = new Vector3(-780,530,700);
 											koorSwineY = koorSwineX = -1;
