@@ -214,4 +214,15 @@ public class EditorTests
         Assert.Contains("item - 1,3 (1, 129)", shown);
         Assert.DoesNotContain("Exception", p.Out.ToString());
     }
+
+    [Fact]
+    public void StopTakesOutTheScoutsChasingWolf()
+    {
+        Play p = Open();
+        p.Do(Level1 + "\ndown scout\nmove 1 -383\nup\nclick playGame\nwait 1\ndown swine\nmove -383 -127\nmove -383 -255\nmove -255 -255\nmove -127 -255\nup\nwait 10");
+        Assert.Contains("gotcha", p.Out.ToString());
+        Assert.Empty(Controller().wolfInGame);
+        p.Do("click playGame\nwait 1\nclick stopGame\nwait 1");
+        Assert.DoesNotContain("Exception", p.Out.ToString());
+    }
 }

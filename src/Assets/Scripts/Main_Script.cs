@@ -23,6 +23,7 @@ public partial class Main_Script : MonoBehaviour {
 		
 		if(chaser != null)
 		{
+			wolfInGame.Remove(chaser);
 			Destroy(chaser.gameObject);
 		}
 		
