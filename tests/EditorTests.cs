@@ -225,4 +225,12 @@ public class EditorTests
         p.Do("click playGame\nwait 1\nclick stopGame\nwait 1");
         Assert.DoesNotContain("Exception", p.Out.ToString());
     }
+
+    [Fact]
+    public void StopTakesBackThePatrolPlayGaveAWolfWithNone()
+    {
+        Play p = Open();
+        p.Do(Level1 + "\ndown wolf\nmove 385 -255\nup\nclick playGame\nwait 1\nclick stopGame\nwait 1\nclick saveBut");
+        Assert.Contains("<patroliPathX />", p.File("SoalPTBdb.txt"));
+    }
 }

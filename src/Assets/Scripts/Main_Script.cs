@@ -130,6 +130,10 @@ public partial class Main_Script : MonoBehaviour {
 			wolfInGame[n].gameObject.GetComponent<wolf_script>().blhPatroli = false;
 			wolfInGame[n].gameObject.GetComponent<wolf_script>().balikPos = false;
 			wolfInGame[n].gameObject.GetComponent<wolf_script>().discovered = false;
+			if(wolfInGame[n].gameObject.GetComponent<wolf_script>().patroli.Count == 1)
+			{
+				wolfInGame[n].gameObject.GetComponent<wolf_script>().patroli.Clear();
+			}
 			x = wolfInGame[n].gameObject.transform.position.x;
 			y = wolfInGame[n].gameObject.transform.position.y;
 			if(wolfInGame[n].gameObject.GetComponent<wolf_script>().animWolf != null)
