@@ -69,6 +69,16 @@ public class MainScreenTests
     }
 
     [Fact]
+    public void DeletingTheCurrentProfileAppliesTheFirstOneLeft()
+    {
+        Play p = AtMainScreen();
+        AddProfile(p, "Bob", 150);
+        AddProfile(p, "Cy", 85);
+        Assert.Contains("text \"Welcome Bob!!\"", p.Do("click btnAcc(Clone)\nclick 250 85\nclick btnApply(Clone)\nwait 0.5\nlook"));
+        Assert.Contains("<lastUser>Bob</lastUser>", p.File("GameDataPTB.txt"));
+    }
+
+    [Fact]
     public void ExitQuitsTheGame()
     {
         Play p = AtMainScreen();

@@ -222,7 +222,7 @@ public class MainScreen_Script : MonoBehaviour
                 {
                     if (listNamaUser.Count > 0)
                     {
-                        nowUser = listNamaUser[0];
+                        tmpUserName = nowUser = listNamaUser[0];
                     }
                     else
                     {
