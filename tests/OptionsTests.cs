@@ -27,6 +27,15 @@ public class OptionsTests
         return p;
     }
 
+    // the progress reset opened by name: the pig drawn through the three marks, then the options
+    static Play AfterReset()
+    {
+        Play p = new Play("resetGamePlay", Saved());
+        p.Do("wait 1\nclick Swine(Clone)\nmove -192 -150\nmove -64 -150\nmove 64 -150\nclick 64 -150\nwait 4");
+        Assert.Equal("Option - Screen", p.Scene);
+        return p;
+    }
+
     static bool[] Earned(string userFile)
     {
         return Regex.Matches(Regex.Match(userFile, "<achieve>(.*)</achieve>").Groups[1].Value, "<boolean>(\\w+)</boolean>").Select(m => m.Groups[1].Value == "true").ToArray();
@@ -92,15 +101,26 @@ public class OptionsTests
     [Fact]
     public void DrawingThroughTheMarksResetsTheProfileAndReturnsToTheOptions()
     {
-        Play p = new Play("resetGamePlay", Saved());
-        p.Do("wait 1\nclick Swine(Clone)\nmove -192 -150\nmove -64 -150\nmove 64 -150\nclick 64 -150\nwait 4");
-        Assert.Equal("Option - Screen", p.Scene);
+        Play p = AfterReset();
         string user = p.File("GameData - Bob.txt");
         Assert.Contains("<unlocked>1</unlocked>", user);
         Assert.DoesNotContain("<star>2</star>", user);
         Assert.DoesNotContain("<score>4500</score>", user);
         Assert.DoesNotContain(true, Earned(user));
         Assert.Contains("<lastUser>Bob</lastUser>", p.File("GameDataPTB.txt"));
+    }
+
+    [Fact]
+    public void AfterTheResetTheOptionsShowAndSaveTheSettingsAndBackWelcomesTheProfile()
+    {
+        Play p = AfterReset();
+        string shown = p.Do("look");
+        Assert.Contains("music(Clone) (-150, 185) frame 0", shown);
+        Assert.Contains("sound(Clone) (-150, 105) frame 0", shown);
+        p.Do("click music(Clone)\nwait 1");
+        Assert.Contains("<music>false</music><sound>true</sound><musicVolume>0.5</musicVolume><soundVolume>0.75</soundVolume><lastUser>Bob</lastUser><Username><string>Bob</string></Username>", p.File("GameDataPTB.txt"));
+        Assert.Contains("text \"Welcome Bob!!\"", p.Do("click back(Clone)\nwait 2\nlook"));
+        Assert.DoesNotContain("Exception", p.Out.ToString());
     }
 
     [Fact]

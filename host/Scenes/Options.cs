@@ -35,6 +35,9 @@ namespace Host
                 for (int i = 0; i < 3; i++) r.optionLine[i] = Sprite<PackedSprite>("optionLine" + i, -192 + 128 * i, -150, 820, 128, 128, 2);
                 // the side panels the main screen keeps, which the loading screen looks up: this scene is opened directly
                 foreach (string side in new[] { "addLeft", "addRight" }) Object.DontDestroyOnLoad(Component<exSprite>(side));
+                // and its music and click sound, which the options screen after the reset uses
+                Object.DontDestroyOnLoad(Component<AudioSource>("BGM-Main(Clone)"));
+                Object.DontDestroyOnLoad(GlobalInstance.Instance.KLIKBUTTON = Component<AudioSource>("klikButton(Clone)"));
             });
 
             // music and sound: frame 0 on, 2 off; code 0 turns off, code 1 turns on. OnPauseToo(): also used by the pause menu

@@ -24,6 +24,7 @@ public class resetGamePlay : MonoBehaviour {
 		CustomCursor.HideCursor(false);
 		blhKlik = true;
 		if(userDataSaveLoad.FILENAME == string.Empty){
+			SaveValue.Instance.loadGlobalSetting();
 			userDataSaveLoad.FILENAME = "GameData - " + gameDataSaveLoad._DataGame.lastUser + ".txt";
 			SaveValue.Instance.newGame();
 		}
