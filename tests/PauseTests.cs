@@ -70,6 +70,16 @@ public class PauseTests
     }
 
     [Fact]
+    public void SkippingFromTheBigBoardShowsTheSmallBoardWhole()
+    {
+        Play p = At(3);
+        Assert.Contains("camera (0, 0) size 384", p.Do("click menuBut\nclick skipLevelBut(Clone)\nwait 3\nlook"));
+        string shown = p.Do("down swine\nmove -255 1\nup\nwait 2\nlook");
+        Assert.Contains("swine (-255, 1)", shown);
+        Assert.Contains("camera (0, 0) size 384", shown);
+    }
+
+    [Fact]
     public void SkipLevelIsDisabledAtLevel100()
     {
         Play p = At(100);

@@ -213,6 +213,7 @@ public partial class Main_Script : MonoBehaviour {
 				null, null);
 		
 		UIcam.transform.position = new Vector3(0, 0, 0);
+		cam.GetComponent<Camera_script>().CancelInvoke("checkToMove");
 		SC.StopGame();
 		level++;
 		
