@@ -63,11 +63,12 @@ namespace Host
             return float.Parse(s, CultureInfo.InvariantCulture);
         }
 
-        // the mouse onto an object's centre or onto world point "X Y"
+        // the mouse onto an object's centre as its camera shows it, or onto world point "X Y" of the main camera
         static void MouseTo(string target)
         {
             string[] xy = target.Split(' ', StringSplitOptions.RemoveEmptyEntries);
             Vector3 world;
+            Camera cam = Camera.main;
             float x, y;
             if (xy.Length == 2 && float.TryParse(xy[0], NumberStyles.Float, CultureInfo.InvariantCulture, out x)
                 && float.TryParse(xy[1], NumberStyles.Float, CultureInfo.InvariantCulture, out y))
@@ -75,11 +76,25 @@ namespace Host
             else
             {
                 GameObject go = GameObject.Find(target);
-                if (go == null) throw new ArgumentException("no shown object named " + target);
+                if (go != null) cam = ShownBy(go);
+                if (go == null || cam == null) throw new ArgumentException("no shown object named " + target);
                 world = go.transform.position;
             }
-            Vector3 s = Camera.main.WorldToScreenPoint(world);
+            Vector3 s = cam.WorldToScreenPoint(world);
             Player.SetMouseScreen(s.x, s.y);
+        }
+
+        // the camera that shows the object: one that renders its layer, the main camera wherever the object stands,
+        // another camera only in its view; null when none does
+        static Camera ShownBy(GameObject go)
+        {
+            foreach (Camera c in Camera.allCameras)
+            {
+                if ((c.cullingMask & (1 << go.layer)) == 0) continue;
+                Vector3 s = c.WorldToScreenPoint(go.transform.position);
+                if (c == Camera.main || (s.x >= 0 && s.x <= Screen.width && s.y >= 0 && s.y <= Screen.height)) return c;
+            }
+            return null;
         }
 
         public static string Look()
@@ -89,7 +104,7 @@ namespace Host
             if (cam != null) sb.Append(string.Format(CultureInfo.InvariantCulture, "  camera ({0:0.#}, {1:0.#}) size {2:0.#}\n", cam.transform.position.x, cam.transform.position.y, cam.orthographicSize));
             foreach (GameObject go in Player.SceneObjects)
             {
-                if (!go.activeInHierarchy) continue;
+                if (!go.activeInHierarchy || ShownBy(go) == null) continue;
                 string shown = Shown(go);
                 if (shown == null) continue;
                 Vector3 p = go.transform.position;

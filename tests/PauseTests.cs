@@ -42,6 +42,21 @@ public class PauseTests
     }
 
     [Fact]
+    public void TheHudButtonsStayAtTheirScreenPlacesAndAnswerOnlyWhileTheUICameraShowsThem()
+    {
+        Play p = At(3);
+        // the camera follows the pig to (192, 66): menuBut's screen place is its world (652, 411), refreshBut's (562, 411)
+        Assert.Contains("camera (192, 66) size 384", p.Do("key right 4.5\nwait 2\nlook"));
+        string paused = p.Do("click 652 411\nwait 0.5\nlook");
+        Assert.Equal(0f, Time.timeScale);
+        Assert.DoesNotContain("  menuBut", paused);
+        string shown = p.Do("click 562 411\nclick continueBut(Clone)\nwait 4\nlook");
+        Assert.Contains("swine (320, 66)", shown);
+        Assert.Contains("menuBut (460, 345)", shown);
+        Assert.Contains("swine (-576, 66)", p.Do("click 562 411\nwait 3\nlook"));
+    }
+
+    [Fact]
     public void PauseStopsTimeAndShowsTheBestScoreAndContinueResumes()
     {
         Play p = At(1);

@@ -9,6 +9,8 @@ namespace Host
 
     public static partial class Scenes
     {
+        const int Hud = 9;  // the HUD buttons' layer (the game puts its level texts on 8, which the main camera renders)
+
         static partial void Level()
         {
             Player.AddScene("PushTheBox - Game", () => LevelObjects());
@@ -22,7 +24,11 @@ namespace Host
             cam.gameObject.AddComponent<Camera_script>();
             Main_Script m = Component<Main_Script>("Controller");
             m.cam = cam;
+            // the HUD buttons' camera: drawn over the main camera, it alone renders their layer (the game moves it to x -3000 to hide them)
             m.UIcam = Component<Camera>("UIcam");
+            m.UIcam.depth = 1;
+            m.UIcam.cullingMask = 1 << Hud;
+            cam.cullingMask = ~(1 << Hud);
 
             m.SC = Component<Sound_Script>("SC");
             foreach (FieldInfo f in typeof(Sound_Script).GetFields())
@@ -50,6 +56,7 @@ namespace Host
             m.refreshBut = Sprite<UIButtonMaxi>("refreshBut", 370, 345, 700, 80, 80, 2);
             m.zoomBut = Sprite<UIButtonMaxi>("zoomBut", -2000, -345, 700, 80, 80, 2);
             m.zoomBut.whenToInvoke = POINTER_INFO.INPUT_EVENT.PRESS; // held: the whole board until released
+            m.menuBut.gameObject.layer = m.refreshBut.gameObject.layer = m.zoomBut.gameObject.layer = Hud;
             // the editor's play/stop buttons and wall palette (a level only sets their frames)
             m.playGame = Sprite<UIButtonMaxi>("playGame", -2000, 300, 700, 80, 80, 2);
             m.stopGame = Sprite<UIButtonMaxi>("stopGame", -2000, 200, 700, 80, 80, 2);

@@ -1,4 +1,4 @@
-// Replacement for EZ GUI's UIManager (EZ GUI cannot be had here): reads the mouse each frame, raycasts the nearest shown control and sends it POINTER_INFO events; feeds typed text to the focused field.
+// Replacement for EZ GUI's UIManager (EZ GUI cannot be had here): reads the mouse each frame, casts its ray through each camera onto the layers that camera renders and sends the nearest shown control POINTER_INFO events; feeds typed text to the focused field.
 using UnityEngine;
 
 public class UIManager : MonoBehaviour
@@ -6,7 +6,6 @@ public class UIManager : MonoBehaviour
 	static UIManager s_instance;
 
 	public float rayDepth = float.PositiveInfinity;
-	public int rayMask = -1;
 
 	AutoSpriteControlBase pressed;	// got PRESS, gets DRAG and the release
 	AutoSpriteControlBase over;		// under the pointer while no button is held
@@ -69,17 +68,23 @@ public class UIManager : MonoBehaviour
 
 	void Pointer()
 	{
-		Camera cam = Camera.main;
-		if (cam == null)
+		Camera[] cams = Camera.allCameras;
+		if (cams.Length == 0)
 			return;
+		System.Array.Sort(cams, (a, b) => b.depth.CompareTo(a.depth));
 		Vector3 m = Input.mousePosition;
-		Vector3 w = cam.ScreenToWorldPoint(new Vector3(m.x, m.y, 0f));
 		POINTER_INFO ptr = new POINTER_INFO();
 		ptr.type = POINTER_INFO.POINTER_TYPE.MOUSE;
-		ptr.ray = new Ray(w, new Vector3(0f, 0f, 1f));
 		ptr.rayDepth = rayDepth;
-		ptr.layerMask = rayMask;
-		AutoSpriteControlBase hit = Pick(ref ptr);
+		AutoSpriteControlBase hit = null;
+		// through the camera drawn on top first, onto the layers it renders; the first that meets a control takes the pointer
+		for (int i = 0; i < cams.Length && hit == null; i++)
+		{
+			Vector3 w = cams[i].ScreenToWorldPoint(new Vector3(m.x, m.y, 0f));
+			ptr.ray = new Ray(w, new Vector3(0f, 0f, 1f));
+			ptr.layerMask = cams[i].cullingMask;
+			hit = Pick(ref ptr);
+		}
 
 		bool down = Input.GetMouseButton(0);
 		bool moved = m.x != lastMouse.x || m.y != lastMouse.y;

@@ -1,9 +1,13 @@
-// Stand-in for UnityEngine's Camera (Unity cannot be had here): an orthographic camera on a 1024x768 screen.
+// Stand-in for UnityEngine's Camera (Unity cannot be had here): an orthographic camera on a 1024x768 screen that renders the layers of its culling mask.
+using System.Collections.Generic;
+
 namespace UnityEngine
 {
     public class Camera : Behaviour
     {
         public float orthographicSize = 384;
+        public int cullingMask = -1;    // the layers it renders
+        public float depth;             // a camera of greater depth draws over the others
         static Camera cached;
 
         internal static void Clear() { cached = null; }
@@ -15,16 +19,28 @@ namespace UnityEngine
             {
                 if (cached != null && cached.e_enabled && cached.e_go.activeInHierarchy && cached.name == "Main Camera") return cached;
                 cached = null;
-                foreach (GameObject go in Player.objects)
-                {
-                    if (go.e_destroyed || (go.name != "Main Camera" && go.tag != "MainCamera") || !go.activeInHierarchy) continue;
-                    Camera c = go.GetComponent<Camera>();
-                    if (c != null && c.e_enabled) { cached = c; break; }
-                }
+                foreach (Camera c in allCameras)
+                    if (c.name == "Main Camera" || c.gameObject.tag == "MainCamera") { cached = c; break; }
                 return cached;
             }
         }
         public static Camera mainCamera { get { return main; } }
+
+        // the enabled cameras on active objects
+        public static Camera[] allCameras
+        {
+            get
+            {
+                List<Camera> all = new List<Camera>();
+                foreach (GameObject go in Player.objects)
+                {
+                    if (go.e_destroyed || !go.activeInHierarchy) continue;
+                    Camera c = go.GetComponent<Camera>();
+                    if (c != null && c.e_enabled) all.Add(c);
+                }
+                return all.ToArray();
+            }
+        }
 
         public Vector3 ScreenToWorldPoint(Vector3 s)
         {
