@@ -271,7 +271,6 @@ public class UIStateToggleBtn : AutoSpriteControlBase
 
 public class UITextField : AutoSpriteControlBase, IKeyFocusable
 {
-	public int maxLength;	// 0: no limit
 	protected string m_text = "";
 	protected EZKeyboardCommitDelegate commitDelegate;
 
@@ -307,7 +306,7 @@ public class UITextField : AutoSpriteControlBase, IKeyFocusable
 				enter = true;
 				break;
 			}
-			else if (!char.IsControl(c) && (maxLength <= 0 || t.Length < maxLength))
+			else if (!char.IsControl(c))
 				t += c;
 		}
 		if (t != m_text)

@@ -35,7 +35,6 @@ public class SpriteText : MonoBehaviour
 
 public class UIScrollList : MonoBehaviour
 {
-	public float itemSpacing;
 	protected List<IUIListObject> items = new List<IUIListObject>();
 
 	// the item becomes the list's child, below the items before it
@@ -46,7 +45,7 @@ public class UIScrollList : MonoBehaviour
 		{
 			IUIListObject prev = items[items.Count - 1];
 			SpriteRoot p = prev as SpriteRoot, mine = item as SpriteRoot;
-			y = prev.transform.localPosition.y - itemSpacing - (p != null ? p.height / 2f : 0f) - (mine != null ? mine.height / 2f : 0f);
+			y = prev.transform.localPosition.y - (p != null ? p.height / 2f : 0f) - (mine != null ? mine.height / 2f : 0f);
 		}
 		item.transform.parent = transform;
 		item.transform.localPosition = new Vector3(0f, y, 0f);
@@ -68,7 +67,6 @@ public class UIPanelBase : MonoBehaviour
 {
 	public delegate void TransitionCompleteDelegate(UIPanelBase panel, EZTransition transition);
 
-	public float transitionDuration = 1f;	// seconds (real time) a transition lasts
 	protected TransitionCompleteDelegate tempTransitionDelegate;
 	protected EZTransition m_transition;
 	protected float m_transitionLeft;
@@ -82,7 +80,7 @@ public class UIPanelBase : MonoBehaviour
 	public void BringIn()
 	{
 		m_transition = new EZTransition("Bring In");
-		m_transitionLeft = transitionDuration;
+		m_transitionLeft = 1f;	// seconds (real time) a transition lasts
 		EZPump.AddPanel(this);
 	}
 
