@@ -220,7 +220,7 @@ public class ItemTests
         Play p = At(12); // blowing left along row 2; a hostage (2,1); the door on the left of row 2; the pig at (1,3)
         string shown = p.Do(Walk(2, 3) + "\nwait 6\nlook");
         Assert.Contains("swine (-383, 1)", shown);
-        Assert.DoesNotContain("trappedSwine", shown);
+        Assert.DoesNotContain("trappedSwine(Clone) (-255, 1)", shown);
         shown = p.Do("down swine\nmove -460 1\nup\nwait 12\nlook");
         Assert.Contains("star-score(Clone)", shown);
         Assert.Contains("<level>12</level><star>1</star><score>4000</score>", p.File("GameData - Bob.txt"));

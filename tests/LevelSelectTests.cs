@@ -7,15 +7,16 @@ using Xunit;
 public class LevelSelectTests
 {
     // the settings with NAME as the last profile and, when played > 0, its user file: levels 1..played played
-    // (stars = level % 4), the next one unlocked, the last played = played; then through the splash to the main screen
-    static Play WithProfile(string name, int played)
+    // (stars = level % 4, or three stars and a score each for an expert), the next one unlocked, the last played = played;
+    // then through the splash to the main screen
+    static Play WithProfile(string name, int played, bool expert = false)
     {
         string data = Path.Combine(Path.GetTempPath(), "ptb-test-" + System.Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(data);
         File.WriteAllText(Path.Combine(data, "GameDataPTB.txt"), "<?xml version=\"1.0\" encoding=\"utf-8\"?><DataGame><FirstPlayDate>2013.1.10</FirstPlayDate><TimeBombActive>false</TimeBombActive><FullScreenMode>true</FullScreenMode><music>true</music><sound>true</sound><musicVolume>0.5</musicVolume><soundVolume>0.75</soundVolume><lastUser>" + name + "</lastUser><Username><string>" + name + "</string></Username></DataGame>");
         if (played > 0)
         {
-            string levels = string.Concat(Enumerable.Range(1, 100).Select(i => "<LevelInfo><level>" + i + "</level><star>" + (i <= played ? i % 4 : 0) + "</star><score>0</score><sudahMain>" + (i <= played ? "true" : "false") + "</sudahMain></LevelInfo>"));
+            string levels = string.Concat(Enumerable.Range(1, 100).Select(i => "<LevelInfo><level>" + i + "</level><star>" + (i > played ? 0 : expert ? 3 : i % 4) + "</star><score>" + (expert && i <= played ? 6000 : 0) + "</score><sudahMain>" + (i <= played ? "true" : "false") + "</sudahMain></LevelInfo>"));
             File.WriteAllText(Path.Combine(data, "GameData - " + name + ".txt"), "<?xml version=\"1.0\" encoding=\"utf-8\"?><DataUser><dataAllLevel><unlocked>" + (played + 1) + "</unlocked><lastLevelPlay>" + played + "</lastLevelPlay><new_ach>false</new_ach><dataLevelInfo>" + levels + "</dataLevelInfo></dataAllLevel><dataAchievement><achieve>" + string.Concat(Enumerable.Repeat("<boolean>false</boolean>", 25)) + "</achieve><current>" + string.Concat(Enumerable.Repeat("<int>0</int>", 25)) + "</current></dataAchievement></DataUser>");
         }
         Play p = new Play(data: data);
@@ -135,5 +136,23 @@ public class LevelSelectTests
         Play p = AtLevelSelect();
         p.Do("click back(Clone)\nwait 2");
         Assert.Equal("Main - Screen", p.Scene);
+    }
+
+    [Fact]
+    public void ClearingLevel100AfterAllTheOthersGivesTheLastAchievementsAndTheEnding()
+    {
+        Play p = WithProfile("Ann", 99, true);
+        p.Do("click play(Clone)\nwait 3\nclick 300 -280\nwait 4");
+        // level 100, a big board (cell (row, col) at x = -576 + 128 col, y = 450 - 128 row): a hostage, the spring (3,3)
+        // over the holes, the box (3,7) pushed, two hostages, the door right of (7,9)
+        p.Do("down swine\nmove -576 194\nmove -576 322\nmove -448 322\nmove -448 194\nmove -320 194\nmove -320 66\nmove -192 66\nup\nwait 8");
+        string shown = p.Do("down swine\nmove 192 66\nmove 320 66\nmove 320 -62\nmove 320 -190\nmove 448 -190\nmove 448 -318\nmove 448 -446\nmove 576 -446\nmove 670 -446\nup\nwait 28\nlook");
+        Assert.Equal(3, Regex.Matches(shown, "star-score\\(Clone\\)").Count);
+        Assert.Contains("ending(Clone) (0, 385)", shown);
+        string user = p.File("GameData - Ann.txt");
+        Assert.Contains("<unlocked>100</unlocked>", user);
+        Assert.Equal(new[] { 3, 7, 13 }, Regex.Matches(user, "<boolean>(\\w+)</boolean>").Select((m, i) => m.Groups[1].Value == "true" ? i : -1).Where(i => i >= 0));
+        p.Do("click blur2\nwait 3");
+        Assert.Equal("InLevelSelect", p.Scene);
     }
 }

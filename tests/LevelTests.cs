@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Reflection;
 using System.Text.RegularExpressions;
 using UnityEngine;
@@ -36,14 +37,20 @@ public class LevelTests
     }
 
     [Fact]
-    public void ALevelMissingFromTheDataGivesAnEmptyBoard()
+    public void EveryLevelOfTheDataOpensWithThePigADoorAndThreeHostages()
     {
-        Play p = At(50);
-        string shown = p.Do("look");
-        Assert.Equal(35 + 63, Regex.Matches(shown, "emptyObj\\(Clone\\)").Count);
-        Assert.Contains("swine (-780, 530)", shown);
-        Assert.DoesNotContain("text \"Level \"", shown);
-        Assert.Contains("<lastLevelPlay>50</lastLevelPlay>", p.File("GameData - Bob.txt"));
+        Play p = At(1);
+        for (int level = 1; level <= 100; level++)
+        {
+            SaveValue.Instance.SudahMain[level - 1] = true; // played before: no tutorial pictures
+            GlobalInstance.Instance.ChangeScene("PushTheBox - Game");
+            GlobalInstance.Instance.LEVELSELECTED = level;
+            string shown = p.Do("wait 3\nlook");
+            Assert.Contains("text \"" + level + "\"", shown);
+            Assert.Single(Controller().map.Cast<int>(), cell => cell == 20);
+            Assert.InRange(Controller().koorPintuX, 0, Controller().p - 1);
+            Assert.Equal(3, Regex.Matches(shown, "trappedSwine\\(Clone\\)").Count);
+        }
     }
 
     [Fact]
@@ -81,7 +88,7 @@ public class LevelTests
         string shown = p.Do("look");
         Assert.Contains("swine (129, 1)", shown);
         Assert.Contains("item - 1, 4 (129, 129)", shown);
-        Assert.DoesNotContain("trappedSwine", shown);
+        Assert.DoesNotContain("trappedSwine(Clone) (1, 1)", shown);
         // the count of freed hostages is the controller's own
         Assert.Equal(1, typeof(Main_Script).GetField("releasedSwine", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Controller()));
     }

@@ -98,8 +98,8 @@ public class PauseTests
     public void SkipLevelIsDisabledAtLevel100()
     {
         Play p = At(100);
-        Assert.Contains("skipLevelBut(Clone) (0, 50) frame 2", p.Do("click menuBut\nwait 0.1\nlook"));
-        Assert.Contains("skipLevelBut(Clone) (0, 50) frame 2", p.Do("click skipLevelBut(Clone)\nwait 3\nlook"));
+        Assert.Contains("skipLevelBut(Clone) (-192, 116) frame 2", p.Do("click menuBut\nwait 0.1\nlook"));
+        Assert.Contains("skipLevelBut(Clone) (-192, 116) frame 2", p.Do("click skipLevelBut(Clone)\nwait 3\nlook"));
         Assert.Equal(0f, Time.timeScale);
         Assert.Contains("<lastLevelPlay>100</lastLevelPlay>", p.File("GameData - Bob.txt"));
     }

@@ -252,7 +252,7 @@ public partial class Main_Script : MonoBehaviour {
 
 				if(GlobalInstance.Instance.TimeBombActive && level >= 37 && SaveValue.Instance.UnlockedLevel == level)
 					SaveValue.Instance.UnlockedLevel = level;
-				else if(SaveValue.Instance.UnlockedLevel == level)
+				else if(SaveValue.Instance.UnlockedLevel == level && level < 100)
 					SaveValue.Instance.UnlockedLevel = level + 1;
 
 				SaveValue.Instance.LastLevelPlay = level;
