@@ -138,7 +138,7 @@ public class LevelTests
     public void OnLevel3sResultPanelZoomButDoesNotAnswerAndNextOpensLevel4()
     {
         Play p = At(3);
-        p.Do("key right 7.5\nwait 12");   // along the middle row: the hostage freed, out through the door
+        p.Do("key right 7.5\nwait 12");   // along the middle row: a hostage freed, out through the door
         // a press on zoomBut's place: the main camera stands at (0, 0) again
         Assert.Contains("camera (0, 0) size 384", p.Do("down 460 -345\nwait 1\nlook"));
         string shown = p.Do("up\nclick next-score(Clone)\nwait 4\nkey up\nwait 1\nkey right 2.2\nwait 1.5\nlook");
