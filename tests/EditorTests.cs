@@ -136,6 +136,8 @@ public class EditorTests
     public void TheBoardTurnsBigAfterYesAndTheGenreButtonsCycleTheBackground()
     {
         Play p = Open();
+        // from a level loaded from the saved file (after which the refresh button acts)
+        p.Do("click saveBut\nwait 1\nclick nextLevel\nwait 1");
         p.Do("down box_wood\nmove 1 129\nup\nclick doorBut\nclick switchBG\nclick noButton");
         Assert.Equal(35, Controller().map.Length);
         string shown = p.Do("click switchBG\nclick yesButton\nwait 0.5\nlook");

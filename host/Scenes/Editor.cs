@@ -17,6 +17,9 @@ namespace Host
                 m.onLevelEditor = true;
                 // the whole editor in view: board, buttons and palette (world = 2 screen pixels)
                 m.cam.orthographicSize = 768;
+                // the HUD buttons are drawn by UIcam at half this scale: refreshBut goes under menuBut in the top right
+                // corner, clear of the toolbar, the palette and the board
+                m.refreshBut.transform.position = new Vector3(460, 255, 700);
                 // the pig, the door and the levers are dragged: their press picks them up
                 m.door.whenToInvoke = m.doorLever.whenToInvoke = m.laserLever.whenToInvoke = POINTER_INFO.INPUT_EVENT.PRESS;
                 // the patrol cursor: its trigger meets the cells it is dragged over
