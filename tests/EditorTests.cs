@@ -180,11 +180,11 @@ public class EditorTests
         Assert.Equal(2, Controller().level);
         Assert.Equal(0, Count("box_wood(Clone)"));
         Assert.Contains("door (-925, 530) frame 0", empty);
-        Assert.Contains("nowLevel (-450, 700) frame 99", p.Do("click prevLevel\nwait 1\nclick prevLevel\nwait 1\nlook"));
+        Assert.Contains("nowLevel (-550, 700) frame 99", p.Do("click prevLevel\nwait 1\nclick prevLevel\nwait 1\nlook"));
         Assert.Equal(100, Controller().level);
         string shown = p.Do("click nextLevel\nwait 1\nlook");
         Assert.Equal(1, Controller().level);
-        Assert.Contains("nowLevel (-450, 700) frame 0", shown);
+        Assert.Contains("nowLevel (-550, 700) frame 0", shown);
         Assert.Contains("box_wood(Clone) (1, 129)", shown);
     }
 

@@ -17,9 +17,6 @@ namespace Host
                 m.onLevelEditor = true;
                 // the whole editor in view: board, buttons and palette (world = 2 screen pixels)
                 m.cam.orthographicSize = 768;
-                // the HUD buttons are drawn by UIcam at half this scale: refreshBut goes under menuBut in the top right
-                // corner, clear of the toolbar, the palette and the board
-                m.refreshBut.transform.position = new Vector3(460, 255, 700);
                 // the pig, the door and the levers are dragged: their press picks them up
                 m.door.whenToInvoke = m.doorLever.whenToInvoke = m.laserLever.whenToInvoke = POINTER_INFO.INPUT_EVENT.PRESS;
                 // the patrol cursor: its trigger meets the cells it is dragged over
@@ -28,8 +25,9 @@ namespace Host
                 c.size = new Vector3(20, 20, 100);   // deep enough to meet the door and the levers (z 810) as well as the cells (z 850)
                 c.isTrigger = true;
 
-                // the buttons along the top; play/stop, rotate and patrol show their state in frame 1
-                float x = -650;
+                // the buttons along the top, left of where UIcam draws refreshBut and menuBut (at half this scale);
+                // play/stop, rotate and patrol show their state in frame 1
+                float x = -750;
                 UIButtonMaxi Place(UIButtonMaxi b) { x += 100; b.transform.position = new Vector3(x, 700, 700); return Codes(b, "klik=2,1"); }
                 UIButtonMaxi Button(string name, int frames = 2) { return Place(Sprite<UIButtonMaxi>(name, 0, 0, 0, 80, 80, frames)); }
                 m.prevLevel = Button("prevLevel");
