@@ -75,6 +75,16 @@ public class LevelSelectTests
     }
 
     [Fact]
+    public void PlayWithAUserFileCutShortLeavesTheFileAsItWas()
+    {
+        Play p = WithProfile("Ann", 20);
+        string cut = p.File("GameData - Ann.txt").Substring(0, 500);
+        File.WriteAllText(Path.Combine(p.Data, "GameData - Ann.txt"), cut);
+        p.Do("click play(Clone)\nwait 2");
+        Assert.Equal(cut, p.File("GameData - Ann.txt"));
+    }
+
+    [Fact]
     public void UnlockedBoxesCarryNumberAndStarsOnThePageOfTheLastLevelPlayed()
     {
         Play p = AtLevelSelect();

@@ -17,6 +17,7 @@ public class userDataSaveLoad
 
     private static bool isSaving = false;
     private static bool isLoading = false;
+    private static bool isLoadFailed = false;
 
     //DataUser
     public static UserDataStructure.DataUser _DataUser
@@ -62,10 +63,12 @@ public class userDataSaveLoad
             try
             {
                 isLoading = true;
+                isLoadFailed = false;
                 LoadXML();
             }
             catch (Exception e)
             {
+                isLoadFailed = true;
                 Debug.LogError(e.ToString());
             }
             finally
@@ -77,7 +80,7 @@ public class userDataSaveLoad
 
     public static void Save()
     {
-        if (!isSaving)
+        if (!isSaving && !isLoadFailed)
         {
             try{
                 isSaving = true;
