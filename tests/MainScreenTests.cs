@@ -68,14 +68,16 @@ public class MainScreenTests
         Assert.DoesNotContain("<string>Bob</string>", p.File("GameDataPTB.txt"));
     }
 
-    [Fact]
-    public void DeletingTheCurrentProfileAppliesTheFirstOneLeft()
+    [Theory]
+    [InlineData("click 250 85", "Bob")]                // the current one: the first one left
+    [InlineData("click 0 150\nclick 250 150", "Cy")]   // the highlighted one: the current one stays
+    public void DeletingAProfileThenApplyingWelcomesWhoIsLeft(string delete, string applied)
     {
         Play p = AtMainScreen();
         AddProfile(p, "Bob", 150);
         AddProfile(p, "Cy", 85);
-        Assert.Contains("text \"Welcome Bob!!\"", p.Do("click btnAcc(Clone)\nclick 250 85\nclick btnApply(Clone)\nwait 0.5\nlook"));
-        Assert.Contains("<lastUser>Bob</lastUser>", p.File("GameDataPTB.txt"));
+        Assert.Contains("text \"Welcome " + applied + "!!\"", p.Do("click btnAcc(Clone)\n" + delete + "\nclick btnApply(Clone)\nwait 0.5\nlook"));
+        Assert.Contains("<lastUser>" + applied + "</lastUser>", p.File("GameDataPTB.txt"));
     }
 
     [Fact]

@@ -218,6 +218,11 @@ public class MainScreen_Script : MonoBehaviour
 
                 listNamaUser.RemoveAt(i);
 
+                if (tmpUserName == st_labelNama[0].text)
+                {
+                    tmpUserName = nowUser;
+                }
+
                 if (nowUser == st_labelNama[0].text)
                 {
                     if (listNamaUser.Count > 0)
