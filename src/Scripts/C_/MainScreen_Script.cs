@@ -94,9 +94,9 @@ public class MainScreen_Script : MonoBehaviour
 			addRight = Instantiate(Resources.Load("Main/addRight", typeof(exSprite))) as exSprite;
 			addLeft.gameObject.name = "addLeft";
 			addRight.gameObject.name = "addRight";
+			DontDestroyOnLoad(addLeft);
+			DontDestroyOnLoad(addRight);
 		}
-		DontDestroyOnLoad(addLeft);
-		DontDestroyOnLoad(addRight);
         mainBG = Instantiate(Resources.Load("Main/Main-BG", typeof(exSprite)), new Vector3(0, 0, 900), Quaternion.identity) as exSprite;
 		
 		play = Instantiate(Resources.Load("Main/play", typeof(UIButtonMaxi)), new Vector3(300, -100, 850), Quaternion.identity) as UIButtonMaxi;
