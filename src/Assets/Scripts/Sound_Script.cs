@@ -172,11 +172,11 @@ public class Sound_Script : MonoBehaviour {
                 return 2;
             }
         }
-        return 0;
+        return -1;
     }
 
     public void stopBom(int idx) {
-        if (bom[idx] != null) {
+        if (idx >= 0 && bom[idx] != null) {
             bom[idx].Stop();
         }
     }
