@@ -77,6 +77,7 @@ public class option_script : MonoBehaviour {
 		boxFullScreen = Instantiate (Resources.Load ("option/boxFullScreen", typeof(UIStateToggleBtn))) as UIStateToggleBtn;
 		if (Screen.fullScreen == true) {
 			idxState = 1;
+			isFullScreen = true;
 			boxFullScreen.SetToggleState("On");
 		}
 		boxFullScreen.scriptWithMethodToInvoke = gameObject.GetComponent<MonoBehaviour> ();
