@@ -112,7 +112,7 @@ public partial class Main_Script:MonoBehaviour
 	private void klikZooming(IUIObject obj)
 	{
 		// hanya saat game mode play dan mode zooming
-		if(!isZooming && !isZooming && !zoomWithKeyDown)
+		if(onPlay && !isZooming && !zoomWithKeyDown)
 		{
 			if(SaveValue.Instance.SOUND == true)
 			{
