@@ -146,6 +146,7 @@ public partial class Main_Script:MonoBehaviour
 		yield return new WaitForEndOfFrame();
 		cam.GetComponent<Camera_script>().permission = true;
 		cam.GetComponent<Camera_script>().once = false;
+		cam.GetComponent<Camera_script>().CancelInvoke("checkToMove");
 		cam.GetComponent<Camera_script>().InvokeRepeating("checkToMove", 0, 0.001f);		
 	}
 	
