@@ -7,7 +7,7 @@ public partial class Main_Script : MonoBehaviour {
 
 	void Update () {
 		if(isAnimasi){
-			if(Time.realtimeSinceStartup-befAnimatingTime > 0.1f && Time.realtimeSinceStartup-befAnimatingTime < 0.2f){
+			if(Time.realtimeSinceStartup-befAnimatingTime > 0.1f && clickedButton.GetCurrentFrame() == 0){
 				if(clickedButton.GetCurrentFrame() == 0){
 					clickedButton.gotoAndStop(1);
 				}
