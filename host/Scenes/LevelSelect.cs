@@ -20,7 +20,7 @@ namespace Host
             Player.AddScene("Loading - Screen", () =>
             {
                 Camera();
-                Component<load_script>("loading");
+                Component<loading_script>("loading");
             });
             Player.AddScene("InLevelSelect", () =>
             {

@@ -3,7 +3,7 @@ using System.Collections;
 using System;
 using System.Collections.Generic;
 
-public class load_script : MonoBehaviour {
+public class loading_script : MonoBehaviour {
 
 
 	private exSprite BG;
