@@ -1,3 +1,4 @@
+using System.Threading.Tasks;
 using Xunit;
 
 public class MainScreenTests
@@ -76,6 +77,16 @@ public class MainScreenTests
         AddProfile(p, "Cy", 85);
         Assert.Contains("text \"Welcome Bob!!\"", p.Do("click btnAcc(Clone)\nclick 250 85\nclick btnApply(Clone)\nwait 0.5\nlook"));
         Assert.Contains("<lastUser>Bob</lastUser>", p.File("GameDataPTB.txt"));
+    }
+
+    [Fact(Timeout = 10000)]
+    public async Task AButtonsDefaultAnimationWithNoDelayPlaysThrough()
+    {
+        Play p = AtMainScreen();
+        UIButtonMaxi play = UnityEngine.Object.Instantiate(UnityEngine.Resources.Load("Main/play", typeof(UIButtonMaxi))) as UIButtonMaxi;
+        play.DefaultAnimDelay = 0;
+        play.AutoplayControlAnimOnStart = true;
+        await Task.Run(() => p.Do("wait 1"));
     }
 
     [Fact]

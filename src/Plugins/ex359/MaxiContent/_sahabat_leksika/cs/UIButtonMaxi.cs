@@ -142,6 +142,11 @@ public class UIButtonMaxi : UIButton, IFrameAnimatable, IObjMaxi
 		}
 		else
 		{
+			if(AnimationDefault.delay == 0)
+			{
+				AnimationDefault.delay = 0.1f;
+			}
+
 			AdvFrameTime = Timing_Anim_Code / AnimationDefault.delay;
 			while (AdvFrameTime >= 1.0f)
 			{
