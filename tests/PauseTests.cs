@@ -42,6 +42,16 @@ public class PauseTests
     }
 
     [Fact]
+    public void TheZoomButtonsInputDelegateHearsEachClickOnce()
+    {
+        Play p = At(3);
+        int taps = 0;
+        Controller().zoomBut.SetInputDelegate((ref POINTER_INFO ptr) => { if (ptr.evt == POINTER_INFO.INPUT_EVENT.TAP) taps++; });
+        p.Do("click zoomBut\nwait 1");
+        Assert.Equal(1, taps);
+    }
+
+    [Fact]
     public void TheHudButtonsStayAtTheirScreenPlacesAndAnswerOnlyWhileTheUICameraShowsThem()
     {
         Play p = At(3);

@@ -872,9 +872,6 @@ public class UIButtonMaxi : UIButton, IFrameAnimatable, IObjMaxi
 			return ;
 		}
 		
-		if(inputDelegate != null)
-			inputDelegate(ref ptr);
-		
 		if(!m_controlIsEnabled || IsHidden())
 		{
 			OnInput(ref ptr);
