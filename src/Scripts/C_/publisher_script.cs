@@ -12,7 +12,7 @@ public class publisher_script : MonoBehaviour
     private int sequence = 0;
 
 	// Use this for initialization
-	void Start () 
+	IEnumerator Start () 
     {
         SaveValue.Instance.loadGlobalSetting();
         if (SaveValue.Instance.FULLSCREEEN)
@@ -29,7 +29,7 @@ public class publisher_script : MonoBehaviour
         {
             www = new WWW("file://" + Application.dataPath + "/Data/StreamingAssets/LogoPublisher/logo_pellara.jpg");
         }
-        
+        yield return www;
         getTexture = www.texture;
         logoPublisher.renderer.material.mainTexture = getTexture;
         logoPublisher.transform.localScale = new Vector3(0.0f, 0.0f, 1.0f);
