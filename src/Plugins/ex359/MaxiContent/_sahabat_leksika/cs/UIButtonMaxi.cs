@@ -843,6 +843,7 @@ public class UIButtonMaxi : UIButton, IFrameAnimatable, IObjMaxi
 			Start();
 		}
 
+		bool wasHidden = IsHidden();
 		m_hidden = tf;
 		
 		if(m_spriteMesh != null)
@@ -855,7 +856,7 @@ public class UIButtonMaxi : UIButton, IFrameAnimatable, IObjMaxi
 		{
 			this.collider.enabled = !tf;
 		}
-		if(IsHidden() == true && tf == false)
+		if(wasHidden == true && tf == false)
 		{
 			if(Application.isPlaying)
 			{
