@@ -1,3 +1,4 @@
+using System.Threading.Tasks;
 using Xunit;
 
 public class MainScreenTests
@@ -78,6 +79,16 @@ public class MainScreenTests
         AddProfile(p, "Cy", 85);
         Assert.Contains("text \"Welcome " + applied + "!!\"", p.Do("click btnAcc(Clone)\n" + delete + "\nclick btnApply(Clone)\nwait 0.5\nlook"));
         Assert.Contains("<lastUser>" + applied + "</lastUser>", p.File("GameDataPTB.txt"));
+    }
+
+    [Fact(Timeout = 10000)]
+    public async Task AButtonsDefaultAnimationWithNoDelayPlaysThrough()
+    {
+        Play p = AtMainScreen();
+        UIButtonMaxi play = UnityEngine.Object.Instantiate(UnityEngine.Resources.Load("Main/play", typeof(UIButtonMaxi))) as UIButtonMaxi;
+        play.DefaultAnimDelay = 0;
+        play.AutoplayControlAnimOnStart = true;
+        await Task.Run(() => p.Do("wait 1"));
     }
 
     [Fact]

@@ -142,6 +142,11 @@ public class UIButtonMaxi : UIButton, IFrameAnimatable, IObjMaxi
 		}
 		else
 		{
+			if(AnimationDefault.delay == 0)
+			{
+				AnimationDefault.delay = 0.1f;
+			}
+
 			AdvFrameTime = Timing_Anim_Code / AnimationDefault.delay;
 			while (AdvFrameTime >= 1.0f)
 			{
@@ -838,6 +843,7 @@ public class UIButtonMaxi : UIButton, IFrameAnimatable, IObjMaxi
 			Start();
 		}
 
+		bool wasHidden = IsHidden();
 		m_hidden = tf;
 		
 		if(m_spriteMesh != null)
@@ -850,7 +856,7 @@ public class UIButtonMaxi : UIButton, IFrameAnimatable, IObjMaxi
 		{
 			this.collider.enabled = !tf;
 		}
-		if(IsHidden() == true && tf == false)
+		if(wasHidden == true && tf == false)
 		{
 			if(Application.isPlaying)
 			{
@@ -866,9 +872,6 @@ public class UIButtonMaxi : UIButton, IFrameAnimatable, IObjMaxi
 		{
 			return ;
 		}
-		
-		if(inputDelegate != null)
-			inputDelegate(ref ptr);
 		
 		if(!m_controlIsEnabled || IsHidden())
 		{
