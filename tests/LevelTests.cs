@@ -105,6 +105,15 @@ public class LevelTests
     }
 
     [Fact]
+    public void APathWithADiagonalStepIsNotWalked()
+    {
+        Play p = At(2);
+        string shown = p.Do("down swine\nmove -255 129\nup\nwait 2\nlook");
+        Assert.Contains("swine (-383, 1)", shown);
+        Assert.Equal(0, Controller().countMove);
+    }
+
+    [Fact]
     public void ReachingTheOpenDoorWinsScoresAndSaves()
     {
         Play p = At(1);

@@ -280,7 +280,7 @@ public partial class Main_Script : MonoBehaviour
 				{
 					break;	
 				}
-				if(Mathf.Abs(checkMatrix(jalur[tmp].transform.position.x, "x") - checkMatrix(jalur[tmp - 1].transform.position.x, "x")) == 1 ||
+				if(Mathf.Abs(checkMatrix(jalur[tmp].transform.position.x, "x") - checkMatrix(jalur[tmp - 1].transform.position.x, "x")) +
 				   Mathf.Abs(checkMatrix(jalur[tmp].transform.position.y, "y") - checkMatrix(jalur[tmp - 1].transform.position.y, "y")) == 1 ||
 				   jalur[tmp] == doorLever)
 				{
@@ -291,7 +291,7 @@ public partial class Main_Script : MonoBehaviour
 			}
 			else if(tmp != jalur.Count)
 			{
-				if(Mathf.Abs(checkMatrix(jalur[tmp].transform.position.x, "x") - checkMatrix(jalur[tmp - 1].transform.position.x, "x")) == 1 ||
+				if(Mathf.Abs(checkMatrix(jalur[tmp].transform.position.x, "x") - checkMatrix(jalur[tmp - 1].transform.position.x, "x")) +
 				   Mathf.Abs(checkMatrix(jalur[tmp].transform.position.y, "y") - checkMatrix(jalur[tmp - 1].transform.position.y, "y")) == 1 ||
 				   jalur[tmp] == doorLever)
 				{
