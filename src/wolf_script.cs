@@ -54,13 +54,13 @@ public class wolf_script : MonoBehaviour {
 				main.createItem(myType);
 			} else if (main.modeRotate) {
 				gameObject.transform.Rotate(0, 0, 90);
-				if ((int)gameObject.transform.eulerAngles.z == 0) {
+				if (Mathf.RoundToInt(gameObject.transform.eulerAngles.z) % 360 == 0) {
 					tempArahWolf = arahWolf = "bawah";
-				} else if ((int)gameObject.transform.eulerAngles.z == 90) {
+				} else if (Mathf.RoundToInt(gameObject.transform.eulerAngles.z) == 90) {
 					tempArahWolf = arahWolf = "kanan";
-				} else if ((int)gameObject.transform.eulerAngles.z == 180) {
+				} else if (Mathf.RoundToInt(gameObject.transform.eulerAngles.z) == 180) {
 					tempArahWolf = arahWolf = "atas";
-				} else if ((int)gameObject.transform.eulerAngles.z == 270) {
+				} else if (Mathf.RoundToInt(gameObject.transform.eulerAngles.z) == 270) {
 					tempArahWolf = arahWolf = "kiri";
 				}
 			} else if (main.modePatroli) {
@@ -451,7 +451,7 @@ public class wolf_script : MonoBehaviour {
 					    (main.map[cekArrY[idxJln], cekArrX[idxJln]] == 12 && !main.mapObj[cekArrY[idxJln], cekArrX[idxJln]].GetComponent<UIButtonMaxi>().IsAnimating()) ||
 					    (main.map[cekArrY[idxJln], cekArrX[idxJln]] == 13 || main.map[cekArrY[idxJln], cekArrX[idxJln]] == 14 || 
 					    (main.map[cekArrY[idxJln], cekArrX[idxJln]] == 17 && (main.mapObj[cekArrY[idxJln], cekArrX[idxJln]] == gameObject || 
-					    main.mapObj[cekArrY[idxJln], cekArrX[idxJln]] == null)) || main.map[cekArrY[idxJln], cekArrX[idxJln]] == 17 ||
+					    main.mapObj[cekArrY[idxJln], cekArrX[idxJln]] == null)) ||
 					    main.map[cekArrY[idxJln], cekArrX[idxJln]] == 20))
 					{
 						gameObject.transform.eulerAngles = new Vector3(0, 
@@ -1049,10 +1049,10 @@ public class wolf_script : MonoBehaviour {
 					
 					if (!cekCloseList(nNode)) {
 						tempnG = G[currentNode] + 1;
-						G[nNode] =  Mathf.Abs(stX-atasX) + Mathf.Abs(stY-atasY);
 						bool benar = true;
 						
 						if (!cekOpenList(nNode)) {
+							G[nNode] =  Mathf.Abs(stX-atasX) + Mathf.Abs(stY-atasY);
 							arrOpenList[pjgOpenList] = nNode;
 							pjgOpenList++;
 						} else if (tempnG < G[nNode]) {
@@ -1081,10 +1081,10 @@ public class wolf_script : MonoBehaviour {
 					
 					if (!cekCloseList(nNode)) {
 						tempnG = G[currentNode] + 1;
-						G[nNode] =  Mathf.Abs(stX-bawahX) + Mathf.Abs(stY-bawahY);
 						bool benar = true;
 						
 						if (!cekOpenList(nNode)) {
+							G[nNode] =  Mathf.Abs(stX-bawahX) + Mathf.Abs(stY-bawahY);
 							arrOpenList[pjgOpenList] = nNode;
 							pjgOpenList++;
 						} else if (tempnG < G[nNode]) {
@@ -1113,10 +1113,10 @@ public class wolf_script : MonoBehaviour {
 					
 					if (!cekCloseList(nNode)) {
 						tempnG = G[currentNode] + 1;
-						G[nNode] =  Mathf.Abs(stX-kiriX) + Mathf.Abs(stY-kiriY);
 						bool benar = true;
 						
 						if (!cekOpenList(nNode)) {
+							G[nNode] =  Mathf.Abs(stX-kiriX) + Mathf.Abs(stY-kiriY);
 							arrOpenList[pjgOpenList] = nNode;
 							pjgOpenList++;
 						} else if (tempnG < G[nNode]) {
@@ -1144,10 +1144,10 @@ public class wolf_script : MonoBehaviour {
 					nNode = (kananY*main.p) + kananX;
 					if (!cekCloseList(nNode)) {
 						tempnG = G[currentNode] + 1;
-						G[nNode] =  Mathf.Abs(stX-kananX) + Mathf.Abs(stY-kananY);
 						bool benar = true;
 						
 						if (!cekOpenList(nNode)) {
+							G[nNode] =  Mathf.Abs(stX-kananX) + Mathf.Abs(stY-kananY);
 							arrOpenList[pjgOpenList] = nNode;
 							pjgOpenList++;
 						} else if (tempnG < G[nNode]) {
