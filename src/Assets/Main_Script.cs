@@ -982,16 +982,16 @@ public partial class Main_Script : MonoBehaviour {
 											map[i,j] = 20;
 											mapObj[i,j] = swine.gameObject;
 											swine.transform.position = new Vector3(emptyObj[i,j].transform.position.x,emptyObj[i,j].transform.position.y,swine.transform.position.z); 
-											if((int)swine.transform.eulerAngles.z == 0){
+											if(Mathf.RoundToInt(swine.transform.eulerAngles.z) % 360 == 0){
 												arahSwine = tempArahSwine = "bawah";
 											}
-											else if((int)swine.transform.eulerAngles.z == 90){
+											else if(Mathf.RoundToInt(swine.transform.eulerAngles.z) == 90){
 												arahSwine = tempArahSwine = "kanan";
 											}
-											else if((int)swine.transform.eulerAngles.z == 180){
+											else if(Mathf.RoundToInt(swine.transform.eulerAngles.z) == 180){
 												arahSwine = tempArahSwine = "atas";
 											}
-											else if((int)swine.transform.eulerAngles.z == 270){
+											else if(Mathf.RoundToInt(swine.transform.eulerAngles.z) == 270){
 												arahSwine = tempArahSwine = "kiri";
 											}
 											koorSwineY = i;
@@ -1145,7 +1145,7 @@ public partial class Main_Script : MonoBehaviour {
 											break;
 										}
 										else{
-											doorLever.transform.position = new Vector3(-865,0,doorLever.transform.position.z);
+											doorLever.transform.position = new Vector3(-950,-425,doorLever.transform.position.z);
 											doorLever.transform.eulerAngles = new Vector3(0,0,getDegree(doorLever.transform.position.x,doorLever.transform.position.y,doorLever.transform.position.x,doorLever.transform.position.y+10)-90);
 											arahDoorLever = "";
 											doorLeverX = doorLeverY = -1;

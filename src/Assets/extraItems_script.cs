@@ -94,32 +94,32 @@ public class extraItems_script : MonoBehaviour {
 		else if(main.modeRotate){
 			if(myType == 12){
 				gameObject.transform.Rotate(0,0,90);
-				if((int)gameObject.transform.eulerAngles.z == 0){
+				if(Mathf.RoundToInt(gameObject.transform.eulerAngles.z) % 360 == 0){
 					arahExtraItem = "atas";
 				}
-				else if((int)gameObject.transform.eulerAngles.z == 90){
+				else if(Mathf.RoundToInt(gameObject.transform.eulerAngles.z) == 90){
 					arahExtraItem = "kiri";
 				}
-				else if((int)gameObject.transform.eulerAngles.z == 180){
+				else if(Mathf.RoundToInt(gameObject.transform.eulerAngles.z) == 180){
 					arahExtraItem = "bawah";
 				}
-				else if((int)gameObject.transform.eulerAngles.z == 270){
+				else if(Mathf.RoundToInt(gameObject.transform.eulerAngles.z) == 270){
 					arahExtraItem = "kanan";
 				}
 				
 			}
 			else if(myType == 14){
 				gameObject.transform.Rotate(0,0,90);
-				if((int)gameObject.transform.eulerAngles.z == 0){
+				if(Mathf.RoundToInt(gameObject.transform.eulerAngles.z) % 360 == 0){
 					arahExtraItem = "kanan";
 				}
-				else if((int)gameObject.transform.eulerAngles.z == 90){
+				else if(Mathf.RoundToInt(gameObject.transform.eulerAngles.z) == 90){
 					arahExtraItem = "atas";
 				}
-				else if((int)gameObject.transform.eulerAngles.z == 180){
+				else if(Mathf.RoundToInt(gameObject.transform.eulerAngles.z) == 180){
 					arahExtraItem = "kiri";
 				}
-				else if((int)gameObject.transform.eulerAngles.z == 270){
+				else if(Mathf.RoundToInt(gameObject.transform.eulerAngles.z) == 270){
 					arahExtraItem = "bawah";
 				}
 			}

@@ -71,13 +71,13 @@ public partial class Main_Script : MonoBehaviour
 			else
 			{
 				swine.transform.Rotate(0,0,90);
-				if((int)swine.transform.eulerAngles.z == 0)
+				if(Mathf.RoundToInt(swine.transform.eulerAngles.z) % 360 == 0)
 					tempArahSwine = arahSwine = "bawah";
-				else if((int)swine.transform.eulerAngles.z == 90)
+				else if(Mathf.RoundToInt(swine.transform.eulerAngles.z) == 90)
 					tempArahSwine = arahSwine = "kanan";
-				else if((int)swine.transform.eulerAngles.z == 180)
+				else if(Mathf.RoundToInt(swine.transform.eulerAngles.z) == 180)
 					tempArahSwine = arahSwine = "atas";
-				else if((int)swine.transform.eulerAngles.z == 270)
+				else if(Mathf.RoundToInt(swine.transform.eulerAngles.z) == 270)
 					tempArahSwine = arahSwine = "kiri";
 			}
 		}
