@@ -84,6 +84,7 @@ public class killerObj_script : MonoBehaviour {
 								CancelInvoke("duriLoop");
 								float px = main.swine.transform.position.x;
 								float py = main.swine.transform.position.y;
+								main.lose = true;
 								main.blhKlik = false;
 								main.blhGerak = false;
 								main.stopcek = true;
