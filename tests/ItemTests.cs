@@ -276,6 +276,22 @@ public class ItemTests
         Assert.True(Lost(p.Do(Walk(1, 0, 0, 0, 0, 1, 0, 2) + "\nwait 9\nlook")));
     }
 
+    [Fact]
+    public void TheWolfLosingThePigInACardboardBoxGoesBackTheShortWay()
+    {
+        Play p = At(43); // the wolf at (3,4) looking up past a box (3,3) and hostages (2,3) (4,3); a cardboard box at (2,1)
+        p.Do(Walk(0, 4, 0, 3, 0, 2, 0, 1, 0, 0, 1, 0, 2, 0, 2, 1));
+        wolf_script w = Controller().wolfInGame[0].GetComponent<wolf_script>();
+        string cells = "";
+        for (int i = 0; i < 120; i++)
+        {
+            string cell = w.koorWolfY + "," + w.koorWolfX + " ";
+            if (!cells.EndsWith(cell)) cells += cell;
+            p.Do("wait 0.1");
+        }
+        Assert.EndsWith("2,0 1,0 1,1 1,2 1,3 1,4 2,4 3,4 ", cells);
+    }
+
     // ---- lasers (level 19: along row 2 from the left to the box (2,3); down column 5 to the box (3,5); the lever at
     // the top of (0,1); the pig at (1,0))
 
