@@ -71,13 +71,13 @@ public partial class Main_Script : MonoBehaviour
 			else
 			{
 				swine.transform.Rotate(0,0,90);
-				if((int)swine.transform.eulerAngles.z == 0)
+				if(Mathf.RoundToInt(swine.transform.eulerAngles.z) % 360 == 0)
 					tempArahSwine = arahSwine = "bawah";
-				else if((int)swine.transform.eulerAngles.z == 90)
+				else if(Mathf.RoundToInt(swine.transform.eulerAngles.z) == 90)
 					tempArahSwine = arahSwine = "kanan";
-				else if((int)swine.transform.eulerAngles.z == 180)
+				else if(Mathf.RoundToInt(swine.transform.eulerAngles.z) == 180)
 					tempArahSwine = arahSwine = "atas";
-				else if((int)swine.transform.eulerAngles.z == 270)
+				else if(Mathf.RoundToInt(swine.transform.eulerAngles.z) == 270)
 					tempArahSwine = arahSwine = "kiri";
 			}
 		}
@@ -280,7 +280,7 @@ public partial class Main_Script : MonoBehaviour
 				{
 					break;	
 				}
-				if(Mathf.Abs(checkMatrix(jalur[tmp].transform.position.x, "x") - checkMatrix(jalur[tmp - 1].transform.position.x, "x")) == 1 ||
+				if(Mathf.Abs(checkMatrix(jalur[tmp].transform.position.x, "x") - checkMatrix(jalur[tmp - 1].transform.position.x, "x")) +
 				   Mathf.Abs(checkMatrix(jalur[tmp].transform.position.y, "y") - checkMatrix(jalur[tmp - 1].transform.position.y, "y")) == 1 ||
 				   jalur[tmp] == doorLever)
 				{
@@ -291,7 +291,7 @@ public partial class Main_Script : MonoBehaviour
 			}
 			else if(tmp != jalur.Count)
 			{
-				if(Mathf.Abs(checkMatrix(jalur[tmp].transform.position.x, "x") - checkMatrix(jalur[tmp - 1].transform.position.x, "x")) == 1 ||
+				if(Mathf.Abs(checkMatrix(jalur[tmp].transform.position.x, "x") - checkMatrix(jalur[tmp - 1].transform.position.x, "x")) +
 				   Mathf.Abs(checkMatrix(jalur[tmp].transform.position.y, "y") - checkMatrix(jalur[tmp - 1].transform.position.y, "y")) == 1 ||
 				   jalur[tmp] == doorLever)
 				{
