@@ -93,6 +93,20 @@ public class ItemTests
     }
 
     [Fact]
+    public void PushingABlinkingBombBoxAwayStopsTheBlast()
+    {
+        Play p = At(5); // the - pushed down and back up first, then the + beside it; the - then pushed up while both blink
+        p.Do(Walk(1, 0, 1, 1, 1, 2, 1, 3, 1, 4, 2, 4) + "\nwait 5\n" + Walk(2, 5, 3, 5, 4, 5, 4, 4, 3, 4) + "\nwait 5");
+        p.Do(Walk(3, 3, 3, 2, 3, 1, 2, 1, 2, 2) + "\nwait 3.5");
+        Assert.True(Controller().mapObj[2, 4].GetComponent<UIButtonMaxi>().IsAnimating());
+        string shown = p.Do(Walk(3, 2, 3, 3, 3, 4, 2, 4) + "\nwait 8\nlook");
+        Assert.Contains("item - 2, 3 (1, 1) frame 0", shown);
+        Assert.Contains("item - 1, 4 (129, 129) frame 0", shown);
+        Assert.Equal(1, Map(2, 3));
+        Assert.Equal(2, Map(1, 4));
+    }
+
+    [Fact]
     public void AnIceBoxSlidesUntilItIsBlocked()
     {
         Play p = At(6); // ice (1,2), wooden box (1,5)

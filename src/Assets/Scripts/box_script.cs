@@ -1035,8 +1035,8 @@ public class box_script : MonoBehaviour {
 
 	public void setIndex(int idx1,int idx2)
 	{
-		idY = idx2;
-		idX = idx1;
+		idY = idx1;
+		idX = idx2;
 	}
 	void countExplode()
 	{
