@@ -259,6 +259,19 @@ public class ItemTests
         Assert.Equal(0, Map(3, 4));
     }
 
+    [Fact]
+    public void ABlownBoxWaitsForTheRaisedThornAheadThenGoesOn()
+    {
+        Play p = At(38); // blowing up column 4, a wooden box (3,4), thorns (0,1) and (1,4)
+        string shown = p.Do("wait 3\n" + Walk(1, 1) + "\nwait 2\nlook");
+        Assert.Contains("thorn(Clone) (129, 129) frame 1", shown);
+        Assert.Contains("box_wood(Clone) (129, 1)", shown);
+        shown = p.Do("wait 5\nlook");
+        Assert.Contains("thorn(Clone) (129, 129) frame 0", shown);
+        Assert.Contains("box_wood(Clone) (129, 257)", shown);
+        Assert.Equal(9, Map(0, 4));
+    }
+
     // ---- wolves (level 16: a wolf at (0,4) patrolling (0,4)-(0,5))
 
     [Fact]

@@ -1823,6 +1823,7 @@ public class box_script : MonoBehaviour {
 							}
 
 						} else if (main.map [y - 1, x] == 6 && main.mapObj [y - 1, x].GetComponent <UIButtonMaxi> ().GetCurrentFrame () == 1) {
+							saveIdxDuri = main.duri.IndexOf (main.mapObj [y - 1, x].GetComponent<UIButtonMaxi> ());
 							main.duri [saveIdxDuri].gameObject.GetComponent<killerObj_script> ().saveWaitingItem = gameObject;
 							main.duri [saveIdxDuri].gameObject.GetComponent<killerObj_script> ().saveX = x;
 							main.duri [saveIdxDuri].gameObject.GetComponent<killerObj_script> ().saveY = y;
@@ -1854,6 +1855,7 @@ public class box_script : MonoBehaviour {
 							}
 						} 
 						else if (main.map [y + 1, x] == 6 && main.mapObj [y + 1, x].GetComponent <UIButtonMaxi> ().GetCurrentFrame () == 1) {
+							saveIdxDuri = main.duri.IndexOf (main.mapObj [y + 1, x].GetComponent<UIButtonMaxi> ());
 							main.duri [saveIdxDuri].gameObject.GetComponent<killerObj_script> ().saveWaitingItem = gameObject;
 							main.duri [saveIdxDuri].gameObject.GetComponent<killerObj_script> ().saveX = x;
 							main.duri [saveIdxDuri].gameObject.GetComponent<killerObj_script> ().saveY = y;
@@ -1885,6 +1887,7 @@ public class box_script : MonoBehaviour {
 							}
 						}
 						else if (main.map [y, x - 1] == 6 && main.mapObj [y, x - 1].GetComponent <UIButtonMaxi> ().GetCurrentFrame () == 1) {
+							saveIdxDuri = main.duri.IndexOf (main.mapObj [y, x - 1].GetComponent<UIButtonMaxi> ());
 							print ("arahGerak : " + arahGerak);
 							main.duri [saveIdxDuri].gameObject.GetComponent<killerObj_script> ().saveWaitingItem = gameObject;
 							main.duri [saveIdxDuri].gameObject.GetComponent<killerObj_script> ().saveX = x;
@@ -1917,6 +1920,7 @@ public class box_script : MonoBehaviour {
 							}
 						}
 						else if (main.map [y, x + 1] == 6 && main.mapObj [y, x + 1].GetComponent <UIButtonMaxi> ().GetCurrentFrame () == 1) {
+							saveIdxDuri = main.duri.IndexOf (main.mapObj [y, x + 1].GetComponent<UIButtonMaxi> ());
 							main.duri [saveIdxDuri].gameObject.GetComponent<killerObj_script> ().saveWaitingItem = gameObject;
 							main.duri [saveIdxDuri].gameObject.GetComponent<killerObj_script> ().saveX = x;
 							main.duri [saveIdxDuri].gameObject.GetComponent<killerObj_script> ().saveY = y;
