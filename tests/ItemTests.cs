@@ -226,6 +226,22 @@ public class ItemTests
         Assert.Contains(carried, p.Do(Walk(path) + "\nwait 6\nlook"));
     }
 
+    // level 35: escalators (2,2)-(2,4) to the right, a wooden box (2,5) past them, a - (2,6); a + (2,1), wooden boxes
+    // (1,1) and (3,1) pushed on after it, the three queued behind (2,5) till the pig pushes that box away
+    [Fact]
+    public void AChainOfBoxesOnTheEscalatorMovesOnTogether()
+    {
+        Play p = At(35);
+        p.Do(Walk(2, 1) + "\nwait 4\n" + Walk(2, 0, 1, 0, 0, 0, 0, 1, 1, 1) + "\nwait 4\n" + Walk(1, 0, 2, 0, 2, 1) + "\nwait 4");
+        p.Do(Walk(2, 0, 3, 0, 4, 0, 4, 1, 3, 1) + "\nwait 4\n" + Walk(3, 0, 2, 0, 2, 1) + "\nwait 4");
+        Assert.Equal(new[] { 9, 9, 1, 9 }, new[] { Map(2, 2), Map(2, 3), Map(2, 4), Map(2, 5) });
+        string shown = p.Do(Walk(1, 1, 1, 2, 1, 3, 1, 4, 1, 5, 2, 5) + "\nwait 6\n" + Walk(1, 5) + "\nwait 2\nlook");
+        Assert.Equal(new[] { 14, 9, 9, 1, 2 }, new[] { Map(2, 2), Map(2, 3), Map(2, 4), Map(2, 5), Map(2, 6) });
+        Assert.Contains("item - 2, 2 (1, 1)", shown);
+        Assert.Contains("item - 2, 2 (129, 1)", shown);
+        Assert.Contains("item - 2, 2 (257, 1)", shown);
+    }
+
     // ---- fans
 
     [Fact]

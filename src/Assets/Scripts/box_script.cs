@@ -2197,7 +2197,7 @@ public class box_script : MonoBehaviour {
 									if (main.map [y, x - cekIdxNext] != 1 && main.map [y, x - cekIdxNext] != 2 && main.map [y, x - cekIdxNext] != 3 && main.map [y, x - cekIdxNext] != 7 && main.map [y, x - cekIdxNext] != 8 && main.map [y, x - cekIdxNext] != 9 && main.map [y, x - cekIdxNext] != 20) {
 										
 										getPosX -= 1;
-										for (int k = x - cekIdxNext; k >= x - 2; k--) {
+										for (int k = x - cekIdxNext; k <= x - 2; k++) {
 											main.map [y, k] = main.mapObj [y, k + 1].GetComponent<box_script> ().myType;
 											main.mapObj [y, k] = main.mapObj [y, k + 1];
 											main.mapObj [y, k].transform.parent = gameObject.transform;
@@ -2248,7 +2248,7 @@ public class box_script : MonoBehaviour {
 									if (main.map [y, x + cekIdxNext] != 1 && main.map [y, x + cekIdxNext] != 2 && main.map [y, x + cekIdxNext] != 3 && main.map [y, x + cekIdxNext] != 7 && main.map [y, x + cekIdxNext] != 8 && main.map [y, x + cekIdxNext] != 9 && main.map [y, x + cekIdxNext] != 20) {
 										
 										getPosX += 1;
-										for (int k = x + cekIdxNext; k <= x + 2; k++) {
+										for (int k = x + cekIdxNext; k >= x + 2; k--) {
 											main.map [y, k] = main.mapObj [y, k - 1].GetComponent<box_script> ().myType;
 											main.mapObj [y, k] = main.mapObj [y, k - 1];
 											main.mapObj [y, k].transform.parent = gameObject.transform;
