@@ -240,6 +240,21 @@ public class ItemTests
         Assert.Contains("item - 2, 2 (1, 1)", shown);
         Assert.Contains("item - 2, 2 (129, 1)", shown);
         Assert.Contains("item - 2, 2 (257, 1)", shown);
+        Assert.DoesNotContain("box_bom-(Clone) (385, 1)", p.Do("wait 7\nlook")); // the + beside the -: both blown up
+        Assert.Equal(0, Map(2, 6));
+    }
+
+    [Fact]
+    public void TwoBoxesCarriedDownTheEscalatorStopAtTheBottom()
+    {
+        Play p = At(31); // escalators (2,3) and (3,3) down, a wooden box (4,3) under them; boxes (1,3), (1,2) pushed on
+        p.Do(Walk(0, 1, 0, 2, 0, 3, 1, 3) + "\nwait 4\n" + Walk(0, 3, 0, 2, 0, 1, 1, 1, 1, 2) + "\nwait 4\n" + Walk(0, 2, 0, 3, 1, 3) + "\nwait 4");
+        string shown = p.Do(Walk(1, 4, 2, 4, 3, 4, 4, 4, 4, 3) + "\nwait 5\n" + Walk(4, 4) + "\nwait 5\nlook");
+        Assert.DoesNotContain("Exception", shown);
+        Assert.Contains("item - 2, 3 (1, -127)", shown);
+        Assert.Contains("item - 2, 3 (1, -255)", shown);
+        Assert.Equal(new[] { 14, 9, 9 }, new[] { Map(2, 3), Map(3, 3), Map(4, 3) });
+        Assert.Same(GameObject.Find("allObstacle").transform, Controller().mapObj[4, 3].transform.parent);
     }
 
     // ---- fans

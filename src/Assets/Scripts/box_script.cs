@@ -2286,12 +2286,12 @@ public class box_script : MonoBehaviour {
 		if (!main.stopcek) {
 			if (boxTogether) {
 				if (moveDirection == "atas") {
-					for (int i = getPosY - cekIdxNext; i <= getPosY - 2; i++) {
+					for (int i = getPosY + 1 - cekIdxNext; i <= getPosY - 1; i++) {
 						main.mapObj [i, getPosX].transform.parent = GameObject.Find ("allObstacle").transform;
-						if (i == (getPosY - cekIdxNext) && main.map [i, getPosX] == 3) {
+						if (i == (getPosY + 1 - cekIdxNext) && main.map [i, getPosX] == 3) {
 							getDirection = moveDirection;
 							animIce = AnimatePosition.Do (main.mapObj [i, getPosX], EZAnimation.ANIM_MODE.To, new Vector3 (main.mapObj [i, getPosX].transform.position.x, main.mapObj [i, getPosX].transform.position.y, main.mapObj [i, getPosX].transform.position.z), EZAnimation.linear, 0.65f, 0, null, main.mapObj [i, getPosX].GetComponent<box_script> ().cekIceMove);
-						} else if (i == (getPosY - cekIdxNext)) {
+						} else if (i == (getPosY + 1 - cekIdxNext)) {
 							if (main.map [i, getPosX] == 1 || main.map [i, getPosX] == 2) {
 								main.mapObj [i, getPosX].GetComponent<box_script> ().nextKoorY = (int)(Mathf.Abs (main.mapObj [i, getPosX].transform.position.y - main.yLatarNow) / 128);
 								main.mapObj [i, getPosX].GetComponent<box_script> ().nextKoorX = (int)(Mathf.Abs (main.mapObj [i, getPosX].transform.position.x + main.xLatarNow) / 128);
@@ -2300,12 +2300,12 @@ public class box_script : MonoBehaviour {
 						} 
 					}
 				} else if (moveDirection == "bawah") {
-					for (int i = getPosY + cekIdxNext; i >= getPosY + 2; i--) {
+					for (int i = getPosY - 1 + cekIdxNext; i >= getPosY + 1; i--) {
 						main.mapObj [i, getPosX].transform.parent = GameObject.Find ("allObstacle").transform;
-						if (i == (getPosY + cekIdxNext) && main.map [i, getPosX] == 3) {
+						if (i == (getPosY - 1 + cekIdxNext) && main.map [i, getPosX] == 3) {
 							getDirection = moveDirection;
 							animIce = AnimatePosition.Do (main.mapObj [i, getPosX], EZAnimation.ANIM_MODE.To, new Vector3 (main.mapObj [i, getPosX].transform.position.x, main.mapObj [i, getPosX].transform.position.y, main.mapObj [i, getPosX].transform.position.z), EZAnimation.linear, 0.65f, 0, null, main.mapObj [i, getPosX].GetComponent<box_script> ().cekIceMove);
-						} else if (i == (getPosY + cekIdxNext)) {
+						} else if (i == (getPosY - 1 + cekIdxNext)) {
 							if (main.map [i, getPosX] == 1 || main.map [i, getPosX] == 2) {
 								main.mapObj [i, getPosX].GetComponent<box_script> ().nextKoorY = (int)(Mathf.Abs (main.mapObj [i, getPosX].transform.position.y - main.yLatarNow) / 128);
 								main.mapObj [i, getPosX].GetComponent<box_script> ().nextKoorX = (int)(Mathf.Abs (main.mapObj [i, getPosX].transform.position.x + main.xLatarNow) / 128);
@@ -2314,12 +2314,12 @@ public class box_script : MonoBehaviour {
 						}
 					}
 				} else if (moveDirection == "kiri") {
-					for (int i = getPosX - cekIdxNext; i >= getPosX - 2; i--) {
+					for (int i = getPosX + 1 - cekIdxNext; i <= getPosX - 1; i++) {
 						main.mapObj [getPosY, i].transform.parent = GameObject.Find ("allObstacle").transform;
-						if (i == (getPosX - cekIdxNext) && main.map [getPosY, i] == 3) {
+						if (i == (getPosX + 1 - cekIdxNext) && main.map [getPosY, i] == 3) {
 							getDirection = moveDirection;
 							animIce = AnimatePosition.Do (main.mapObj [getPosY, i], EZAnimation.ANIM_MODE.To, new Vector3 (main.mapObj [getPosY, i].transform.position.x, main.mapObj [getPosY, i].transform.position.y, main.mapObj [getPosY, i].transform.position.z), EZAnimation.linear, 0.65f, 0, null, main.mapObj [getPosY, i].GetComponent<box_script> ().cekIceMove);
-						} else if (i == (getPosX - cekIdxNext)) {
+						} else if (i == (getPosX + 1 - cekIdxNext)) {
 							if (main.map [getPosY, i] == 1 || main.map [getPosY, i] == 2) {
 								main.mapObj [getPosY, i].GetComponent<box_script> ().nextKoorY = (int)(Mathf.Abs (main.mapObj [getPosY, i].transform.position.y - main.yLatarNow) / 128);
 								main.mapObj [getPosY, i].GetComponent<box_script> ().nextKoorX = (int)(Mathf.Abs (main.mapObj [getPosY, i].transform.position.x + main.xLatarNow) / 128);
@@ -2328,12 +2328,12 @@ public class box_script : MonoBehaviour {
 						}
 					}
 				} else if (moveDirection == "kanan") {
-					for (int i = getPosX + cekIdxNext; i <= getPosX + 2; i++) {
+					for (int i = getPosX - 1 + cekIdxNext; i >= getPosX + 1; i--) {
 						main.mapObj [getPosY, i].transform.parent = GameObject.Find ("allObstacle").transform;
-						if (i == (getPosX + cekIdxNext) && main.map [getPosY, i] == 3) {
+						if (i == (getPosX - 1 + cekIdxNext) && main.map [getPosY, i] == 3) {
 							getDirection = moveDirection;
 							animIce = AnimatePosition.Do (main.mapObj [getPosY, i], EZAnimation.ANIM_MODE.To, new Vector3 (main.mapObj [getPosY, i].transform.position.x, main.mapObj [getPosY, i].transform.position.y, main.mapObj [getPosY, i].transform.position.z), EZAnimation.linear, 0.65f, 0, null, main.mapObj [getPosY, i].GetComponent<box_script> ().cekIceMove);
-						} else if (i == (getPosX + cekIdxNext)) {
+						} else if (i == (getPosX - 1 + cekIdxNext)) {
 							if (main.map [getPosY, i] == 1 || main.map [getPosY, i] == 2) {
 								main.mapObj [getPosY, i].GetComponent<box_script> ().nextKoorY = (int)(Mathf.Abs (main.mapObj [getPosY, i].transform.position.y - main.yLatarNow) / 128);
 								main.mapObj [getPosY, i].GetComponent<box_script> ().nextKoorX = (int)(Mathf.Abs (main.mapObj [getPosY, i].transform.position.x + main.xLatarNow) / 128);
