@@ -257,6 +257,16 @@ public class ItemTests
         Assert.Same(GameObject.Find("allObstacle").transform, Controller().mapObj[4, 3].transform.parent);
     }
 
+    [Fact]
+    public void AnIcePushedOnByTheEscalatorSlidesTheWayItWasPushed()
+    {
+        Play p = At(33); // escalators (2,2) to the right and (2,3) down, a wooden box (3,3) under it; ice (1,3), wooden box (2,1)
+        p.Do(Walk(1, 0, 0, 0, 0, 1, 0, 2, 0, 3, 1, 3) + "\nwait 8"); // the ice onto (2,3)
+        string shown = p.Do(Walk(1, 2, 1, 1, 1, 0, 2, 0, 2, 1) + "\nwait 6\nlook"); // the box carried against it pushes it right
+        Assert.Contains("item - 2, 6 (385, 1)", shown);
+        Assert.Equal(3, Map(2, 6));
+    }
+
     // ---- fans
 
     [Fact]

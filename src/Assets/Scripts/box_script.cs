@@ -2289,7 +2289,7 @@ public class box_script : MonoBehaviour {
 					for (int i = getPosY + 1 - cekIdxNext; i <= getPosY - 1; i++) {
 						main.mapObj [i, getPosX].transform.parent = GameObject.Find ("allObstacle").transform;
 						if (i == (getPosY + 1 - cekIdxNext) && main.map [i, getPosX] == 3) {
-							getDirection = moveDirection;
+							main.mapObj [i, getPosX].GetComponent<box_script> ().getDirection = moveDirection;
 							animIce = AnimatePosition.Do (main.mapObj [i, getPosX], EZAnimation.ANIM_MODE.To, new Vector3 (main.mapObj [i, getPosX].transform.position.x, main.mapObj [i, getPosX].transform.position.y, main.mapObj [i, getPosX].transform.position.z), EZAnimation.linear, 0.65f, 0, null, main.mapObj [i, getPosX].GetComponent<box_script> ().cekIceMove);
 						} else if (i == (getPosY + 1 - cekIdxNext)) {
 							if (main.map [i, getPosX] == 1 || main.map [i, getPosX] == 2) {
@@ -2303,7 +2303,7 @@ public class box_script : MonoBehaviour {
 					for (int i = getPosY - 1 + cekIdxNext; i >= getPosY + 1; i--) {
 						main.mapObj [i, getPosX].transform.parent = GameObject.Find ("allObstacle").transform;
 						if (i == (getPosY - 1 + cekIdxNext) && main.map [i, getPosX] == 3) {
-							getDirection = moveDirection;
+							main.mapObj [i, getPosX].GetComponent<box_script> ().getDirection = moveDirection;
 							animIce = AnimatePosition.Do (main.mapObj [i, getPosX], EZAnimation.ANIM_MODE.To, new Vector3 (main.mapObj [i, getPosX].transform.position.x, main.mapObj [i, getPosX].transform.position.y, main.mapObj [i, getPosX].transform.position.z), EZAnimation.linear, 0.65f, 0, null, main.mapObj [i, getPosX].GetComponent<box_script> ().cekIceMove);
 						} else if (i == (getPosY - 1 + cekIdxNext)) {
 							if (main.map [i, getPosX] == 1 || main.map [i, getPosX] == 2) {
@@ -2317,7 +2317,7 @@ public class box_script : MonoBehaviour {
 					for (int i = getPosX + 1 - cekIdxNext; i <= getPosX - 1; i++) {
 						main.mapObj [getPosY, i].transform.parent = GameObject.Find ("allObstacle").transform;
 						if (i == (getPosX + 1 - cekIdxNext) && main.map [getPosY, i] == 3) {
-							getDirection = moveDirection;
+							main.mapObj [getPosY, i].GetComponent<box_script> ().getDirection = moveDirection;
 							animIce = AnimatePosition.Do (main.mapObj [getPosY, i], EZAnimation.ANIM_MODE.To, new Vector3 (main.mapObj [getPosY, i].transform.position.x, main.mapObj [getPosY, i].transform.position.y, main.mapObj [getPosY, i].transform.position.z), EZAnimation.linear, 0.65f, 0, null, main.mapObj [getPosY, i].GetComponent<box_script> ().cekIceMove);
 						} else if (i == (getPosX + 1 - cekIdxNext)) {
 							if (main.map [getPosY, i] == 1 || main.map [getPosY, i] == 2) {
@@ -2331,7 +2331,7 @@ public class box_script : MonoBehaviour {
 					for (int i = getPosX - 1 + cekIdxNext; i >= getPosX + 1; i--) {
 						main.mapObj [getPosY, i].transform.parent = GameObject.Find ("allObstacle").transform;
 						if (i == (getPosX - 1 + cekIdxNext) && main.map [getPosY, i] == 3) {
-							getDirection = moveDirection;
+							main.mapObj [getPosY, i].GetComponent<box_script> ().getDirection = moveDirection;
 							animIce = AnimatePosition.Do (main.mapObj [getPosY, i], EZAnimation.ANIM_MODE.To, new Vector3 (main.mapObj [getPosY, i].transform.position.x, main.mapObj [getPosY, i].transform.position.y, main.mapObj [getPosY, i].transform.position.z), EZAnimation.linear, 0.65f, 0, null, main.mapObj [getPosY, i].GetComponent<box_script> ().cekIceMove);
 						} else if (i == (getPosX - 1 + cekIdxNext)) {
 							if (main.map [getPosY, i] == 1 || main.map [getPosY, i] == 2) {
