@@ -244,6 +244,29 @@ public class ItemTests
         Assert.Equal(0, Map(2, 6));
     }
 
+    // built in the level editor, whose escalators keep the order they are placed in: one to the left (2,3), then two up
+    // (2,2) and (2,1) under wooden boxes; the boxes (3,1), (3,2) pushed up onto those, then the box (2,4) onto the first
+    [Fact]
+    public void AChainOfBoxesCarriedToTheLeftMovesOnTogether()
+    {
+        Play p = new Play("PushTheBox - LevelEditor");
+        string put = "wait 2\ndown swine\nmove " + Cell(4, 0) + "\nup\ndown door\nmove 513 1\nup";
+        foreach (int[] e in new[] { new[] { 2, 3, 2 }, new[] { 2, 2, 1 }, new[] { 2, 1, 1 } }) // its cell, turns (1 up, 2 left)
+        {
+            put += "\ndown escalator\nmove " + Cell(e[0], e[1]) + "\nup\nclick rotate";
+            for (int i = 0; i < e[2]; i++) put += "\nclick " + Cell(e[0], e[1]);
+            put += "\nclick rotate";
+        }
+        foreach (int[] c in new[] { new[] { 1, 1 }, new[] { 1, 2 }, new[] { 3, 1 }, new[] { 3, 2 }, new[] { 2, 4 } }) put += "\ndown box_wood\nmove " + Cell(c[0], c[1]) + "\nup";
+        p.Do(put + "\nclick playGame\nwait 1\n" + Walk(4, 1, 3, 1) + "\nwait 3\n" + Walk(4, 1, 4, 2, 3, 2) + "\nwait 3");
+        string shown = p.Do(Walk(3, 3, 3, 4, 3, 5, 2, 5, 2, 4) + "\nwait 5\nlook");
+        Assert.Contains("item - 2, 1 (-383, 1)", shown);
+        Assert.Contains("item - 2, 2 (-255, 1)", shown);
+        Assert.Contains("item - 2, 3 (-127, 1)", shown);
+        Assert.Equal(new[] { 9, 9, 9, 14 }, new[] { Map(2, 0), Map(2, 1), Map(2, 2), Map(2, 3) });
+        Assert.Same(GameObject.Find("allObstacle").transform, Controller().mapObj[2, 0].transform.parent);
+    }
+
     [Fact]
     public void TwoBoxesCarriedDownTheEscalatorStopAtTheBottom()
     {
