@@ -93,6 +93,20 @@ public class ItemTests
     }
 
     [Fact]
+    public void PushingABlinkingBombBoxAwayStopsTheBlast()
+    {
+        Play p = At(5); // the - pushed down and back up first, then the + beside it; the - then pushed up while both blink
+        p.Do(Walk(1, 0, 1, 1, 1, 2, 1, 3, 1, 4, 2, 4) + "\nwait 5\n" + Walk(2, 5, 3, 5, 4, 5, 4, 4, 3, 4) + "\nwait 5");
+        p.Do(Walk(3, 3, 3, 2, 3, 1, 2, 1, 2, 2) + "\nwait 3.5");
+        Assert.True(Controller().mapObj[2, 4].GetComponent<UIButtonMaxi>().IsAnimating());
+        string shown = p.Do(Walk(3, 2, 3, 3, 3, 4, 2, 4) + "\nwait 8\nlook");
+        Assert.Contains("item - 2, 3 (1, 1) frame 0", shown);
+        Assert.Contains("item - 1, 4 (129, 129) frame 0", shown);
+        Assert.Equal(1, Map(2, 3));
+        Assert.Equal(2, Map(1, 4));
+    }
+
+    [Fact]
     public void AnIceBoxSlidesUntilItIsBlocked()
     {
         Play p = At(6); // ice (1,2), wooden box (1,5)
@@ -212,6 +226,70 @@ public class ItemTests
         Assert.Contains(carried, p.Do(Walk(path) + "\nwait 6\nlook"));
     }
 
+    // level 35: escalators (2,2)-(2,4) to the right, a wooden box (2,5) past them, a - (2,6); a + (2,1), wooden boxes
+    // (1,1) and (3,1) pushed on after it, the three queued behind (2,5) till the pig pushes that box away
+    [Fact]
+    public void AChainOfBoxesOnTheEscalatorMovesOnTogether()
+    {
+        Play p = At(35);
+        p.Do(Walk(2, 1) + "\nwait 4\n" + Walk(2, 0, 1, 0, 0, 0, 0, 1, 1, 1) + "\nwait 4\n" + Walk(1, 0, 2, 0, 2, 1) + "\nwait 4");
+        p.Do(Walk(2, 0, 3, 0, 4, 0, 4, 1, 3, 1) + "\nwait 4\n" + Walk(3, 0, 2, 0, 2, 1) + "\nwait 4");
+        Assert.Equal(new[] { 9, 9, 1, 9 }, new[] { Map(2, 2), Map(2, 3), Map(2, 4), Map(2, 5) });
+        string shown = p.Do(Walk(1, 1, 1, 2, 1, 3, 1, 4, 1, 5, 2, 5) + "\nwait 6\n" + Walk(1, 5) + "\nwait 2\nlook");
+        Assert.Equal(new[] { 14, 9, 9, 1, 2 }, new[] { Map(2, 2), Map(2, 3), Map(2, 4), Map(2, 5), Map(2, 6) });
+        Assert.Contains("item - 2, 2 (1, 1)", shown);
+        Assert.Contains("item - 2, 2 (129, 1)", shown);
+        Assert.Contains("item - 2, 2 (257, 1)", shown);
+        Assert.DoesNotContain("box_bom-(Clone) (385, 1)", p.Do("wait 7\nlook")); // the + beside the -: both blown up
+        Assert.Equal(0, Map(2, 6));
+    }
+
+    // built in the level editor, whose escalators keep the order they are placed in: one to the left (2,3), then two up
+    // (2,2) and (2,1) under wooden boxes; the boxes (3,1), (3,2) pushed up onto those, then the box (2,4) onto the first
+    [Fact]
+    public void AChainOfBoxesCarriedToTheLeftMovesOnTogether()
+    {
+        Play p = new Play("PushTheBox - LevelEditor");
+        string put = "wait 2\ndown swine\nmove " + Cell(4, 0) + "\nup\ndown door\nmove 513 1\nup";
+        foreach (int[] e in new[] { new[] { 2, 3, 2 }, new[] { 2, 2, 1 }, new[] { 2, 1, 1 } }) // its cell, turns (1 up, 2 left)
+        {
+            put += "\ndown escalator\nmove " + Cell(e[0], e[1]) + "\nup\nclick rotate";
+            for (int i = 0; i < e[2]; i++) put += "\nclick " + Cell(e[0], e[1]);
+            put += "\nclick rotate";
+        }
+        foreach (int[] c in new[] { new[] { 1, 1 }, new[] { 1, 2 }, new[] { 3, 1 }, new[] { 3, 2 }, new[] { 2, 4 } }) put += "\ndown box_wood\nmove " + Cell(c[0], c[1]) + "\nup";
+        p.Do(put + "\nclick playGame\nwait 1\n" + Walk(4, 1, 3, 1) + "\nwait 3\n" + Walk(4, 1, 4, 2, 3, 2) + "\nwait 3");
+        string shown = p.Do(Walk(3, 3, 3, 4, 3, 5, 2, 5, 2, 4) + "\nwait 5\nlook");
+        Assert.Contains("item - 2, 1 (-383, 1)", shown);
+        Assert.Contains("item - 2, 2 (-255, 1)", shown);
+        Assert.Contains("item - 2, 3 (-127, 1)", shown);
+        Assert.Equal(new[] { 9, 9, 9, 14 }, new[] { Map(2, 0), Map(2, 1), Map(2, 2), Map(2, 3) });
+        Assert.Same(GameObject.Find("allObstacle").transform, Controller().mapObj[2, 0].transform.parent);
+    }
+
+    [Fact]
+    public void TwoBoxesCarriedDownTheEscalatorStopAtTheBottom()
+    {
+        Play p = At(31); // escalators (2,3) and (3,3) down, a wooden box (4,3) under them; boxes (1,3), (1,2) pushed on
+        p.Do(Walk(0, 1, 0, 2, 0, 3, 1, 3) + "\nwait 4\n" + Walk(0, 3, 0, 2, 0, 1, 1, 1, 1, 2) + "\nwait 4\n" + Walk(0, 2, 0, 3, 1, 3) + "\nwait 4");
+        string shown = p.Do(Walk(1, 4, 2, 4, 3, 4, 4, 4, 4, 3) + "\nwait 5\n" + Walk(4, 4) + "\nwait 5\nlook");
+        Assert.DoesNotContain("Exception", shown);
+        Assert.Contains("item - 2, 3 (1, -127)", shown);
+        Assert.Contains("item - 2, 3 (1, -255)", shown);
+        Assert.Equal(new[] { 14, 9, 9 }, new[] { Map(2, 3), Map(3, 3), Map(4, 3) });
+        Assert.Same(GameObject.Find("allObstacle").transform, Controller().mapObj[4, 3].transform.parent);
+    }
+
+    [Fact]
+    public void AnIcePushedOnByTheEscalatorSlidesTheWayItWasPushed()
+    {
+        Play p = At(33); // escalators (2,2) to the right and (2,3) down, a wooden box (3,3) under it; ice (1,3), wooden box (2,1)
+        p.Do(Walk(1, 0, 0, 0, 0, 1, 0, 2, 0, 3, 1, 3) + "\nwait 8"); // the ice onto (2,3)
+        string shown = p.Do(Walk(1, 2, 1, 1, 1, 0, 2, 0, 2, 1) + "\nwait 6\nlook"); // the box carried against it pushes it right
+        Assert.Contains("item - 2, 6 (385, 1)", shown);
+        Assert.Equal(3, Map(2, 6));
+    }
+
     // ---- fans
 
     [Fact]
@@ -243,6 +321,19 @@ public class ItemTests
         Assert.Contains("box_wood(Clone) (129, 257)", shown);
         Assert.Equal(9, Map(0, 4));
         Assert.Equal(0, Map(3, 4));
+    }
+
+    [Fact]
+    public void ABlownBoxWaitsForTheRaisedThornAheadThenGoesOn()
+    {
+        Play p = At(38); // blowing up column 4, a wooden box (3,4), thorns (0,1) and (1,4)
+        string shown = p.Do("wait 3\n" + Walk(1, 1) + "\nwait 2\nlook");
+        Assert.Contains("thorn(Clone) (129, 129) frame 1", shown);
+        Assert.Contains("box_wood(Clone) (129, 1)", shown);
+        shown = p.Do("wait 5\nlook");
+        Assert.Contains("thorn(Clone) (129, 129) frame 0", shown);
+        Assert.Contains("box_wood(Clone) (129, 257)", shown);
+        Assert.Equal(9, Map(0, 4));
     }
 
     // ---- wolves (level 16: a wolf at (0,4) patrolling (0,4)-(0,5))

@@ -1035,8 +1035,8 @@ public class box_script : MonoBehaviour {
 
 	public void setIndex(int idx1,int idx2)
 	{
-		idY = idx2;
-		idX = idx1;
+		idY = idx1;
+		idX = idx2;
 	}
 	void countExplode()
 	{
@@ -1823,6 +1823,7 @@ public class box_script : MonoBehaviour {
 							}
 
 						} else if (main.map [y - 1, x] == 6 && main.mapObj [y - 1, x].GetComponent <UIButtonMaxi> ().GetCurrentFrame () == 1) {
+							saveIdxDuri = main.duri.IndexOf (main.mapObj [y - 1, x].GetComponent<UIButtonMaxi> ());
 							main.duri [saveIdxDuri].gameObject.GetComponent<killerObj_script> ().saveWaitingItem = gameObject;
 							main.duri [saveIdxDuri].gameObject.GetComponent<killerObj_script> ().saveX = x;
 							main.duri [saveIdxDuri].gameObject.GetComponent<killerObj_script> ().saveY = y;
@@ -1854,6 +1855,7 @@ public class box_script : MonoBehaviour {
 							}
 						} 
 						else if (main.map [y + 1, x] == 6 && main.mapObj [y + 1, x].GetComponent <UIButtonMaxi> ().GetCurrentFrame () == 1) {
+							saveIdxDuri = main.duri.IndexOf (main.mapObj [y + 1, x].GetComponent<UIButtonMaxi> ());
 							main.duri [saveIdxDuri].gameObject.GetComponent<killerObj_script> ().saveWaitingItem = gameObject;
 							main.duri [saveIdxDuri].gameObject.GetComponent<killerObj_script> ().saveX = x;
 							main.duri [saveIdxDuri].gameObject.GetComponent<killerObj_script> ().saveY = y;
@@ -1885,6 +1887,7 @@ public class box_script : MonoBehaviour {
 							}
 						}
 						else if (main.map [y, x - 1] == 6 && main.mapObj [y, x - 1].GetComponent <UIButtonMaxi> ().GetCurrentFrame () == 1) {
+							saveIdxDuri = main.duri.IndexOf (main.mapObj [y, x - 1].GetComponent<UIButtonMaxi> ());
 							print ("arahGerak : " + arahGerak);
 							main.duri [saveIdxDuri].gameObject.GetComponent<killerObj_script> ().saveWaitingItem = gameObject;
 							main.duri [saveIdxDuri].gameObject.GetComponent<killerObj_script> ().saveX = x;
@@ -1917,6 +1920,7 @@ public class box_script : MonoBehaviour {
 							}
 						}
 						else if (main.map [y, x + 1] == 6 && main.mapObj [y, x + 1].GetComponent <UIButtonMaxi> ().GetCurrentFrame () == 1) {
+							saveIdxDuri = main.duri.IndexOf (main.mapObj [y, x + 1].GetComponent<UIButtonMaxi> ());
 							main.duri [saveIdxDuri].gameObject.GetComponent<killerObj_script> ().saveWaitingItem = gameObject;
 							main.duri [saveIdxDuri].gameObject.GetComponent<killerObj_script> ().saveX = x;
 							main.duri [saveIdxDuri].gameObject.GetComponent<killerObj_script> ().saveY = y;
@@ -2193,7 +2197,7 @@ public class box_script : MonoBehaviour {
 									if (main.map [y, x - cekIdxNext] != 1 && main.map [y, x - cekIdxNext] != 2 && main.map [y, x - cekIdxNext] != 3 && main.map [y, x - cekIdxNext] != 7 && main.map [y, x - cekIdxNext] != 8 && main.map [y, x - cekIdxNext] != 9 && main.map [y, x - cekIdxNext] != 20) {
 										
 										getPosX -= 1;
-										for (int k = x - cekIdxNext; k >= x - 2; k--) {
+										for (int k = x - cekIdxNext; k <= x - 2; k++) {
 											main.map [y, k] = main.mapObj [y, k + 1].GetComponent<box_script> ().myType;
 											main.mapObj [y, k] = main.mapObj [y, k + 1];
 											main.mapObj [y, k].transform.parent = gameObject.transform;
@@ -2244,7 +2248,7 @@ public class box_script : MonoBehaviour {
 									if (main.map [y, x + cekIdxNext] != 1 && main.map [y, x + cekIdxNext] != 2 && main.map [y, x + cekIdxNext] != 3 && main.map [y, x + cekIdxNext] != 7 && main.map [y, x + cekIdxNext] != 8 && main.map [y, x + cekIdxNext] != 9 && main.map [y, x + cekIdxNext] != 20) {
 										
 										getPosX += 1;
-										for (int k = x + cekIdxNext; k <= x + 2; k++) {
+										for (int k = x + cekIdxNext; k >= x + 2; k--) {
 											main.map [y, k] = main.mapObj [y, k - 1].GetComponent<box_script> ().myType;
 											main.mapObj [y, k] = main.mapObj [y, k - 1];
 											main.mapObj [y, k].transform.parent = gameObject.transform;
@@ -2282,12 +2286,12 @@ public class box_script : MonoBehaviour {
 		if (!main.stopcek) {
 			if (boxTogether) {
 				if (moveDirection == "atas") {
-					for (int i = getPosY - cekIdxNext; i <= getPosY - 2; i++) {
+					for (int i = getPosY + 1 - cekIdxNext; i <= getPosY - 1; i++) {
 						main.mapObj [i, getPosX].transform.parent = GameObject.Find ("allObstacle").transform;
-						if (i == (getPosY - cekIdxNext) && main.map [i, getPosX] == 3) {
-							getDirection = moveDirection;
+						if (i == (getPosY + 1 - cekIdxNext) && main.map [i, getPosX] == 3) {
+							main.mapObj [i, getPosX].GetComponent<box_script> ().getDirection = moveDirection;
 							animIce = AnimatePosition.Do (main.mapObj [i, getPosX], EZAnimation.ANIM_MODE.To, new Vector3 (main.mapObj [i, getPosX].transform.position.x, main.mapObj [i, getPosX].transform.position.y, main.mapObj [i, getPosX].transform.position.z), EZAnimation.linear, 0.65f, 0, null, main.mapObj [i, getPosX].GetComponent<box_script> ().cekIceMove);
-						} else if (i == (getPosY - cekIdxNext)) {
+						} else if (i == (getPosY + 1 - cekIdxNext)) {
 							if (main.map [i, getPosX] == 1 || main.map [i, getPosX] == 2) {
 								main.mapObj [i, getPosX].GetComponent<box_script> ().nextKoorY = (int)(Mathf.Abs (main.mapObj [i, getPosX].transform.position.y - main.yLatarNow) / 128);
 								main.mapObj [i, getPosX].GetComponent<box_script> ().nextKoorX = (int)(Mathf.Abs (main.mapObj [i, getPosX].transform.position.x + main.xLatarNow) / 128);
@@ -2296,12 +2300,12 @@ public class box_script : MonoBehaviour {
 						} 
 					}
 				} else if (moveDirection == "bawah") {
-					for (int i = getPosY + cekIdxNext; i >= getPosY + 2; i--) {
+					for (int i = getPosY - 1 + cekIdxNext; i >= getPosY + 1; i--) {
 						main.mapObj [i, getPosX].transform.parent = GameObject.Find ("allObstacle").transform;
-						if (i == (getPosY + cekIdxNext) && main.map [i, getPosX] == 3) {
-							getDirection = moveDirection;
+						if (i == (getPosY - 1 + cekIdxNext) && main.map [i, getPosX] == 3) {
+							main.mapObj [i, getPosX].GetComponent<box_script> ().getDirection = moveDirection;
 							animIce = AnimatePosition.Do (main.mapObj [i, getPosX], EZAnimation.ANIM_MODE.To, new Vector3 (main.mapObj [i, getPosX].transform.position.x, main.mapObj [i, getPosX].transform.position.y, main.mapObj [i, getPosX].transform.position.z), EZAnimation.linear, 0.65f, 0, null, main.mapObj [i, getPosX].GetComponent<box_script> ().cekIceMove);
-						} else if (i == (getPosY + cekIdxNext)) {
+						} else if (i == (getPosY - 1 + cekIdxNext)) {
 							if (main.map [i, getPosX] == 1 || main.map [i, getPosX] == 2) {
 								main.mapObj [i, getPosX].GetComponent<box_script> ().nextKoorY = (int)(Mathf.Abs (main.mapObj [i, getPosX].transform.position.y - main.yLatarNow) / 128);
 								main.mapObj [i, getPosX].GetComponent<box_script> ().nextKoorX = (int)(Mathf.Abs (main.mapObj [i, getPosX].transform.position.x + main.xLatarNow) / 128);
@@ -2310,12 +2314,12 @@ public class box_script : MonoBehaviour {
 						}
 					}
 				} else if (moveDirection == "kiri") {
-					for (int i = getPosX - cekIdxNext; i >= getPosX - 2; i--) {
+					for (int i = getPosX + 1 - cekIdxNext; i <= getPosX - 1; i++) {
 						main.mapObj [getPosY, i].transform.parent = GameObject.Find ("allObstacle").transform;
-						if (i == (getPosX - cekIdxNext) && main.map [getPosY, i] == 3) {
-							getDirection = moveDirection;
+						if (i == (getPosX + 1 - cekIdxNext) && main.map [getPosY, i] == 3) {
+							main.mapObj [getPosY, i].GetComponent<box_script> ().getDirection = moveDirection;
 							animIce = AnimatePosition.Do (main.mapObj [getPosY, i], EZAnimation.ANIM_MODE.To, new Vector3 (main.mapObj [getPosY, i].transform.position.x, main.mapObj [getPosY, i].transform.position.y, main.mapObj [getPosY, i].transform.position.z), EZAnimation.linear, 0.65f, 0, null, main.mapObj [getPosY, i].GetComponent<box_script> ().cekIceMove);
-						} else if (i == (getPosX - cekIdxNext)) {
+						} else if (i == (getPosX + 1 - cekIdxNext)) {
 							if (main.map [getPosY, i] == 1 || main.map [getPosY, i] == 2) {
 								main.mapObj [getPosY, i].GetComponent<box_script> ().nextKoorY = (int)(Mathf.Abs (main.mapObj [getPosY, i].transform.position.y - main.yLatarNow) / 128);
 								main.mapObj [getPosY, i].GetComponent<box_script> ().nextKoorX = (int)(Mathf.Abs (main.mapObj [getPosY, i].transform.position.x + main.xLatarNow) / 128);
@@ -2324,12 +2328,12 @@ public class box_script : MonoBehaviour {
 						}
 					}
 				} else if (moveDirection == "kanan") {
-					for (int i = getPosX + cekIdxNext; i <= getPosX + 2; i++) {
+					for (int i = getPosX - 1 + cekIdxNext; i >= getPosX + 1; i--) {
 						main.mapObj [getPosY, i].transform.parent = GameObject.Find ("allObstacle").transform;
-						if (i == (getPosX + cekIdxNext) && main.map [getPosY, i] == 3) {
-							getDirection = moveDirection;
+						if (i == (getPosX - 1 + cekIdxNext) && main.map [getPosY, i] == 3) {
+							main.mapObj [getPosY, i].GetComponent<box_script> ().getDirection = moveDirection;
 							animIce = AnimatePosition.Do (main.mapObj [getPosY, i], EZAnimation.ANIM_MODE.To, new Vector3 (main.mapObj [getPosY, i].transform.position.x, main.mapObj [getPosY, i].transform.position.y, main.mapObj [getPosY, i].transform.position.z), EZAnimation.linear, 0.65f, 0, null, main.mapObj [getPosY, i].GetComponent<box_script> ().cekIceMove);
-						} else if (i == (getPosX + cekIdxNext)) {
+						} else if (i == (getPosX - 1 + cekIdxNext)) {
 							if (main.map [getPosY, i] == 1 || main.map [getPosY, i] == 2) {
 								main.mapObj [getPosY, i].GetComponent<box_script> ().nextKoorY = (int)(Mathf.Abs (main.mapObj [getPosY, i].transform.position.y - main.yLatarNow) / 128);
 								main.mapObj [getPosY, i].GetComponent<box_script> ().nextKoorX = (int)(Mathf.Abs (main.mapObj [getPosY, i].transform.position.x + main.xLatarNow) / 128);
