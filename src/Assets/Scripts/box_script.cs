@@ -5,7 +5,7 @@ using UnityEngine;
 public class box_script : MonoBehaviour {
 
 	public int myType;
-	public int nextKoorX,nextKoorY,bomIdx;
+	public int nextKoorX,nextKoorY,bomIdx = -1;
 	public bool iceStop,onblowing,blowMove,onMoving;
 	public AnimatePosition animIce,animBlow, animMoveItem;
 	Main_Script main;
