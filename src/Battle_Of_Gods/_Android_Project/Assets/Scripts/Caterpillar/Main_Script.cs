@@ -385,8 +385,7 @@ public partial class Main_Script : MonoBehaviour {
 					blhKlik = true;
 					InvokeRepeating("quietSwine", 5f, 7f);
 				}
-			}
-			if(tidakKetemuEscalator) {
+			} else if(tidakKetemuEscalator) {
 				if(getBox != null) {
 					getBox.transform.parent = GameObject.Find("allObstacle").transform;
 					if(getBox.GetComponent<box_script>().myType == 1 || getBox.GetComponent<box_script>().myType == 2) {
