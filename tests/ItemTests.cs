@@ -212,6 +212,29 @@ public class ItemTests
         Assert.Contains(carried, p.Do(Walk(path) + "\nwait 6\nlook"));
     }
 
+    // two boxes pushed onto a chain of escalators wait behind a wooden box at its end; the pig pushes that box off and then
+    // away (paths split at -1): the rear box moves and pushes the front one, both at once
+    [Theory]
+    [InlineData(25, new[] { 1, 5, -1, 1, 6, 2, 6, 3, 6, 4, 6, 4, 5, 3, 5, 2, 5, -1, 2, 6, 1, 6, 1, 5, -1, 0, 5, 0, 4, 0, 3, 0, 2, 0, 1, 1, 1, -1, 2, 1 },
+        new[] { 1, 1, 1, 2 }, "item - 1, 4 (-255, 129)", "item - 1, 4 (-127, 129)")] // left along row 1 (1,2)-(1,4)
+    [InlineData(23, new[] { 3, 3, -1, 4, 3, 4, 4, 4, 5, 3, 5, 3, 4, -1, 4, 4, 4, 3, 3, 3, -1, 3, 2, 2, 2, 1, 2, 0, 2, 0, 3, -1, 0, 4 },
+        new[] { 0, 3, 1, 3 }, "item - 2, 3 (1, 257)", "item - 2, 3 (1, 129)")]        // up column 3 (2,3)-(1,3)
+    public void BoxesWaitingOnAnEscalatorChainMoveOnTogether(int level, int[] paths, int[] cells, string front, string rear)
+    {
+        Play p = At(level);
+        string shown = "";
+        for (int from = 0, to; from < paths.Length; from = to + 1)
+        {
+            to = System.Array.IndexOf(paths, -1, from);
+            if (to < 0) to = paths.Length;
+            shown = p.Do(Walk(paths[from..to]) + "\nwait 12\nlook");
+        }
+        Assert.Contains(front, shown);
+        Assert.Contains(rear, shown);
+        Assert.Equal(9, Map(cells[0], cells[1]));
+        Assert.Equal(9, Map(cells[2], cells[3]));
+    }
+
     // ---- fans
 
     [Fact]

@@ -467,22 +467,23 @@ public partial class Main_Script : MonoBehaviour
                                                 nextRow++;
                                                 for (int nextUp = esc + 1; nextUp < this.escalatorInGame.Count; nextUp++)
                                                 {
-                                                    if ((int)(Mathf.Abs(this.escalatorInGame[esc].transform.position.y - this.yLatarNow) / 128f) == nextRow)
+                                                    if ((int)(Mathf.Abs(this.escalatorInGame[nextUp].transform.position.y - this.yLatarNow) / 128f) == nextRow)
                                                     {
                                                         if ((int)(Mathf.Abs(this.escalatorInGame[nextUp].transform.position.x + this.xLatarNow) / 128f) == nextCol)
                                                         {
-                                                            if (this.map[nextRow, nextCol] != 1 || this.map[nextRow, nextCol] != 2 || this.map[nextRow, nextCol] != 3 || this.map[nextRow, nextCol] != 7 || this.map[nextRow, nextCol] != 9)
+                                                            if (this.map[nextRow, nextCol] != 1 && this.map[nextRow, nextCol] != 2 && this.map[nextRow, nextCol] != 3 && this.map[nextRow, nextCol] != 7 && this.map[nextRow, nextCol] != 9)
                                                             {
                                                                 if (this.mapObj[boxRow, boxCol].GetComponent<box_script>().animMoveItem == null)
                                                                 {
                                                                     this.mapObj[boxRow, boxCol].GetComponent<box_script>().movingBox(this.mapObj[boxRow, boxCol].GetComponent<UIButtonMaxi>(), boxRow, boxCol, "atas");
                                                                 }
                                                                 noBoxMoved = false;
+                                                                this.ketemu = true;
                                                                 break;
                                                             }
                                                             boxRow = nextRow;
                                                             nextRow++;
-                                                            this.ketemu = true;
+                                                            this.ketemu = false;
                                                             continue;
                                                         }
                                                     }
@@ -521,21 +522,22 @@ public partial class Main_Script : MonoBehaviour
                                                     nextCol++;
                                                     for (int nextLeft = esc + 1; nextLeft < this.escalatorInGame.Count; nextLeft++)
                                                     {
-                                                        if ((int)(Mathf.Abs(this.escalatorInGame[esc].transform.position.y - this.yLatarNow) / 128f) == nextRow)
+                                                        if ((int)(Mathf.Abs(this.escalatorInGame[nextLeft].transform.position.y - this.yLatarNow) / 128f) == nextRow)
                                                         {
                                                             if ((int)(Mathf.Abs(this.escalatorInGame[nextLeft].transform.position.x + this.xLatarNow) / 128f) == nextCol)
                                                             {
-                                                                if (this.map[nextRow, nextCol] != 1 || this.map[nextRow, nextCol] != 2 || this.map[nextRow, nextCol] != 3 || this.map[nextRow, nextCol] != 7 || this.map[nextRow, nextCol] != 9)
+                                                                if (this.map[nextRow, nextCol] != 1 && this.map[nextRow, nextCol] != 2 && this.map[nextRow, nextCol] != 3 && this.map[nextRow, nextCol] != 7 && this.map[nextRow, nextCol] != 9)
                                                                 {
                                                                     if (this.mapObj[boxRow, boxCol].GetComponent<box_script>().animMoveItem == null)
                                                                     {
                                                                         this.mapObj[boxRow, boxCol].GetComponent<box_script>().movingBox(this.mapObj[boxRow, boxCol].GetComponent<UIButtonMaxi>(), boxRow, boxCol, "kiri");
                                                                     }
+                                                                    this.ketemu = true;
                                                                     break;
                                                                 }
                                                                 boxCol = nextCol;
                                                                 nextCol++;
-                                                                this.ketemu = true;
+                                                                this.ketemu = false;
                                                                 continue;
                                                             }
                                                         }
@@ -604,21 +606,22 @@ public partial class Main_Script : MonoBehaviour
                                         nextRow++;
                                         for (int nextUp = esc + 1; nextUp < this.escalatorInGame.Count; nextUp++)
                                         {
-                                            if ((int)(Mathf.Abs(this.escalatorInGame[esc].transform.position.y - this.yLatarNow) / 128f) == nextRow)
+                                            if ((int)(Mathf.Abs(this.escalatorInGame[nextUp].transform.position.y - this.yLatarNow) / 128f) == nextRow)
                                             {
                                                 if ((int)(Mathf.Abs(this.escalatorInGame[nextUp].transform.position.x + this.xLatarNow) / 128f) == nextCol)
                                                 {
-                                                    if (this.map[nextRow, nextCol] != 1 || this.map[nextRow, nextCol] != 2 || this.map[nextRow, nextCol] != 3 || this.map[nextRow, nextCol] != 7 || this.map[nextRow, nextCol] != 9)
+                                                    if (this.map[nextRow, nextCol] != 1 && this.map[nextRow, nextCol] != 2 && this.map[nextRow, nextCol] != 3 && this.map[nextRow, nextCol] != 7 && this.map[nextRow, nextCol] != 9)
                                                     {
                                                         if (this.mapObj[boxRow, boxCol].GetComponent<box_script>().animMoveItem == null)
                                                         {
                                                             this.mapObj[boxRow, boxCol].GetComponent<box_script>().movingBox(this.mapObj[boxRow, boxCol].GetComponent<UIButtonMaxi>(), boxRow, boxCol, "atas");
                                                         }
+                                                        this.ketemu = true;
                                                         break;
                                                     }
                                                     boxRow = nextRow;
                                                     nextRow++;
-                                                    this.ketemu = true;
+                                                    this.ketemu = false;
                                                     continue;
                                                 }
                                             }
@@ -652,21 +655,22 @@ public partial class Main_Script : MonoBehaviour
                                             nextCol++;
                                             for (int nextLeft = esc + 1; nextLeft < this.escalatorInGame.Count; nextLeft++)
                                             {
-                                                if ((int)(Mathf.Abs(this.escalatorInGame[esc].transform.position.y - this.yLatarNow) / 128f) == nextRow)
+                                                if ((int)(Mathf.Abs(this.escalatorInGame[nextLeft].transform.position.y - this.yLatarNow) / 128f) == nextRow)
                                                 {
                                                     if ((int)(Mathf.Abs(this.escalatorInGame[nextLeft].transform.position.x + this.xLatarNow) / 128f) == nextCol)
                                                     {
-                                                        if (this.map[nextRow, nextCol] != 1 || this.map[nextRow, nextCol] != 2 || this.map[nextRow, nextCol] != 3 || this.map[nextRow, nextCol] != 7 || this.map[nextRow, nextCol] != 9)
+                                                        if (this.map[nextRow, nextCol] != 1 && this.map[nextRow, nextCol] != 2 && this.map[nextRow, nextCol] != 3 && this.map[nextRow, nextCol] != 7 && this.map[nextRow, nextCol] != 9)
                                                         {
                                                             if (this.mapObj[boxRow, boxCol].GetComponent<box_script>().animMoveItem == null)
                                                             {
                                                                 this.mapObj[boxRow, boxCol].GetComponent<box_script>().movingBox(this.mapObj[boxRow, boxCol].GetComponent<UIButtonMaxi>(), boxRow, boxCol, "kiri");
                                                             }
+                                                            this.ketemu = true;
                                                             break;
                                                         }
                                                         boxCol = nextCol;
                                                         nextCol++;
-                                                        this.ketemu = true;
+                                                        this.ketemu = false;
                                                         continue;
                                                     }
                                                 }
