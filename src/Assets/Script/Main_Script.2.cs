@@ -33,18 +33,19 @@ public partial class Main_Script : MonoBehaviour {
 
 					i1++;
 					for(int j=i+1;j<escalatorInGame.Count;j++){
-						if( (int) ( Mathf.Abs(  escalatorInGame[i].transform.position.y - yLatarNow ) / 128 ) == i1){
+						if( (int) ( Mathf.Abs(  escalatorInGame[j].transform.position.y - yLatarNow ) / 128 ) == i1){
 
 							if((int) ( Mathf.Abs(  escalatorInGame[j].transform.position.x + xLatarNow ) / 128) == getYEscalatorOrigin){
-								if(map[i1,getYEscalatorOrigin] != 1 || map[i1, getYEscalatorOrigin] != 2 || map[i1, getYEscalatorOrigin] != 3
-								   || map[i1, getYEscalatorOrigin] != 7 || map[i1, getYEscalatorOrigin] != 9){
+								if(map[i1,getYEscalatorOrigin] != 1 && map[i1, getYEscalatorOrigin] != 2 && map[i1, getYEscalatorOrigin] != 3
+								   && map[i1, getYEscalatorOrigin] != 7 && map[i1, getYEscalatorOrigin] != 9){
 									if( mapObj[j1,getXEscalatorOrigin].GetComponent<box_script>().animMoveItem == null)
 										mapObj[j1,getXEscalatorOrigin].GetComponent<box_script>().movingBox(mapObj[j1,getXEscalatorOrigin].GetComponent<UIButtonMaxi>(), j1, getXEscalatorOrigin ,"atas");
+									ketemu = true;
 									break;
 								}
 								j1 = i1;
 								i1++;
-								ketemu = true;
+								ketemu = false;
 								continue;
 							}
 						}
@@ -74,17 +75,18 @@ public partial class Main_Script : MonoBehaviour {
 
 					for(int j=i+1;j<escalatorInGame.Count;j++){
 
-						if( (int) ( Mathf.Abs(  escalatorInGame[i].transform.position.y - yLatarNow ) / 128 ) == i1){
+						if( (int) ( Mathf.Abs(  escalatorInGame[j].transform.position.y - yLatarNow ) / 128 ) == i1){
 							if((int) ( Mathf.Abs(  escalatorInGame[j].transform.position.x + xLatarNow ) / 128) == getYEscalatorOrigin){
-								if(map[i1, getYEscalatorOrigin] != 1 || map[i1, getYEscalatorOrigin] != 2 || map[i1, getYEscalatorOrigin] != 3
-								   || map[i1, getYEscalatorOrigin] != 7 || map[i1, getYEscalatorOrigin] != 9){
+								if(map[i1, getYEscalatorOrigin] != 1 && map[i1, getYEscalatorOrigin] != 2 && map[i1, getYEscalatorOrigin] != 3
+								   && map[i1, getYEscalatorOrigin] != 7 && map[i1, getYEscalatorOrigin] != 9){
 									if( mapObj[j1,getXEscalatorOrigin].GetComponent<box_script>().animMoveItem == null)
 										mapObj[j1,getXEscalatorOrigin].GetComponent<box_script>().movingBox(mapObj[j1,getXEscalatorOrigin].GetComponent<UIButtonMaxi>(), j1, getXEscalatorOrigin ,"kiri");
+									ketemu = true;
 									break;
 								}
 								getXEscalatorOrigin = getYEscalatorOrigin;
 								getYEscalatorOrigin++;
-								ketemu = true;
+								ketemu = false;
 								continue;
 							}
 						}
