@@ -235,6 +235,20 @@ public class ItemTests
         Assert.Equal(9, Map(cells[2], cells[3]));
     }
 
+    // level 27: a box pushed onto the left escalator (1,2) waits behind a wooden box (1,1) with another box pushed up behind
+    // it to (1,3); the escalator (4,3) in that column is no part of its row
+    [Theory]
+    [InlineData(2, 1)] // the pig pushes the wooden box on down
+    [InlineData(0, 1)] // the pig steps off up
+    public void ABoxOnAnEscalatorMovesOnOnceItsWayIsFree(int row, int col)
+    {
+        Play p = At(27);
+        p.Do(Walk(1, 3) + "\nwait 6\n" + Walk(1, 4, 2, 4, 3, 4, 3, 3, 2, 3) + "\nwait 8\n" + Walk(2, 2, 2, 1, 2, 0, 1, 0, 0, 0, 0, 1, 1, 1) + "\nwait 8");
+        Assert.Contains("item - 1, 2 (-255, 129)", p.Do(Walk(row, col) + "\nwait 4\nlook"));
+        Assert.Equal(9, Map(1, 1));
+        Assert.Equal(14, Map(1, 2));
+    }
+
     // ---- fans
 
     [Fact]
