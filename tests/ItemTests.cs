@@ -290,6 +290,43 @@ public class ItemTests
         Assert.Equal(3, Map(2, 6));
     }
 
+    // two boxes pushed onto a chain of escalators wait behind a wooden box at its end; the pig pushes that box off and then
+    // away (paths split at -1): the rear box moves and pushes the front one, both at once
+    [Theory]
+    [InlineData(25, new[] { 1, 5, -1, 1, 6, 2, 6, 3, 6, 4, 6, 4, 5, 3, 5, 2, 5, -1, 2, 6, 1, 6, 1, 5, -1, 0, 5, 0, 4, 0, 3, 0, 2, 0, 1, 1, 1, -1, 2, 1 },
+        new[] { 1, 1, 1, 2 }, "item - 1, 4 (-255, 129)", "item - 1, 4 (-127, 129)")] // left along row 1 (1,2)-(1,4)
+    [InlineData(23, new[] { 3, 3, -1, 4, 3, 4, 4, 4, 5, 3, 5, 3, 4, -1, 4, 4, 4, 3, 3, 3, -1, 3, 2, 2, 2, 1, 2, 0, 2, 0, 3, -1, 0, 4 },
+        new[] { 0, 3, 1, 3 }, "item - 2, 3 (1, 257)", "item - 2, 3 (1, 129)")]        // up column 3 (2,3)-(1,3)
+    public void BoxesWaitingOnAnEscalatorChainMoveOnTogether(int level, int[] paths, int[] cells, string front, string rear)
+    {
+        Play p = At(level);
+        string shown = "";
+        for (int from = 0, to; from < paths.Length; from = to + 1)
+        {
+            to = System.Array.IndexOf(paths, -1, from);
+            if (to < 0) to = paths.Length;
+            shown = p.Do(Walk(paths[from..to]) + "\nwait 12\nlook");
+        }
+        Assert.Contains(front, shown);
+        Assert.Contains(rear, shown);
+        Assert.Equal(9, Map(cells[0], cells[1]));
+        Assert.Equal(9, Map(cells[2], cells[3]));
+    }
+
+    // level 27: a box pushed onto the left escalator (1,2) waits behind a wooden box (1,1) with another box pushed up behind
+    // it to (1,3); the escalator (4,3) in that column is no part of its row
+    [Theory]
+    [InlineData(2, 1)] // the pig pushes the wooden box on down
+    [InlineData(0, 1)] // the pig steps off up
+    public void ABoxOnAnEscalatorMovesOnOnceItsWayIsFree(int row, int col)
+    {
+        Play p = At(27);
+        p.Do(Walk(1, 3) + "\nwait 6\n" + Walk(1, 4, 2, 4, 3, 4, 3, 3, 2, 3) + "\nwait 8\n" + Walk(2, 2, 2, 1, 2, 0, 1, 0, 0, 0, 0, 1, 1, 1) + "\nwait 8");
+        Assert.Contains("item - 1, 2 (-255, 129)", p.Do(Walk(row, col) + "\nwait 4\nlook"));
+        Assert.Equal(9, Map(1, 1));
+        Assert.Equal(14, Map(1, 2));
+    }
+
     // ---- fans
 
     [Fact]
