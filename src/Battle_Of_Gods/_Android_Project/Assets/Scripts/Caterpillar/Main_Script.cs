@@ -397,6 +397,8 @@ public partial class Main_Script : MonoBehaviour {
 				isMoving = false;
 				blhKlik = true;
 				InvokeRepeating("quietSwine", 5f, 7f);
+			}
+			if(tidakKetemuEscalator) {
 				jalur.Clear();
 				idx = 0;
 				jalur.Add(emptyObj[koorSwineY, koorSwineX]);
