@@ -61,6 +61,10 @@ public class Sound_Script : MonoBehaviour {
             dorong.Pause();
             myList.Add(dorong);
         }
+        if (boxMoving.isPlaying) {
+            boxMoving.Pause();
+            myList.Add(boxMoving);
+        }
         if (duri.isPlaying) {
             duri.Pause();
             myList.Add(duri);
@@ -104,6 +108,14 @@ public class Sound_Script : MonoBehaviour {
         if (save_friend.isPlaying) {
             save_friend.Pause();
             myList.Add(save_friend);
+        }
+        if (save_friend2.isPlaying) {
+            save_friend2.Pause();
+            myList.Add(save_friend2);
+        }
+        if (save_friend3.isPlaying) {
+            save_friend3.Pause();
+            myList.Add(save_friend3);
         }
         if (jatuh.isPlaying) {
             jatuh.Pause();
