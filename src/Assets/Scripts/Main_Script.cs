@@ -1,505 +1,385 @@
+using System.Collections.Generic;
 using UnityEngine;
 
-public partial class Main_Script : MonoBehaviour {
+public partial class Main_Script : MonoBehaviour
+{
+	public Sound_Script SC;
+	public Camera cam;
+	public Camera UIcam;
+	public GameObject[,] mapObj;
+	public GameObject wolfSelected;
+	public UIButtonMaxi playGame;
+	public UIButtonMaxi stopGame;
+	public UIButtonMaxi clearGame;
+	public UIButtonMaxi saveBut;
+	public UIButtonMaxi doorBut;
+	public UIButtonMaxi prevLevel;
+	public UIButtonMaxi nextLevel;
+	public UIButtonMaxi nowLevel;
+	public UIButtonMaxi rotate;
+	public UIButtonMaxi patrolBut;
+	public UIButtonMaxi yesButton;
+	public UIButtonMaxi noButton;
+	public UIButtonMaxi blur1;
+	public UIButtonMaxi blur2;
+	public UIButtonMaxi switchBG;
+	public UIButtonMaxi BGprev;
+	public UIButtonMaxi BGnext;
+	public UIButtonMaxi wallBig;
+	public UIButtonMaxi wallSmall;
+	public UIButtonMaxi oriWolf;
+	public UIButtonMaxi chaser;
+	public UIButtonMaxi check;
+	public UIButtonMaxi door;
+	public UIButtonMaxi swine;
+	public UIButtonMaxi menuBut;
+	public UIButtonMaxi refreshBut;
+	public UIButtonMaxi zoomBut;
+	public UIButtonMaxi doorLever;
+	public UIButtonMaxi laserLever;
+	public UIButtonMaxi instructionObj;
+	public UIButtonMaxi[,] emptyObj;
+	public UIButtonMaxi[,] secEmptyObj;
+	public List<SpriteText> teks;
+	public AudioSource BGM_Game;
+	public AudioSource Enemy_Alert;
+	public AnimatePosition animSwine;
+	public AnimateScale scaleSwine;
+	public AnimateRotation rotateSwine;
+	public List<LineRenderer> rendererLine;
+	public int[,] map;
+	public int[,] saveMap;
+	public float xLatarNow;
+	public float yLatarNow;
+	public float xLimitLatar;
+	public float yLimitLatar;
+	public int level;
+	public int gameMode;
+	public int p;
+	public int l;
+	public int di;
+	public int dj;
+	public int getKolom;
+	public int getBaris;
+	public int tmp;
+	public int idx;
+	public int idxJalur;
+	public int koorSwineX;
+	public int koorSwineY;
+	public int koorPintuX;
+	public int koorPintuY;
+	public int doorLeverX;
+	public int doorLeverY;
+	public int countMove;
+	public bool onLevelEditor;
+	public bool startPlay;
+	public bool isZooming;
+	public bool blhKlik;
+	public bool blhGerak;
+	public bool dragJalur;
+	public bool stopcek;
+	public bool push;
+	public bool dead;
+	public bool next;
+	public bool cekBerhasil;
+	public bool lose;
+	public bool detecting;
+	public bool modeRotate;
+	public bool modePatroli;
+	public bool foundFire;
+	public bool foundThorn;
+	public bool wrong;
+	public bool wrongWay;
+	public bool blhDorong;
+	public bool blew;
+	public bool invisibleSwine;
+	public bool isStopped;
+	public bool keyPress;
+	public bool laserOn;
+	public bool justOn;
+	public bool caughtUp;
+	public bool isTransporting;
+	public string arrow;
+	public string arahSwine;
+	public List<UIButtonMaxi> jalur;
+	public List<UIButtonMaxi> trappedSwine;
+	public List<UIButtonMaxi> fire;
+	public List<UIButtonMaxi> duri;
+	public List<UIButtonMaxi> wolfInGame;
+	public List<UIButtonMaxi> fanInGame;
+	public List<UIButtonMaxi> springInGame;
+	public List<UIButtonMaxi> portalInGame;
+	public List<UIButtonMaxi> escalatorInGame;
+	public List<UIButtonMaxi> laserInGame;
+	public List<UIButtonMaxi> scoutInGame;
+	public List<UIButtonMaxi> wallInGame;
+	public List<UIButtonMaxi> holeInGame;
+	public List<UIButtonMaxi> star;
+	public List<UIButtonMaxi> editorLine;
+	public List<PackedSprite> myLine;
+	private GameObject saveObj;
+	private GameObject getBox;
+	private GameObject tmpWallH;
+	private GameObject tmpWallV;
+	private exSprite latarBG;
+	private exSprite latarBata;
+	private exSprite addLeft;
+	private exSprite addRight;
+	private exSprite ending;
+	private Vector3 awalDrag;
+	private Vector3 akhirDrag;
+	private Vector3 lastSavePos;
+	private PackedSprite newLine;
+	private SpriteText scoreTeks;
+	private SpriteText numLevelNow;
+	private SpriteText scoreText;
+	private SpriteText bestScoreText;
+	private SpriteText textLevel;
+	private UIButtonMaxi getMoveObj;
+	private UIButtonMaxi tempLine;
+	private UIButtonMaxi loseText;
+	private UIButtonMaxi clearedText;
+	private UIButtonMaxi achievementText;
+	private UIButtonMaxi highScore;
+	private UIButtonMaxi newAch;
+	private UIButtonMaxi replayBut;
+	private UIButtonMaxi buttonMenu;
+	private UIButtonMaxi nextBut;
+	private UIButtonMaxi selectLevelBut;
+	private UIButtonMaxi skipLevelBut;
+	private UIButtonMaxi optionBut;
+	private UIButtonMaxi continueBut;
+	private UIButtonMaxi objNull;
+	private int laserLeverX;
+	private int laserLeverY;
+	private int releasedSwine;
+	private int idxItem;
+	private int idxShadow;
+	private int getTipeItem;
+	private int getIdxItem;
+	private int getIdxStar1;
+	private int getIdxStar2;
+	private int getType;
+	private int idxSwineXBef;
+	private int idxSwineYBef;
+	private int saveIdxPortal;
+	private int xMoveObj;
+	private int yMoveObj;
+	private int idxWall;
+	private int myScore;
+	private int setRotateOut;
+	private int idxWrong;
+	private int idxFrame;
+	private int idxLevel;
+	private int jenisLatar;
+	private float dx;
+	private float dy;
+	private float saveCamX;
+	private float saveCamY;
+	private float startTime;
+	private float endTime;
+	private float reference;
+	private bool ketemu;
+	private bool blhMove;
+	private bool moveSwine;
+	private bool moveDoor;
+	private bool moveDoorLever;
+	private bool moveLaserLever;
+	private bool blhReset;
+	private bool isBlowing;
+	private bool isMoving;
+	private bool doorClosed;
+	private bool klikPlay;
+	private bool onReset;
+	private bool onClear;
+	private bool outArea;
+	private bool rotateLine;
+	private bool onFan;
+	private bool newHighScore;
+	private bool onPlay;
+	private bool zoomWithKeyDown;
+	private bool holdEnemyAlert;
+	private bool flagLine;
+	private string cekArahSwine;
+	private string tempArahSwine;
+	private string arahkePintu;
+	private string getArahGerak;
+	private string arahEscalator;
+	private string arahDoorLever;
+	private string arahLaserLever;
+	private string tmpTeks;
+	private string namaLatarLantai;
+	private string namaLatarDinding;
+	private bool isAnimasi;
+	private float befAnimatingTime;
+	private UIButtonMaxi clickedButton;
+	private GameObject ObjAch;
+	private GameObject objOpt;
+	private exSprite optionBG;
+	private UIButtonMaxi backOpt;
+	private UIButtonMaxi progress;
+	private UIButtonMaxi credit;
+	private UIButtonMaxi ach;
+	private UIButtonMaxi music;
+	private UIButtonMaxi sound;
+	private UIButton warning;
+	private UIStateToggleBtn boxFullScreen;
+	private UISlider musicBar;
+	private UISlider sfxBar;
+	private bool isFullScreen;
+	private int idxState;
+	private UIScrollList scrollList;
+	private AnimatePosition objMove;
+	private exSprite AchBG;
+	private UIButtonMaxi backAch;
+	private SpriteText title;
+	private Vector3 inputPos;
+	public List<int> curFrameLine = new List<int>();
+	private UIButtonMaxi[] starCleared = new UIButtonMaxi[3];
+	private UIButtonMaxi[] item = new UIButtonMaxi[100];
+	private UIButtonMaxi[] itemShadow = new UIButtonMaxi[100];
+	private float xKecil = 383f;
+	private float yKecil = 257f;
+	private float xBesar = 576f;
+	private float yBesar = 450f;
+	private float limitXKecil = 385f;
+	private float limitYKecil = -255f;
+	private float limitXBesar = 576f;
+	private float limitYBesar = -446f;
+	private float jarak_toleransi = 0.128f;
+	private UIListItem[] listItem = new UIListItem[26];
+	private UIButton[] blurBG = new UIButton[26];
+	private UIButtonMaxi[] boxAch = new UIButtonMaxi[25];
+	private SpriteText[] jdlAch = new SpriteText[25];
+	private SpriteText[] ketAch = new SpriteText[25];
+	private string[] judul = new string[25];
+	private string[] keterangan = new string[25];
 
-	private void gameStopped()
+	private bool onDown()
 	{
-		for(int n=0; n<editorLine.Count; n++)
+		if (Input.GetMouseButton(0)) 
 		{
-			if(editorLine[n] != null)
+			return true;
+		}
+
+		return false;
+	}
+
+	private bool onUp()
+	{
+		if (Input.GetMouseButtonUp(0))
+		{
+			return true;
+		}
+
+		return false;
+	}
+
+	void Start()
+	{
+		Input.multiTouchEnabled = false;
+
+        CustomCursor.HideCursor(false);
+		if (Application.loadedLevelName == "PushTheBox - Game")
+		{
+			if(gameSaveLoad.soalStr == string.Empty)
 			{
-				Destroy(editorLine[n].gameObject);
-			}
-		}
-		editorLine.Clear();
-		
-		for(int n=0; n<myLine.Count; n++)
-		{
-			if(myLine[n] != null)
-			{
-				Destroy(myLine[n].gameObject);
-			}
-		}
-		
-		if(chaser != null)
-		{
-			wolfInGame.Remove(chaser);
-			Destroy(chaser.gameObject);
-		}
-		
-		if(doorClosed)
-		{
-			if(gameMode == 1)
-			{
-				door.gotoAndStop(1);
-			}
-			else if(gameMode == 2)
-			{
-				door.gotoAndStop(3);
-			}
-		}
-		
-		doorLever.gotoAndStop(0);
-		laserLever.gotoAndStop(0);
-		
-		caughtUp = false;
-		blhDorong = false;
-		lose = false;
-		next = false;
-		cekBerhasil = false;
-		stopcek = true;
-		
-		CancelInvoke("quietSwine");
-		CancelInvoke("help");
-		
-		for(int n=0; n<scoutInGame.Count; n++)
-		{
-			scoutInGame[n].gotoAndStop(0);
-			if(scoutInGame[n].gameObject.GetComponent<scout_script>().rotateScout != null)
-			{
-				scoutInGame[n].gameObject.GetComponent<scout_script>().rotateScout.End();
-			}
-			if(scoutInGame[n].gameObject.GetComponent<scout_script>().moveTrack != null)
-			{
-				scoutInGame[n].gameObject.GetComponent<scout_script>().moveTrack.End();
-			}
-			scoutInGame[n].gameObject.GetComponent<scout_script>().StopAllCoroutines();
-			scoutInGame[n].gameObject.GetComponent<scout_script>().CancelInvoke("checkScouting");
-			scoutInGame[n].transform.eulerAngles = new Vector3(0,0,scoutInGame[n].gameObject.GetComponent<scout_script>().normal);
-			scoutInGame[n].gameObject.GetComponent<scout_script>().track.transform.eulerAngles = new Vector3(0, 0, scoutInGame[n].gameObject.GetComponent<scout_script>().normal);	
-			scoutInGame[n].gameObject.GetComponent<scout_script>().track.transform.position = new Vector3(-2000, 0, 1000);
-			scoutInGame[n].gameObject.GetComponent<scout_script>().track.transform.parent = scoutInGame[n].transform;
-		}
-		
-		for(int n=0; n<laserInGame.Count; n++)
-		{
-			if(laserInGame[n].gameObject.GetComponent<laser_script>().arahLaser == "atas")
-			{
-				LineRenderer[] l = new LineRenderer[1];
-				l = laserInGame[n].gameObject.GetComponentsInChildren<LineRenderer>();
-				l[0].SetPosition(0, new Vector3(l[0].transform.position.x, l[0].transform.position.y, 1000));
-				l[0].SetPosition(1, new Vector3(l[0].transform.position.x, l[0].transform.position.y, 1000));
-				l[0].gameObject.GetComponent<BoxCollider>().size = new Vector3(0,0,0);
-			}
-			else if(laserInGame[n].gameObject.GetComponent<laser_script>().arahLaser == "bawah")
-			{
-				LineRenderer[] l = new LineRenderer[1];
-				l = laserInGame[n].gameObject.GetComponentsInChildren<LineRenderer>();
-				l[0].SetPosition(0, new Vector3(l[0].transform.position.x, l[0].transform.position.y, 1000));
-				l[0].SetPosition(1, new Vector3(l[0].transform.position.x, l[0].transform.position.y, 1000));
-				l[0].gameObject.GetComponent<BoxCollider>().size = new Vector3(0,0,0);
-			}
-			else if(laserInGame[n].gameObject.GetComponent<laser_script>().arahLaser == "kiri")
-			{
-				LineRenderer[] l = new LineRenderer[1];
-				l = laserInGame[n].gameObject.GetComponentsInChildren<LineRenderer>();
-				l[0].SetPosition(0, new Vector3(l[0].transform.position.x, l[0].transform.position.y, 1000));
-				l[0].SetPosition(1, new Vector3(l[0].transform.position.x, l[0].transform.position.y, 1000));
-				l[0].gameObject.GetComponent<BoxCollider>().size = new Vector3(0,0,0);
-			}
-			else if(laserInGame[n].gameObject.GetComponent<laser_script>().arahLaser == "kanan")
-			{
-				LineRenderer[] l = new LineRenderer[1];
-				l = laserInGame[n].gameObject.GetComponentsInChildren<LineRenderer>();
-				l[0].SetPosition(0, new Vector3(l[0].transform.position.x, l[0].transform.position.y, 1000));
-				l[0].SetPosition(1, new Vector3(l[0].transform.position.x, l[0].transform.position.y, 1000));
-				l[0].gameObject.GetComponent<BoxCollider>().size = new Vector3(0,0,0);
-			}
-		}
-		
-		float x = 0;
-		float y = 0;
-		x = swine.transform.position.x;
-		y = swine.transform.position.y;
-		
-		playGame.gotoAndStop(0);
-		stopGame.SetValueChangedDelegate(null);
-		startPlay = false;
-		blhKlik = false;
-		
-		for(int n=0; n<wolfInGame.Count; n++)
-		{
-			BoxCollider[] box = new BoxCollider[3];
-			box = wolfInGame[n].gameObject.GetComponentsInChildren<BoxCollider>();
-			box[1].collider.enabled = false;
-			box[2].collider.enabled = false;
-			box[3].collider.enabled = false;
-			box[3].center = new Vector3(0, 0, 0);
-			box[3].size = new Vector3(30, 100, 5);
-			wolfInGame[n].gameObject.GetComponent<wolf_script>().StopAllCoroutines();
-			wolfInGame[n].gameObject.GetComponent<wolf_script>().blhPatroli = false;
-			wolfInGame[n].gameObject.GetComponent<wolf_script>().balikPos = false;
-			wolfInGame[n].gameObject.GetComponent<wolf_script>().discovered = false;
-			if(wolfInGame[n].gameObject.GetComponent<wolf_script>().patroli.Count == 1)
-			{
-				wolfInGame[n].gameObject.GetComponent<wolf_script>().patroli.Clear();
-			}
-			x = wolfInGame[n].gameObject.transform.position.x;
-			y = wolfInGame[n].gameObject.transform.position.y;
-			if(wolfInGame[n].gameObject.GetComponent<wolf_script>().animWolf != null)
-			{
-				wolfInGame[n].gameObject.GetComponent<wolf_script>().animWolf.End();
-			}
-			wolfInGame[n].gameObject.transform.position = new Vector3(x, y, wolfInGame[n].gameObject.transform.position.z);
-			wolfInGame[n].gameObject.GetComponent<UIButtonMaxi>().gotoAndStop(0);
-		}
-		
-		StopAllCoroutines();
-		
-		x = swine.transform.position.x;
-		y = swine.transform.position.y;
-		if(animSwine != null)
-		{
-			animSwine.End();
-		}
-		swine.transform.position = new Vector3(x, y, swine.transform.position.z);
-		FadeSprite.Do(swine, EZAnimation.ANIM_MODE.To, new Color(1, 1, 1, 1), new EZAnimation.Interpolator(EZAnimation.linear), 0, 0, null, null);
-		UIButtonMaxi[] um = new UIButtonMaxi[2];
-		um = swine.GetComponentsInChildren<UIButtonMaxi>();
-		um[1].Hide(false);
-		
-		swine.gotoAndStop(0);
-		
-		if(scaleSwine != null)
-		{
-			scaleSwine.End();
-		}
-		if(rotateSwine != null)
-		{
-			rotateSwine.End();
-		}
-		swine.transform.localScale = new Vector3(1, 1, 1);
-		arahSwine = tempArahSwine;
-		if(arahSwine == "bawah")
-		{
-			swine.transform.eulerAngles = new Vector3(0, 0, 0);
-		}
-		else if(arahSwine == "kanan")
-		{
-			swine.transform.eulerAngles = new Vector3(0, 0, 90);
-		}
-		else if(arahSwine == "atas")
-		{
-			swine.transform.eulerAngles = new Vector3(0, 0, 180);
-		}
-		else if(arahSwine == "kiri")
-		{
-			swine.transform.eulerAngles = new Vector3(0, 0, 270);
-		}
-		
-		if(duri.Count > 0)
-		{
-			for(int n=0; n<duri.Count; n++)
-			{
-				duri[n].gotoAndStop(0);
-				duri[n].gameObject.GetComponent<killerObj_script>().CancelInvoke("duriLoop");
-				duri[n].gameObject.GetComponent<killerObj_script>().CancelInvoke("cekSwinePos1");
-			}
-		}
-		if(fire.Count > 0)
-		{
-			for(int n=0; n<fire.Count; n++)
-			{
-				fire[n].gotoAndStop(0);
-				fire[n].gameObject.GetComponent<killerObj_script>().CancelInvoke("fireLoop");
-				fire[n].gameObject.GetComponent<killerObj_script>().CancelInvoke("cekSwinePos2");
-			}
-		}
-		if(fanInGame.Count > 0)
-		{
-			for(int n=0; n<fanInGame.Count; n++)
-			{
-				fanInGame[n].gotoAndStop(0);
-			}
-		}
-		if(portalInGame.Count > 0)
-		{
-			for(int n=0; n<portalInGame.Count; n++)
-			{
-				portalInGame[n].gotoAndStop(0);
-			}
-		}
-		if(escalatorInGame.Count > 0)
-		{
-			for(int n=0; n<escalatorInGame.Count; n++)
-			{
-				escalatorInGame[n].gotoAndStop(0);
-			}
-		}
-		
-		detecting = true;
-		
-		jalur.Clear ();
-		myLine.Clear();
-		
-		idxItem = 0;
-		for (int i = 0; i < l; i++) {
-			for (int j = 0; j < p; j++) {
-				map[i,j] = saveMap[i,j];
-				mapObj[i,j] = null;
-				if(map[i,j] == 20)
+				if(SaveValue.Instance.IN_DEMO)
 				{
-					swine.transform.position = new Vector3(emptyObj[i,j].transform.position.x, emptyObj[i,j].transform.position.y, swine.transform.position.z);
-					koorSwineX = j;
-					koorSwineY = i;
-					mapObj[i,j] = swine.gameObject;
-				}
-				else if(map[i,j] != 0 && map[i,j] != -18)
-				{
-					idxItem++;
-					while(item[idxItem-1].name == "fan(Clone)" || item[idxItem-1].name == "laser(Clone)" || item[idxItem-1].name == "scout(Clone)")
-					{
-						idxItem++;
-					}
-					if(item[idxItem-1] != null)
-					{
-						if(item[idxItem-1].IsHidden())
-						{
-							FadeSprite.Do(item[idxItem-1], EZAnimation.ANIM_MODE.To, new Color(1, 1, 1, 1), new EZAnimation.Interpolator(EZAnimation.linear), 0, 0, null, null);
-						}
-						
-						item[idxItem-1].Hide(false);
-						if(map[i,j] != 18 && map[i,j] != 19)
-						{
-							item[idxItem-1].gotoAndStop(0);
-							if(item[idxItem-1].transform.parent != null)
-							{
-								item[idxItem-1].transform.parent = null;
-								item[idxItem-1].transform.parent = GameObject.Find("allObstacle").transform;
-								if(map[i,j] == 5)
-								{
-									item[idxItem-1].gotoAndStop(0);
-									if(map[i,j] == 5)
-									{
-										item[idxItem-1].transform.position = new Vector3(item[idxItem-1].transform.position.x, item[idxItem-1].transform.position.y, 835);
-									}
-								}
-								else
-								{
-									if(map[i,j] != 12 && map[i,j] != 14)
-									{
-										item[idxItem-1].transform.eulerAngles = new Vector3(0, 0, 0);
-									}
-								}
-								
-								if(map[i,j] == 1 || map[i,j] == 2 || map[i,j] == 3 || map[i,j] == 7 || map[i,j] == 9)
-								{
-									item[idxItem-1].gameObject.GetComponent<box_script>().StopAllCoroutines();
-									if(map[i,j] == 3)
-									{
-										item[idxItem-1].gameObject.GetComponent<box_script>().iceStop = true;
-										x = item[idxItem-1].transform.position.x;
-										y = item[idxItem-1].transform.position.y;
-										if(item[idxItem-1].gameObject.GetComponent<box_script>().animIce != null)
-										{
-											item[idxItem-1].gameObject.GetComponent<box_script>().animIce.End();
-											item[idxItem-1].gameObject.GetComponent<box_script>().animIce = null;
-										}
-										item[idxItem-1].transform.position = new Vector3(x, y, item[idxItem-1].transform.position.z);
-									}
-									item[idxItem-1].gameObject.GetComponent<box_script>().blowMove = false;
-									item[idxItem-1].gameObject.GetComponent<box_script>().onblowing = false;
-									if(item[idxItem-1].gameObject.GetComponent<box_script>().animBlow != null)
-									{
-										x = item[idxItem-1].transform.position.x;
-										y = item[idxItem-1].transform.position.y;
-										item[idxItem-1].gameObject.GetComponent<box_script>().animBlow.End();
-										item[idxItem-1].transform.position = new Vector3(x, y, item[idxItem-1].transform.position.z);
-									}
-								}
-							}
-							item[idxItem-1].transform.position = new Vector3(emptyObj[i,j].transform.position.x, emptyObj[i,j].transform.position.y, item[idxItem-1].transform.position.z);
-							
-							
-						}
-						mapObj[i,j] = item[idxItem-1].gameObject;
-						if(map[i,j] == 17)
-						{
-							mapObj[i,j].GetComponent<wolf_script>().arahWolf = mapObj[i,j].GetComponent<wolf_script>().tempArahWolf;
-							mapObj[i,j].GetComponent<wolf_script>().koorWolfY = i;
-							mapObj[i,j].GetComponent<wolf_script>().koorWolfX = j;
-							if(mapObj[i,j].GetComponent<wolf_script>().arahWolf == "bawah")
-							{
-								mapObj[i,j].transform.eulerAngles = new Vector3(0, 0, 0);
-							}
-							else if(mapObj[i,j].GetComponent<wolf_script>().arahWolf == "kanan")
-							{
-								mapObj[i,j].transform.eulerAngles = new Vector3(0, 0, 90);
-							}
-							else if(mapObj[i,j].GetComponent<wolf_script>().arahWolf == "atas")
-							{
-								mapObj[i,j].transform.eulerAngles = new Vector3(0, 0, 180);
-							}
-							else if(mapObj[i,j].GetComponent<wolf_script>().arahWolf == "kiri")
-							{
-								mapObj[i,j].transform.eulerAngles = new Vector3(0, 0, 270);
-							}
-						}
-						else
-						{
-							mapObj[i,j].name = "item - "+i+","+j;
-						}
-					}
-				}
-			}
-		}
-		
-		blhMove = false;
-		
-		for(int n=0; n<wolfInGame.Count;n++)
-		{
-			for(int c=0; c<wolfInGame[n].gameObject.GetComponent<wolf_script>().patroli.Count; c++)
-			{
-				tempLine = null;
-				int xd = (int)Mathf.Abs((wolfInGame[n].gameObject.GetComponent<wolf_script>().patroli[c].transform.position.x) + xLatarNow)/128;
-				int yd = (int)Mathf.Abs((wolfInGame[n].gameObject.GetComponent<wolf_script>().patroli[c].transform.position.y) - yLatarNow)/128;
-				
-				if(c == 0)
-				{
-					if(Mathf.Round(wolfInGame[n].gameObject.transform.position.x) != Mathf.Round(emptyObj[yd,xd].transform.position.x))
-					{
-						if(Mathf.Round(wolfInGame[n].gameObject.transform.position.y) == Mathf.Round(emptyObj[yd,xd].transform.position.y))
-						{
-							if(Mathf.Round(wolfInGame[n].gameObject.transform.position.x) > Mathf.Round(emptyObj[yd,xd].transform.position.x))
-							{
-								tempLine = Instantiate((Resources.Load("InGame/line", typeof(UIButtonMaxi))), new Vector3(wolfInGame[n].gameObject.transform.position.x - 64, wolfInGame[n].gameObject.transform.position.y, 810), Quaternion.identity) as UIButtonMaxi;
-								if(c != wolfInGame[n].gameObject.GetComponent<wolf_script>().patroli.Count-1)
-								{
-									tempLine.gotoAndStop(0);
-								}
-								else
-								{
-									tempLine.gotoAndStop(2);
-								}
-								tempLine.transform.eulerAngles = new Vector3(0, 0, 180);
-							}
-							else if(Mathf.Round(wolfInGame[n].gameObject.transform.position.x) < Mathf.Round(emptyObj[yd,xd].transform.position.x))
-							{
-								tempLine = Instantiate((Resources.Load("InGame/line", typeof(UIButtonMaxi))), new Vector3(wolfInGame[n].gameObject.transform.position.x + 64, wolfInGame[n].gameObject.transform.position.y, 810), Quaternion.identity) as UIButtonMaxi;
-								if(c != wolfInGame[n].gameObject.GetComponent<wolf_script>().patroli.Count-1)
-								{
-									tempLine.gotoAndStop(0);
-								}
-								else
-								{
-									tempLine.gotoAndStop(2);
-								}
-							}
-							
-							editorLine.Add(tempLine);
-						}
-					}
-					if(Mathf.Round(wolfInGame[n].gameObject.transform.position.x) == Mathf.Round(emptyObj[yd,xd].transform.position.x))
-					{
-						if(Mathf.Round(wolfInGame[n].gameObject.transform.position.y) != Mathf.Round(emptyObj[yd,xd].transform.position.y))
-						{
-							if(Mathf.Round(wolfInGame[n].gameObject.transform.position.y) > Mathf.Round(emptyObj[yd,xd].transform.position.y))
-							{
-								tempLine = Instantiate((Resources.Load("InGame/line", typeof(UIButtonMaxi))), new Vector3(wolfInGame[n].gameObject.transform.position.x, wolfInGame[n].gameObject.transform.position.y - 64, 810), Quaternion.identity) as UIButtonMaxi;
-								if(c != wolfInGame[n].gameObject.GetComponent<wolf_script>().patroli.Count-1)
-								{
-									tempLine.gotoAndStop(4);
-								}
-								else
-								{
-									tempLine.gotoAndStop(6);
-								}
-								tempLine.transform.eulerAngles = new Vector3(0, 0, 180);
-							}
-							else if(Mathf.Round(wolfInGame[n].gameObject.transform.position.y) < Mathf.Round(emptyObj[yd,xd].transform.position.y))
-							{
-								tempLine = Instantiate((Resources.Load("InGame/line", typeof(UIButtonMaxi))), new Vector3(wolfInGame[n].gameObject.transform.position.x, wolfInGame[n].gameObject.transform.position.y + 64, 810), Quaternion.identity) as UIButtonMaxi;
-								if(c != wolfInGame[n].gameObject.GetComponent<wolf_script>().patroli.Count-1)
-								{
-									tempLine.gotoAndStop(4);
-								}
-								else
-								{
-									tempLine.gotoAndStop(6);
-								}
-							}
-							
-							editorLine.Add(tempLine);
-						}
-					}
-					
+					gameSaveLoad.FILENAME = "SoalPTBdb(Free Version).txt";
+					gameSaveLoad.soalStr = Resources.Load("Soal/SoalPTBdb(Free Version)").ToString();
 				}
 				else
 				{
-					if(Mathf.Round(wolfInGame[n].gameObject.GetComponent<wolf_script>().patroli[c-1].transform.position.x) != Mathf.Round(wolfInGame[n].gameObject.GetComponent<wolf_script>().patroli[c].transform.position.x))
-					{
-						if(Mathf.Round(wolfInGame[n].gameObject.GetComponent<wolf_script>().patroli[c-1].transform.position.y) == Mathf.Round(wolfInGame[n].gameObject.GetComponent<wolf_script>().patroli[c].transform.position.y))
-						{
-							if(Mathf.Round(wolfInGame[n].gameObject.GetComponent<wolf_script>().patroli[c-1].transform.position.x) > Mathf.Round(wolfInGame[n].gameObject.GetComponent<wolf_script>().patroli[c].transform.position.x))
-							{
-								tempLine = Instantiate((Resources.Load("InGame/tempLine", typeof(UIButtonMaxi))), new Vector3(wolfInGame[n].gameObject.GetComponent<wolf_script>().patroli[c-1].transform.position.x - 64, wolfInGame[n].gameObject.GetComponent<wolf_script>().patroli[c-1].transform.position.y, 810), Quaternion.identity) as UIButtonMaxi;
-								if(c != wolfInGame[n].gameObject.GetComponent<wolf_script>().patroli.Count-1)
-								{
-									tempLine.gotoAndStop(0);
-								}
-								else
-								{
-									tempLine.gotoAndStop(2);
-								}
-								tempLine.transform.eulerAngles = new Vector3(0, 0, 180);
-							}
-							else if(Mathf.Round(wolfInGame[n].gameObject.GetComponent<wolf_script>().patroli[c-1].transform.position.x) < Mathf.Round(wolfInGame[n].gameObject.GetComponent<wolf_script>().patroli[c].transform.position.x))
-							{
-								tempLine = Instantiate((Resources.Load("InGame/tempLine", typeof(UIButtonMaxi))), new Vector3(wolfInGame[n].gameObject.GetComponent<wolf_script>().patroli[c-1].transform.position.x + 64, wolfInGame[n].gameObject.GetComponent<wolf_script>().patroli[c-1].transform.position.y, 810), Quaternion.identity) as UIButtonMaxi;
-								if(c != wolfInGame[n].gameObject.GetComponent<wolf_script>().patroli.Count-1)
-								{
-									tempLine.gotoAndStop(0);
-								}
-								else
-								{
-									tempLine.gotoAndStop(2);
-								}
-							}
-							editorLine.Add(tempLine);
-						}
-					}
-					if(Mathf.Round(wolfInGame[n].gameObject.GetComponent<wolf_script>().patroli[c-1].transform.position.x) == Mathf.Round(wolfInGame[n].gameObject.GetComponent<wolf_script>().patroli[c].transform.position.x))
-					{
-						if(Mathf.Round(wolfInGame[n].gameObject.GetComponent<wolf_script>().patroli[c-1].transform.position.y) != Mathf.Round(wolfInGame[n].gameObject.GetComponent<wolf_script>().patroli[c].transform.position.y))
-						{
-							if(Mathf.Round(wolfInGame[n].gameObject.GetComponent<wolf_script>().patroli[c-1].transform.position.y) > Mathf.Round(wolfInGame[n].gameObject.GetComponent<wolf_script>().patroli[c].transform.position.y))
-							{
-								tempLine = Instantiate((Resources.Load("InGame/tempLine", typeof(UIButtonMaxi))), new Vector3(wolfInGame[n].gameObject.GetComponent<wolf_script>().patroli[c-1].transform.position.x, wolfInGame[n].gameObject.GetComponent<wolf_script>().patroli[c-1].transform.position.y - 64, 810), Quaternion.identity) as UIButtonMaxi;
-								if(c != wolfInGame[n].gameObject.GetComponent<wolf_script>().patroli.Count-1)
-								{
-									tempLine.gotoAndStop(4);
-								}
-								else
-								{
-									tempLine.gotoAndStop(6);
-								}
-								tempLine.transform.eulerAngles = new Vector3(0, 0, 180);
-							}
-							else if(Mathf.Round(wolfInGame[n].gameObject.GetComponent<wolf_script>().patroli[c-1].transform.position.y) < Mathf.Round(wolfInGame[n].gameObject.GetComponent<wolf_script>().patroli[c].transform.position.y))
-							{
-								tempLine = Instantiate((Resources.Load("InGame/tempLine", typeof(UIButtonMaxi))), new Vector3(wolfInGame[n].gameObject.GetComponent<wolf_script>().patroli[c-1].transform.position.x, wolfInGame[n].gameObject.GetComponent<wolf_script>().patroli[c-1].transform.position.y + 64, 810), Quaternion.identity) as UIButtonMaxi;
-								if(c != wolfInGame[n].gameObject.GetComponent<wolf_script>().patroli.Count-1)
-								{
-									tempLine.gotoAndStop(4);
-								}
-								else
-								{
-									tempLine.gotoAndStop(6);
-								}
-							}
-							
-							editorLine.Add(tempLine);
-						}
-					}
-				}
-				if(tempLine != null)
-				{
-					tempLine.transform.parent = GameObject.Find("allLine").transform;
+					gameSaveLoad.FILENAME = "SoalPTBdb(Full Version).txt";
+					gameSaveLoad.soalStr = Resources.Load("Soal/SoalPTBdb(Full Version)").ToString();
 				}
 			}
+			
+			addLeft = GameObject.Find("addLeft").GetComponent<exSprite>();
+			addRight = GameObject.Find("addRight").GetComponent<exSprite>();
 		}
-		
-		Invoke("delayToKlikPlay", 0.5f);
+		else if (Application.loadedLevelName == "PushTheBox - LevelEditor")
+		{
+			door.SetValueChangedDelegate(klikDoor);
+			doorLever.SetValueChangedDelegate(klikDoorLever);
+			laserLever.SetValueChangedDelegate(klikLaserLever);
+
+			playGame.SetValueChangedDelegate(gamePlay);
+			clearGame.SetValueChangedDelegate(gameClear);
+			saveBut.SetValueChangedDelegate(saveGame);
+			prevLevel.SetValueChangedDelegate(levelBefore);
+			nextLevel.SetValueChangedDelegate(levelAfter);
+			rotate.SetValueChangedDelegate(rotateItem);
+			patrolBut.SetValueChangedDelegate(setPatrol);
+			doorBut.SetValueChangedDelegate(changeDoor);
+			switchBG.SetValueChangedDelegate(changeBG);
+			BGprev.SetValueChangedDelegate(BGPrevGenre);
+			BGnext.SetValueChangedDelegate(BGNextGenre);
+			yesButton.SetValueChangedDelegate(yesKlik);
+			noButton.SetValueChangedDelegate(noKlik);
+
+			if (userDataSaveLoad.FILENAME == string.Empty)
+				userDataSaveLoad.FILENAME = "GameData - .txt";	// no profile chosen: the user data stays in memory
+			SaveValue.Instance.UnlockedLevel = 100;
+		}
+		if (BGM_Game == null)
+		{
+			BGM_Game = Instantiate(Resources.Load("InGame/BGM-Game", typeof(AudioSource)), new Vector3(0, 0, 0), Quaternion.identity) as AudioSource;
+			BGM_Game.Play();
+			BGM_Game.volume = 0;
+		}
+		if(SaveValue.Instance.MUSIC)
+		{
+			GameObject.Find("BGM-Main(Clone)").GetComponent<AudioSource>().Stop();
+			Enemy_Alert = Instantiate(Resources.Load("InGame/Enemy-Alert", typeof(AudioSource)), new Vector3(0, 0, 0), Quaternion.identity) as AudioSource;
+			Enemy_Alert.volume = 0;
+			FadeAudio.Do(BGM_Game, EZAnimation.ANIM_MODE.To, SaveValue.Instance.MusicVolume/2, EZAnimation.linear, 2, 0, null, null);
+			
+			DontDestroyOnLoad(BGM_Game);
+		}
+
+		gameSaveLoad._DataSoal = null;
+		idxItem = 0;
+		idxShadow = 0;
+		gameMode = 1;
 		isStopped = true;
+		klikPlay = false;
+		detecting = true;
+		doorClosed = false;
+
+		keyPress = false;
+
+		if (Application.loadedLevelName == "PushTheBox - Game") {
+			startPlay = true;
+			level = GlobalInstance.Instance.LEVELSELECTED;
+			GlobalInstance.Instance.SCENEBEFORE = string.Empty;
+		} else if (Application.loadedLevelName == "PushTheBox - LevelEditor") {
+			level = 1;
+		}
+		textLevel = Instantiate(Resources.Load("other/text40", typeof(SpriteText)), new Vector3(-460, 355, 700), Quaternion.identity) as SpriteText;
+		textLevel.Text = "Level ";
+		textLevel.SetCharacterSize(40);
+		textLevel.gameObject.layer = 8;
+
+		numLevelNow = Instantiate(Resources.Load("other/text40", typeof(SpriteText)), new Vector3(-355, 355, 700), Quaternion.identity) as SpriteText;
+		numLevelNow.SetCharacterSize(40);
+		numLevelNow.gameObject.layer = 8;
+
+		prepare();
+		loadGame ();
+
+		refreshBut.SetValueChangedDelegate(klikRefresh);
+		menuBut.SetValueChangedDelegate(klikMenuAtGame);
+		
+		zoomBut.SetValueChangedDelegate(klikZooming);
+		zoomBut.SetInputDelegate (checkInput);
+
+
+		swine.SetValueChangedDelegate(klikSwine);
+
+		Resources.UnloadUnusedAssets();
+
 	}
+
 }
