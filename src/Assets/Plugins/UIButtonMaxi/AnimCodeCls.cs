@@ -1,4 +1,4 @@
-// The missing part of the project's Maxi button package: the named anim codes of a button (filled in the inspector).
+// The Maxi button's named anim codes (filled in the inspector).
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;

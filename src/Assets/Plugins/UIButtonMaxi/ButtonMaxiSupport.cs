@@ -1,4 +1,4 @@
-// The missing part of the project's Maxi button package: reading the anim code strings ("0,1,2,...").
+// Reading the Maxi button's anim code strings ("0,1,2,...").
 using UnityEngine;
 using System.Collections;
 

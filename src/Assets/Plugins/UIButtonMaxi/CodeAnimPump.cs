@@ -1,4 +1,4 @@
-// The missing part of the project's Maxi button package: steps every playing anim code once a frame (like SM2's SpriteAnimationPump).
+// Steps every playing anim code once a frame.
 using UnityEngine;
 using System.Collections;
 

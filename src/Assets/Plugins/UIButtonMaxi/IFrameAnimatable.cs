@@ -1,4 +1,4 @@
-// The missing part of the project's Maxi button package: what CodeAnimPump steps each frame (like SM2's ISpriteAnimatable).
+// What CodeAnimPump steps each frame.
 using UnityEngine;
 using System.Collections;
 

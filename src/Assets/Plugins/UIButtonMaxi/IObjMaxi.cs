@@ -1,4 +1,4 @@
-// The missing part of the project's Maxi button package: the object interface, its delegates and the mouse events.
+// The Maxi object interface, its delegates and the mouse events.
 using UnityEngine;
 using System.Collections;
 

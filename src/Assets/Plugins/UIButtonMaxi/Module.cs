@@ -1,4 +1,4 @@
-// The missing part of the project's Maxi button package: a marker component, removed by the button when it starts.
+// A marker component, removed by the Maxi button when it starts.
 using UnityEngine;
 using System.Collections;
 
