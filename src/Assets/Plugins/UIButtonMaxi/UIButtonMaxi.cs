@@ -374,12 +374,12 @@ public class UIButtonMaxi : UIButton, IFrameAnimatable, IObjMaxi
 	{
 		if(Index_Anim_Code == -1 || AnimasiAnimCode.Count == 0)
 		{
-			lastFrame = (int)(AnimationDefault.nowFrame);
-			return (int)lastFrame;
+			lastFrame = AnimationDefault.nowFrame;
+			return lastFrame;
 		}
 		
-		lastFrame = ((int)(AnimasiAnimCode[Index_Anim_Code].nowFrame));
-		return (int)lastFrame;
+		lastFrame = AnimasiAnimCode[Index_Anim_Code].nowFrame;
+		return lastFrame;
 	}
 	
 	protected void SetCurrentFrame(int frame)
@@ -393,10 +393,10 @@ public class UIButtonMaxi : UIButton, IFrameAnimatable, IObjMaxi
 		if (GetCurAnim() != null) 
 		{
 			lastMaxFrame = GetCurAnim().GetFrameCount();
-			return (int)lastMaxFrame;
+			return lastMaxFrame;
 		}
 		
-		return (int)lastMaxFrame;
+		return lastMaxFrame;
 	}
 
 	public void gotoAndPlay(int CurFrame)
