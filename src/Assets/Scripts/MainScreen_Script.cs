@@ -132,8 +132,7 @@ public class MainScreen_Script : MonoBehaviour
             }
 			
 			labelAcc = Instantiate(Resources.Load("Main/labelAcc", typeof(PackedSprite))) as PackedSprite;
-			SpriteText[] st_labelAcc = new SpriteText[1];
-			st_labelAcc = labelAcc.gameObject.GetComponentsInChildren<SpriteText>();
+			SpriteText[] st_labelAcc = labelAcc.gameObject.GetComponentsInChildren<SpriteText>();
 			if (nowUser != string.Empty)
 			{
 				st_labelAcc[0].Text = "Welcome " + nowUser + "!!";
@@ -170,8 +169,7 @@ public class MainScreen_Script : MonoBehaviour
 			if (i < SaveValue.Instance.USERNAME.Count)
 			{
 				labelNama[i].gotoAndStop(1);
-				SpriteText[] st_labelNama = new SpriteText[1];
-				st_labelNama = labelNama[i].gameObject.GetComponentsInChildren<SpriteText>();
+				SpriteText[] st_labelNama = labelNama[i].gameObject.GetComponentsInChildren<SpriteText>();
 				st_labelNama[0].Text = listNamaUser[i];
 				
 				btnDelete[i] = Instantiate(Resources.Load("Main/btnDelete", typeof(UIButton)), new Vector3(250, y_now, 755), Quaternion.identity) as UIButton;
@@ -207,8 +205,7 @@ public class MainScreen_Script : MonoBehaviour
                 btnDelete[listNamaUser.Count - 1].Hide(true);
                 labelNama[listNamaUser.Count - 1].gotoAndStop(0);
 
-                SpriteText[] st_labelNama = new SpriteText[1];
-                st_labelNama = labelNama[i].gameObject.GetComponentsInChildren<SpriteText>();
+                SpriteText[] st_labelNama = labelNama[i].gameObject.GetComponentsInChildren<SpriteText>();
 
                 System.IO.FileInfo file_file = new System.IO.FileInfo(Application.persistentDataPath + "/GameData - " + st_labelNama[0].text + ".txt");
                 if (file_file.Exists)
@@ -264,8 +261,7 @@ public class MainScreen_Script : MonoBehaviour
 			GlobalInstance.Instance.KLIKBUTTON.Play();
 		}
 		nowUser = tmpUserName;
-		SpriteText[] st_labelAcc = new SpriteText[1];
-		st_labelAcc = labelAcc.gameObject.GetComponentsInChildren<SpriteText>();
+		SpriteText[] st_labelAcc = labelAcc.gameObject.GetComponentsInChildren<SpriteText>();
 		if (nowUser != string.Empty)
         {
 			st_labelAcc[0].Text = "Welcome " + nowUser + "!!";
@@ -288,8 +284,7 @@ public class MainScreen_Script : MonoBehaviour
 			GlobalInstance.Instance.KLIKBUTTON.Play();
 		}
 		tmpUserName = nowUser;
-		SpriteText[] st_labelAcc = new SpriteText[1];
-		st_labelAcc = labelAcc.gameObject.GetComponentsInChildren<SpriteText>();
+		SpriteText[] st_labelAcc = labelAcc.gameObject.GetComponentsInChildren<SpriteText>();
 		if (nowUser != string.Empty)
         {
 			st_labelAcc[0].Text = "Welcome " + nowUser + "!!";
@@ -335,8 +330,7 @@ public class MainScreen_Script : MonoBehaviour
         }
         else
         {
-            SpriteText[] st_tmpUserName = new SpriteText[1];
-            st_tmpUserName = obj.gameObject.GetComponentsInChildren<SpriteText>();
+            SpriteText[] st_tmpUserName = obj.gameObject.GetComponentsInChildren<SpriteText>();
             tmpUserName = st_tmpUserName[0].text;
             
             for (int i = 0; i < 5; ++i)
@@ -355,8 +349,7 @@ public class MainScreen_Script : MonoBehaviour
 	
 	void enterDown(IKeyFocusable obj)
 	{
-		SpriteText[] st_tmpUserName = new SpriteText[1];
-		st_tmpUserName = fieldNamaUser.gameObject.GetComponentsInChildren<SpriteText>();
+		SpriteText[] st_tmpUserName = fieldNamaUser.gameObject.GetComponentsInChildren<SpriteText>();
 
         bool ada = false;
         for (int i = 0; i < listNamaUser.Count; ++i)
@@ -372,8 +365,7 @@ public class MainScreen_Script : MonoBehaviour
         {
 			tmpUserName = nowUser = st_tmpUserName[0].text;
 			
-			SpriteText[] st_labelAcc = new SpriteText[1];
-			st_labelAcc = labelAcc.gameObject.GetComponentsInChildren<SpriteText>();
+			SpriteText[] st_labelAcc = labelAcc.gameObject.GetComponentsInChildren<SpriteText>();
 			st_labelAcc[0].Text = "Welcome " + nowUser + "!!";
 			
 			SaveValue.Instance.LASTUSER = nowUser;
@@ -405,8 +397,7 @@ public class MainScreen_Script : MonoBehaviour
 			GlobalInstance.Instance.KLIKBUTTON.Play();
 		}
 
-		SpriteText[] st_tmpUserName = new SpriteText[1];
-		st_tmpUserName = fieldNamaUser.gameObject.GetComponentsInChildren<SpriteText>();
+		SpriteText[] st_tmpUserName = fieldNamaUser.gameObject.GetComponentsInChildren<SpriteText>();
 
         bool ada = false;
         for (int i = 0; i < listNamaUser.Count; ++i)
@@ -422,8 +413,7 @@ public class MainScreen_Script : MonoBehaviour
         {
 			tmpUserName = nowUser = st_tmpUserName[0].text;
 			
-			SpriteText[] st_labelAcc = new SpriteText[1];
-			st_labelAcc = labelAcc.gameObject.GetComponentsInChildren<SpriteText>();
+			SpriteText[] st_labelAcc = labelAcc.gameObject.GetComponentsInChildren<SpriteText>();
 			st_labelAcc[0].Text = "Welcome " + nowUser + "!!";
 			
 			SaveValue.Instance.LASTUSER = nowUser;

@@ -65,8 +65,7 @@ public class achievement_script : MonoBehaviour {
 		
 		listItem[0] = Instantiate(Resources.Load("Achievement/listItem1", typeof(UIListItem))) as UIListItem;
 		listItem[0].name = "Achievement0";
-		UIButton[] bg = new UIButton[2];
-		bg = listItem[0].GetComponentsInChildren<UIButton>();
+		UIButton[] bg = listItem[0].GetComponentsInChildren<UIButton>();
 		for(int i=1;i<bg.Length;i++){
 			FadeSprite.Do(bg[i], EZAnimation.ANIM_MODE.To, new Color(1f,1f,1f,0.55F), EZAnimation.linear, 0F);
 		}
@@ -79,21 +78,18 @@ public class achievement_script : MonoBehaviour {
 		for(int i=0;i<25;i++){
 			listItem[i+1] = Instantiate(Resources.Load("Achievement/listItem2", typeof(UIListItem)), new Vector3(0f,0f,1000f), Quaternion.identity) as UIListItem;
 			listItem[i+1].name = "Achievement"+(i+1).ToString();
-			UIButtonMaxi[] tombol = new UIButtonMaxi[2];
-			tombol = listItem[i+1].GetComponentsInChildren<UIButtonMaxi>();
+			UIButtonMaxi[] tombol = listItem[i+1].GetComponentsInChildren<UIButtonMaxi>();
 			if(SaveValue.Instance.ACHIEVEMENT[i]){
 				tombol[0].gotoAndStop(i+1);
 			}
 			
-			UIButton[] bgAch = new UIButton[3];
-			bgAch = listItem[i+1].GetComponentsInChildren<UIButton>();
+			UIButton[] bgAch = listItem[i+1].GetComponentsInChildren<UIButton>();
 			if(i%2==0){
 				FadeSprite.Do(bgAch[2], EZAnimation.ANIM_MODE.To, new Color(1f,1f,1f,0.7F), EZAnimation.linear, 0F);
 			}else{
 				FadeSprite.Do(bgAch[2], EZAnimation.ANIM_MODE.To, new Color(1f,1f,1f,0.55F), EZAnimation.linear, 0F);
 			}
-			SpriteText[] teks = new SpriteText[3];
-			teks = listItem[i+1].GetComponentsInChildren<SpriteText>();
+			SpriteText[] teks = listItem[i+1].GetComponentsInChildren<SpriteText>();
 			teks[0].SetCharacterSize(25f);
 			teks[0].Text = keterangan[i];
 			teks[1].Text = judul[i];
