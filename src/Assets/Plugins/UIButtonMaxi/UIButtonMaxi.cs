@@ -667,7 +667,6 @@ public class UIButtonMaxi : UIButton, IFrameAnimatable, IObjMaxi
 
 	public override void OnInput(ref POINTER_INFO ptr)
 	{
-		bool mouseOverFlag = true;
 		if(!m_controlIsEnabled)
 		{
 			return ;			
@@ -767,7 +766,7 @@ public class UIButtonMaxi : UIButton, IFrameAnimatable, IObjMaxi
 					bolehCekOver = true;
 				}
 			}
-			else if(isMouseOver == mouseOverFlag)
+			else if(isMouseOver == true)
 			{
 				if(mouseEvt != MouseEvent.MOUSEOVER)
 				{
