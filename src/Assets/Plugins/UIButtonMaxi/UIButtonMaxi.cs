@@ -709,7 +709,7 @@ public class UIButtonMaxi : UIButton, IFrameAnimatable, IObjMaxi
 							}
 							else
 							{
-								float alphaStupid = ((float)pointOnSprite/255);
+								float alphaMin = ((float)pointOnSprite/255);
 								this.checkPos = new Vector2((frameInfo.uvs.xMin * sizeUnitsPerUV.x) + ptr.hitInfo.point.x - (this.transform.position.x - this.width/2),
 			                        (frameInfo.uvs.yMin * sizeUnitsPerUV.y) + ptr.hitInfo.point.y - (this.transform.position.y - this.height/2));
 							
@@ -718,7 +718,7 @@ public class UIButtonMaxi : UIButton, IFrameAnimatable, IObjMaxi
 									pixelResult = ((Texture2D)this.m_spriteMesh.texture).GetPixel((int)(this.checkPos.x), (int)(this.checkPos.y));
 								}
 
-								if(pixelResult.a >= alphaStupid)
+								if(pixelResult.a >= alphaMin)
 								{
 									if(isMouseOver == false)
 									{
@@ -794,7 +794,7 @@ public class UIButtonMaxi : UIButton, IFrameAnimatable, IObjMaxi
 			{
 				if(this != null)
 				{			
-						 float alphaPos = ((float)pointOnSprite/255);
+						 float alphaMin = ((float)pointOnSprite/255);
 						 this.checkPos = new Vector2((frameInfo.uvs.xMin * sizeUnitsPerUV.x) + ptr.hitInfo.point.x - (this.transform.position.x - this.width/2),
 			           					 (frameInfo.uvs.yMin * sizeUnitsPerUV.y) + ptr.hitInfo.point.y - (this.transform.position.y - this.height/2));
 					     
@@ -802,7 +802,7 @@ public class UIButtonMaxi : UIButton, IFrameAnimatable, IObjMaxi
 					       pixelResult = ((Texture2D)m_spriteMesh.texture).GetPixel((int)(this.checkPos.x), (int)(this.checkPos.y));
 					     }
 						
-						 if(pixelResult.a >= alphaPos){
+						 if(pixelResult.a >= alphaMin){
 						 	CheckPoint(ptr);
 						 }
 						 else if (ptr.evt == POINTER_INFO.INPUT_EVENT.DRAG && this.controlState != CONTROL_STATE.ACTIVE)
