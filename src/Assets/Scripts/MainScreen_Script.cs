@@ -207,10 +207,10 @@ public class MainScreen_Script : MonoBehaviour
 
                 SpriteText[] st_labelNama = labelNama[i].gameObject.GetComponentsInChildren<SpriteText>();
 
-                System.IO.FileInfo file_file = new System.IO.FileInfo(Application.persistentDataPath + "/GameData - " + st_labelNama[0].text + ".txt");
-                if (file_file.Exists)
+                System.IO.FileInfo userFile = new System.IO.FileInfo(Application.persistentDataPath + "/GameData - " + st_labelNama[0].text + ".txt");
+                if (userFile.Exists)
                 {
-                    file_file.Delete();
+                    userFile.Delete();
                 }
 
                 listNamaUser.RemoveAt(i);
