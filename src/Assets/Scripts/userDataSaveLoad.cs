@@ -160,10 +160,10 @@ public class userDataSaveLoad
         if (File.Exists(_FileLocation))
         {
             StreamReader reader = File.OpenText(_FileLocation);
-            string _data = reader.ReadToEnd();
+            string _info = reader.ReadToEnd();
             reader.Close();
 
-            dataUser = (UserDataStructure.DataUser)DeserializeObject(_data);
+            dataUser = (UserDataStructure.DataUser)DeserializeObject(_info);
         }
         else
         {
