@@ -36,8 +36,8 @@ public class box_script : MonoBehaviour {
 			if (Mathf.Round (gameObject.transform.position.x) == -780) {
 				main.createItem (myType);
 			} else {
-				main.getKolom = (int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / 128);
-				main.getBaris = (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / 128);
+				main.getKolom = (int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / ConstantScript.tileSize);
+				main.getBaris = (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / ConstantScript.tileSize);
 				//ini kalo di level editor untuk delete map
 				main.map [main.getKolom, main.getBaris] = 0;
 				main.mapObj [main.getKolom, main.getBaris] = null;
@@ -64,7 +64,7 @@ public class box_script : MonoBehaviour {
 				main.push = true;
 				if(direction == "atas")
 				{
-					if ((int)(Mathf.Abs (main.jalur[main.idx].transform.position.y - main.yLatarNow) / 128) > 0)
+					if ((int)(Mathf.Abs (main.jalur[main.idx].transform.position.y - main.yLatarNow) / ConstantScript.tileSize) > 0)
 					{
 						nextMap = main.map[kolom - 1, baris];
 						if (nextMap == 0 || nextMap == 4 || nextMap == 6 || nextMap == 10 || nextMap == 14) {
@@ -99,7 +99,7 @@ public class box_script : MonoBehaviour {
 								move = true;
 								for (int i = 0; i < main.duri.Count; i++) {
 									if (Mathf.Round (main.duri [i].transform.position.x) == Mathf.Round (main.jalur [main.idx].transform.position.x)) {
-										if (Mathf.Round (main.duri [i].transform.position.y) == Mathf.Round (main.jalur [main.idx].transform.position.y+128)) {
+										if (Mathf.Round (main.duri [i].transform.position.y) == Mathf.Round (main.jalur [main.idx].transform.position.y+ConstantScript.tileSize)) {
 											if (main.duri [i].GetCurrentFrame () == 1) {
 												move = false;
 												break;
@@ -151,7 +151,7 @@ public class box_script : MonoBehaviour {
 				}
 				else if(direction == "bawah")
 				{
-					if ((int)(Mathf.Abs (main.jalur [main.idx].transform.position.y - main.yLatarNow) / 128) < main.l - 1)
+					if ((int)(Mathf.Abs (main.jalur [main.idx].transform.position.y - main.yLatarNow) / ConstantScript.tileSize) < main.l - 1)
 					{
 						nextMap = main.map[kolom + 1, baris];
 						if (nextMap == 0 || nextMap == 4 || nextMap == 6 || nextMap == 10 || nextMap == 14) {
@@ -185,7 +185,7 @@ public class box_script : MonoBehaviour {
 								move = true;
 								for (int i = 0; i < main.duri.Count; i++) {
 									if (Mathf.Round (main.duri [i].transform.position.x) == Mathf.Round (main.jalur [main.idx].transform.position.x)) {
-										if (Mathf.Round (main.duri [i].transform.position.y) == Mathf.Round (main.jalur [main.idx].transform.position.y-128)) {
+										if (Mathf.Round (main.duri [i].transform.position.y) == Mathf.Round (main.jalur [main.idx].transform.position.y-ConstantScript.tileSize)) {
 											if (main.duri [i].GetCurrentFrame () == 1) {
 												move = false;
 												break;
@@ -237,7 +237,7 @@ public class box_script : MonoBehaviour {
 				}
 				else if(direction == "kiri")
 				{
-					if ((int)(Mathf.Abs (main.jalur [main.idx].transform.position.x + main.xLatarNow) / 128) > 0)
+					if ((int)(Mathf.Abs (main.jalur [main.idx].transform.position.x + main.xLatarNow) / ConstantScript.tileSize) > 0)
 					{
 						nextMap = main.map[kolom, baris - 1];
 						if (nextMap == 0 || nextMap == 4 || nextMap == 6 || nextMap == 10 || nextMap == 14) {
@@ -270,7 +270,7 @@ public class box_script : MonoBehaviour {
 							{
 								move = true;
 								for (int i = 0; i < main.duri.Count; i++) {
-									if (Mathf.Round (main.duri [i].transform.position.x) == Mathf.Round (main.jalur [main.idx].transform.position.x-128)) {
+									if (Mathf.Round (main.duri [i].transform.position.x) == Mathf.Round (main.jalur [main.idx].transform.position.x-ConstantScript.tileSize)) {
 										if (Mathf.Round (main.duri [i].transform.position.y) == Mathf.Round (main.jalur [main.idx].transform.position.y)) {
 											if (main.duri [i].GetCurrentFrame () == 1) {
 												move = false;
@@ -323,7 +323,7 @@ public class box_script : MonoBehaviour {
 				} 
 				else if(direction == "kanan")
 				{
-					if ((int)(Mathf.Abs (main.jalur [main.idx].transform.position.x + main.xLatarNow) / 128) < main.p - 1)
+					if ((int)(Mathf.Abs (main.jalur [main.idx].transform.position.x + main.xLatarNow) / ConstantScript.tileSize) < main.p - 1)
 					{
 						nextMap = main.map[kolom, baris + 1];
 						if (nextMap == 0 || nextMap == 4 || nextMap == 6 || nextMap == 10 || nextMap == 14) {
@@ -356,7 +356,7 @@ public class box_script : MonoBehaviour {
 							{
 								move = true;
 								for (int i = 0; i < main.duri.Count; i++) {
-									if (Mathf.Round (main.duri [i].transform.position.x) == Mathf.Round (main.jalur [main.idx].transform.position.x+128)) {
+									if (Mathf.Round (main.duri [i].transform.position.x) == Mathf.Round (main.jalur [main.idx].transform.position.x+ConstantScript.tileSize)) {
 										if (Mathf.Round (main.duri [i].transform.position.y) == Mathf.Round (main.jalur [main.idx].transform.position.y)) {
 											if (main.duri [i].GetCurrentFrame () == 1) {
 												move = false;
@@ -423,7 +423,7 @@ public class box_script : MonoBehaviour {
 
 				TypeBefIceMove = nextMap;
 				if (direction == "atas") {
-					if ((int)(Mathf.Abs (main.jalur [main.idx].transform.position.y - main.yLatarNow) / 128) > 0) {
+					if ((int)(Mathf.Abs (main.jalur [main.idx].transform.position.y - main.yLatarNow) / ConstantScript.tileSize) > 0) {
 						nextMap = main.map [kolom - 1, baris];
 						if (nextMap == 0 || nextMap == 4 || nextMap == 6 || nextMap == 10 || nextMap == 14) {
 
@@ -454,7 +454,7 @@ public class box_script : MonoBehaviour {
 							{
 								for (int i = 0; i < main.duri.Count; i++) {
 									if (Mathf.Round (main.duri [i].transform.position.x) == Mathf.Round (gameObject.transform.position.x)) {
-										if (Mathf.Round (main.duri [i].transform.position.y) == Mathf.Round (gameObject.transform.position.y+128)) {
+										if (Mathf.Round (main.duri [i].transform.position.y) == Mathf.Round (gameObject.transform.position.y+ConstantScript.tileSize)) {
 											if (main.duri [i].GetCurrentFrame () == 1) {
 												move = false;
 											}
@@ -480,7 +480,7 @@ public class box_script : MonoBehaviour {
 								main.swine.AnimasiAnimCode [3].loop = false;
 								if (animIce == null) {
 									main.swine.playAnimCode ("dorong");
-									animIce = AnimatePosition.Do (gameObject, EZAnimation.ANIM_MODE.To, new Vector3 (main.jalur [main.idx].transform.position.x, main.jalur [main.idx].transform.position.y + 128, gameObject.transform.position.z), EZAnimation.linear, 0.65f, 0, null, cekIceMove);
+									animIce = AnimatePosition.Do (gameObject, EZAnimation.ANIM_MODE.To, new Vector3 (main.jalur [main.idx].transform.position.x, main.jalur [main.idx].transform.position.y + ConstantScript.tileSize, gameObject.transform.position.z), EZAnimation.linear, 0.65f, 0, null, cekIceMove);
 
 								}
 								return true;
@@ -501,7 +501,7 @@ public class box_script : MonoBehaviour {
 					}     
 				}
 				else if (direction == "bawah") {
-					if ((int)(Mathf.Abs (main.jalur [main.idx].transform.position.y - main.yLatarNow) / 128) < main.l - 1) {
+					if ((int)(Mathf.Abs (main.jalur [main.idx].transform.position.y - main.yLatarNow) / ConstantScript.tileSize) < main.l - 1) {
 						nextMap = main.map [kolom + 1, baris];
 						if (nextMap == 0 || nextMap == 4 || nextMap == 6 || nextMap == 10 || nextMap == 14) {
 							if (nextMap == 0 || nextMap == 4)
@@ -532,7 +532,7 @@ public class box_script : MonoBehaviour {
 							{
 								for (int i = 0; i < main.duri.Count; i++) {
 									if (Mathf.Round (main.duri [i].transform.position.x) == Mathf.Round (gameObject.transform.position.x)) {
-										if (Mathf.Round (main.duri [i].transform.position.y) == Mathf.Round (gameObject.transform.position.y-128)) {
+										if (Mathf.Round (main.duri [i].transform.position.y) == Mathf.Round (gameObject.transform.position.y-ConstantScript.tileSize)) {
 											if (main.duri [i].GetCurrentFrame () == 1) {
 												move = false;
 											}
@@ -556,7 +556,7 @@ public class box_script : MonoBehaviour {
 								main.swine.AnimasiAnimCode [3].loop = false;
 								if (animIce == null) {
 									main.swine.playAnimCode ("dorong");
-									animIce = AnimatePosition.Do (gameObject, EZAnimation.ANIM_MODE.To, new Vector3 (main.jalur [main.idx].transform.position.x, main.jalur [main.idx].transform.position.y - 128, gameObject.transform.position.z), EZAnimation.linear, 0.65f, 0, null, cekIceMove);
+									animIce = AnimatePosition.Do (gameObject, EZAnimation.ANIM_MODE.To, new Vector3 (main.jalur [main.idx].transform.position.x, main.jalur [main.idx].transform.position.y - ConstantScript.tileSize, gameObject.transform.position.z), EZAnimation.linear, 0.65f, 0, null, cekIceMove);
 								}
 								return true;
 							} else {
@@ -576,7 +576,7 @@ public class box_script : MonoBehaviour {
 					}    
 				}
 				else if (direction == "kiri") {
-					if ((int)(Mathf.Abs (main.jalur [main.idx].transform.position.x + main.xLatarNow) / 128) > 0) {
+					if ((int)(Mathf.Abs (main.jalur [main.idx].transform.position.x + main.xLatarNow) / ConstantScript.tileSize) > 0) {
 						nextMap = main.map [kolom, baris - 1];
 						if (nextMap == 0 || nextMap == 4 || nextMap == 6 || nextMap == 10 || nextMap == 14) {
 							if (nextMap == 0 || nextMap == 4)
@@ -606,7 +606,7 @@ public class box_script : MonoBehaviour {
 							else if (nextMap == 6)
 							{
 								for (int i = 0; i < main.duri.Count; i++) {
-									if (Mathf.Round (main.duri [i].transform.position.x) == Mathf.Round (gameObject.transform.position.x-128)) {
+									if (Mathf.Round (main.duri [i].transform.position.x) == Mathf.Round (gameObject.transform.position.x-ConstantScript.tileSize)) {
 										if (Mathf.Round (main.duri [i].transform.position.y) == Mathf.Round (gameObject.transform.position.y)) {
 											if (main.duri [i].GetCurrentFrame () == 1) {
 												move = false;
@@ -631,7 +631,7 @@ public class box_script : MonoBehaviour {
 								main.swine.AnimasiAnimCode [3].loop = false;
 								if (animIce == null) {
 									main.swine.playAnimCode ("dorong");
-									animIce = AnimatePosition.Do (gameObject, EZAnimation.ANIM_MODE.To, new Vector3 (main.jalur [main.idx].transform.position.x - 128, main.jalur [main.idx].transform.position.y, gameObject.transform.position.z), EZAnimation.linear, 0.65f, 0, null, cekIceMove);
+									animIce = AnimatePosition.Do (gameObject, EZAnimation.ANIM_MODE.To, new Vector3 (main.jalur [main.idx].transform.position.x - ConstantScript.tileSize, main.jalur [main.idx].transform.position.y, gameObject.transform.position.z), EZAnimation.linear, 0.65f, 0, null, cekIceMove);
 
 								}
 								return true;
@@ -651,7 +651,7 @@ public class box_script : MonoBehaviour {
 					}     
 				} 
 				else if (direction == "kanan") {
-					if ((int)(Mathf.Abs (main.jalur [main.idx].transform.position.x + main.xLatarNow) / 128) < main.p - 1) {
+					if ((int)(Mathf.Abs (main.jalur [main.idx].transform.position.x + main.xLatarNow) / ConstantScript.tileSize) < main.p - 1) {
 						nextMap = main.map [kolom, baris + 1];
 						if (nextMap == 0 || nextMap == 4 || nextMap == 6 || nextMap == 10 || nextMap == 14) {
 							if (nextMap == 0 || nextMap == 4)
@@ -681,7 +681,7 @@ public class box_script : MonoBehaviour {
 							else if (nextMap == 6)
 							{
 								for (int i = 0; i < main.duri.Count; i++) {
-									if (Mathf.Round (main.duri [i].transform.position.x) == Mathf.Round (gameObject.transform.position.x+128)) {
+									if (Mathf.Round (main.duri [i].transform.position.x) == Mathf.Round (gameObject.transform.position.x+ConstantScript.tileSize)) {
 										if (Mathf.Round (main.duri [i].transform.position.y) == Mathf.Round (gameObject.transform.position.y)) {
 											if (main.duri [i].GetCurrentFrame () == 1) {
 												move = false;
@@ -706,7 +706,7 @@ public class box_script : MonoBehaviour {
 								main.swine.AnimasiAnimCode [3].loop = false;
 								if (animIce == null) {
 									main.swine.playAnimCode ("dorong");
-									animIce = AnimatePosition.Do (gameObject, EZAnimation.ANIM_MODE.To, new Vector3 (main.jalur [main.idx].transform.position.x + 128, main.jalur [main.idx].transform.position.y, gameObject.transform.position.z), EZAnimation.linear, 0.65f, 0, null, cekIceMove);
+									animIce = AnimatePosition.Do (gameObject, EZAnimation.ANIM_MODE.To, new Vector3 (main.jalur [main.idx].transform.position.x + ConstantScript.tileSize, main.jalur [main.idx].transform.position.y, gameObject.transform.position.z), EZAnimation.linear, 0.65f, 0, null, cekIceMove);
 								}
 								return true;
 							} else {
@@ -741,10 +741,10 @@ public class box_script : MonoBehaviour {
 			main.push = true;
 			if(direction == "atas")
 			{
-				if ((int)(Mathf.Abs (main.jalur [main.idx].transform.position.y - main.yLatarNow) / 128) > 0)
+				if ((int)(Mathf.Abs (main.jalur [main.idx].transform.position.y - main.yLatarNow) / ConstantScript.tileSize) > 0)
 				{
-					int i = (int)(Mathf.Abs (main.jalur [main.idx].transform.position.y - main.yLatarNow+128) / 128);
-					nextMap = main.map[i, (int)(Mathf.Abs (main.jalur [main.idx].transform.position.x + main.xLatarNow) / 128)];
+					int i = (int)(Mathf.Abs (main.jalur [main.idx].transform.position.y - main.yLatarNow+ConstantScript.tileSize) / ConstantScript.tileSize);
+					nextMap = main.map[i, (int)(Mathf.Abs (main.jalur [main.idx].transform.position.x + main.xLatarNow) / ConstantScript.tileSize)];
 					if (nextMap == 0 || nextMap == 4 || nextMap == 6 || nextMap == 10 || nextMap == 14) {
 						if (main.swine.GetCurrentFrame () < 7 || main.swine.GetCurrentFrame () > 16) {
 							main.swine.playAnimCode ("dorong");
@@ -779,7 +779,7 @@ public class box_script : MonoBehaviour {
 							move = true;
 							for (int j = 0; j < main.duri.Count; j++) {
 								if (Mathf.Round (main.duri [j].transform.position.x) == Mathf.Round (main.jalur [main.idx].transform.position.x)) {
-									if (Mathf.Round (main.duri [j].transform.position.y) == Mathf.Round (main.jalur [main.idx].transform.position.y+128)) {
+									if (Mathf.Round (main.duri [j].transform.position.y) == Mathf.Round (main.jalur [main.idx].transform.position.y+ConstantScript.tileSize)) {
 										if (main.duri [j].GetCurrentFrame () == 1) {
 											move = false;
 											break;
@@ -812,10 +812,10 @@ public class box_script : MonoBehaviour {
 			}
 			else if(direction == "bawah")
 			{
-				if ((int)(Mathf.Abs (main.jalur [main.idx].transform.position.y - main.yLatarNow) / 128) < main.l - 1)
+				if ((int)(Mathf.Abs (main.jalur [main.idx].transform.position.y - main.yLatarNow) / ConstantScript.tileSize) < main.l - 1)
 				{
-					int i = (int)(Mathf.Abs (main.jalur [main.idx].transform.position.y - main.yLatarNow-128) / 128);
-					nextMap = main.map[i, (int)(Mathf.Abs (main.jalur [main.idx].transform.position.x + main.xLatarNow) / 128)];
+					int i = (int)(Mathf.Abs (main.jalur [main.idx].transform.position.y - main.yLatarNow-ConstantScript.tileSize) / ConstantScript.tileSize);
+					nextMap = main.map[i, (int)(Mathf.Abs (main.jalur [main.idx].transform.position.x + main.xLatarNow) / ConstantScript.tileSize)];
 					if (nextMap == 0 || nextMap == 4 || nextMap == 6 || nextMap == 10 || nextMap == 14) {
 						if (main.swine.GetCurrentFrame () < 7 || main.swine.GetCurrentFrame () > 16) {
 							main.swine.playAnimCode ("dorong");
@@ -852,7 +852,7 @@ public class box_script : MonoBehaviour {
 							move = true;
 							for (int j = 0; j < main.duri.Count; j++) {
 								if (Mathf.Round (main.duri [j].transform.position.x) == Mathf.Round (main.jalur [main.idx].transform.position.x)) {
-									if (Mathf.Round (main.duri [j].transform.position.y) == Mathf.Round (main.jalur [main.idx].transform.position.y-128)) {
+									if (Mathf.Round (main.duri [j].transform.position.y) == Mathf.Round (main.jalur [main.idx].transform.position.y-ConstantScript.tileSize)) {
 										if (main.duri [j].GetCurrentFrame () == 1) {
 											print ("duri berdiri di posisi kotak akan bergerak");
 											move = false;
@@ -886,10 +886,10 @@ public class box_script : MonoBehaviour {
 			}
 			else if(direction == "kiri")
 			{
-				if ((int)(Mathf.Abs (main.jalur [main.idx].transform.position.x + main.xLatarNow) / 128) > 0)
+				if ((int)(Mathf.Abs (main.jalur [main.idx].transform.position.x + main.xLatarNow) / ConstantScript.tileSize) > 0)
 				{
-					int i = (int)(Mathf.Abs (main.jalur [main.idx].transform.position.x + main.xLatarNow-128) / 128);
-					nextMap = main.map[(int)(Mathf.Abs (main.jalur [main.idx].transform.position.y - main.yLatarNow) / 128), i];
+					int i = (int)(Mathf.Abs (main.jalur [main.idx].transform.position.x + main.xLatarNow-ConstantScript.tileSize) / ConstantScript.tileSize);
+					nextMap = main.map[(int)(Mathf.Abs (main.jalur [main.idx].transform.position.y - main.yLatarNow) / ConstantScript.tileSize), i];
 					if (nextMap == 0 || nextMap == 4 || nextMap == 6 || nextMap == 10 || nextMap == 14) {
 						if (main.swine.GetCurrentFrame () < 7 || main.swine.GetCurrentFrame () > 16) {
 							main.swine.playAnimCode ("dorong");
@@ -923,7 +923,7 @@ public class box_script : MonoBehaviour {
 						{
 							move = true;
 							for (int j = 0; j < main.duri.Count; j++) {
-								if (Mathf.Round (main.duri [j].transform.position.x) == Mathf.Round (main.jalur [main.idx].transform.position.x-128)) {
+								if (Mathf.Round (main.duri [j].transform.position.x) == Mathf.Round (main.jalur [main.idx].transform.position.x-ConstantScript.tileSize)) {
 									if (Mathf.Round (main.duri [j].transform.position.y) == Mathf.Round (main.jalur [main.idx].transform.position.y)) {
 										if (main.duri [j].GetCurrentFrame () == 1) {
 											move = false;
@@ -957,12 +957,12 @@ public class box_script : MonoBehaviour {
 			} 
 			else if(direction == "kanan")
 			{
-				if ((int)(Mathf.Abs (main.jalur [main.idx].transform.position.x + main.xLatarNow) / 128) < main.p - 1)
+				if ((int)(Mathf.Abs (main.jalur [main.idx].transform.position.x + main.xLatarNow) / ConstantScript.tileSize) < main.p - 1)
 				{
 
-					int i = (int)(Mathf.Abs (main.jalur [main.idx].transform.position.x + main.xLatarNow+128) / 128);
+					int i = (int)(Mathf.Abs (main.jalur [main.idx].transform.position.x + main.xLatarNow+ConstantScript.tileSize) / ConstantScript.tileSize);
 
-					nextMap = main.map[(int)(Mathf.Abs (main.jalur [main.idx].transform.position.y - main.yLatarNow) / 128), i];
+					nextMap = main.map[(int)(Mathf.Abs (main.jalur [main.idx].transform.position.y - main.yLatarNow) / ConstantScript.tileSize), i];
 					if (nextMap == 0 || nextMap == 4 || nextMap == 6 || nextMap == 10 || nextMap == 14) {
 						if (main.swine.GetCurrentFrame () < 7 || main.swine.GetCurrentFrame () > 16) {
 							main.swine.playAnimCode ("dorong");
@@ -996,7 +996,7 @@ public class box_script : MonoBehaviour {
 						{
 							move = true;
 							for (int j = 0; j < main.duri.Count; j++) {
-								if (Mathf.Round (main.duri [j].transform.position.x) == Mathf.Round (main.jalur [main.idx].transform.position.x+128)) {
+								if (Mathf.Round (main.duri [j].transform.position.x) == Mathf.Round (main.jalur [main.idx].transform.position.x+ConstantScript.tileSize)) {
 									if (Mathf.Round (main.duri [j].transform.position.y) == Mathf.Round (main.jalur [main.idx].transform.position.y)) {
 										if (main.duri [j].GetCurrentFrame () == 1) {
 											move = false;
@@ -1188,12 +1188,12 @@ public class box_script : MonoBehaviour {
 		bool cek = true;
 		ketemuDuri = ketemuFire = false;
 		saveIdxFire = saveIdxDuri = -1;
-		int nX = (int)Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / 128;
-		int nY = (int)Mathf.Abs(gameObject.transform.position.y-main.yLatarNow)/128;
+		int nX = (int)Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / ConstantScript.tileSize;
+		int nY = (int)Mathf.Abs(gameObject.transform.position.y-main.yLatarNow)/ConstantScript.tileSize;
 		bool found = true;
 		for (int i = 0; i < main.escalatorInGame.Count; i++) {
-			int escaX = (int)Mathf.Abs (main.escalatorInGame[i].transform.position.x + main.xLatarNow) / 128;
-			int escaY = (int)Mathf.Abs(main.escalatorInGame[i].transform.position.y-main.yLatarNow)/128;
+			int escaX = (int)Mathf.Abs (main.escalatorInGame[i].transform.position.x + main.xLatarNow) / ConstantScript.tileSize;
+			int escaY = (int)Mathf.Abs(main.escalatorInGame[i].transform.position.y-main.yLatarNow)/ConstantScript.tileSize;
 			if (escaY == nY && escaX == nX) {
 				found = false;
 				break;
@@ -1201,7 +1201,7 @@ public class box_script : MonoBehaviour {
 		}
 		if (main.fanInGame.Count > 0 && found) {
 			for (int i = 0; i < main.fanInGame.Count; i++) {
-				if (main.fanInGame [i].gameObject.GetComponent<fan_script> ().koorFanX == (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / 128)) {
+				if (main.fanInGame [i].gameObject.GetComponent<fan_script> ().koorFanX == (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / ConstantScript.tileSize)) {
 					bool nearFan = true;
 					int nextMap2 = -1;
 					if (main.fanInGame [i].gameObject.GetComponent<fan_script> ().arahFan == "atas") {
@@ -1229,7 +1229,7 @@ public class box_script : MonoBehaviour {
 							break;
 						}
 					} 
-				} else if (main.fanInGame [i].gameObject.GetComponent<fan_script> ().koorFanY == (int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / 128)) {
+				} else if (main.fanInGame [i].gameObject.GetComponent<fan_script> ().koorFanY == (int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / ConstantScript.tileSize)) {
 					bool nearFan = true;
 					int nextMap2 = -1;
 					if (main.fanInGame [i].gameObject.GetComponent<fan_script> ().arahFan == "kiri") {
@@ -1262,9 +1262,9 @@ public class box_script : MonoBehaviour {
 		}
 		if (!iceStop) {
 			if (getDirection == "atas") {
-				if ((int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / 128) > 0) {
-					int i = (int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow + 128) / 128);
-					nextMap = main.map [i, (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / 128)];
+				if ((int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / ConstantScript.tileSize) > 0) {
+					int i = (int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow + ConstantScript.tileSize) / ConstantScript.tileSize);
+					nextMap = main.map [i, (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / ConstantScript.tileSize)];
 					tmpTypeIceMove = nextMap;
 					if (nextMap == 0 || nextMap == 4 || nextMap == 6 || nextMap == 10 || nextMap == 14) {
 						if (nextMap == 0 || nextMap == 4)
@@ -1289,7 +1289,7 @@ public class box_script : MonoBehaviour {
 								float x = Mathf.Round (main.duri [j].transform.position.x);
 								if (x == Mathf.Round (gameObject.transform.position.x)) {
 									float y = Mathf.Round (main.duri [j].transform.position.y);
-									if (y == Mathf.Round (gameObject.transform.position.y + 128)) {
+									if (y == Mathf.Round (gameObject.transform.position.y + ConstantScript.tileSize)) {
 										if (main.duri [j].GetCurrentFrame () == 1) {
 											saveIdxDuri = j;
 											cek = false;
@@ -1300,15 +1300,15 @@ public class box_script : MonoBehaviour {
 							}
 						} 
 						else if (nextMap == 14) {
-							if (main.mapObj [i, (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / 128)].GetComponent<extraItems_script>().arahExtraItem != getDirection) {
+							if (main.mapObj [i, (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / ConstantScript.tileSize)].GetComponent<extraItems_script>().arahExtraItem != getDirection) {
 								cek = false;
 							}
 						}
 						if (cek) {
 							onMoving = true;
-							main.map [(int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow + 128) / 128), (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / 128)] = 3;
-							main.mapObj [(int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow + 128) / 128), (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / 128)] = gameObject;
-							main.mapObj [(int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow + 128) / 128), (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / 128)].name = "item - " + (int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow + 128) / 128) + ", " + (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / 128);
+							main.map [(int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow + ConstantScript.tileSize) / ConstantScript.tileSize), (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / ConstantScript.tileSize)] = 3;
+							main.mapObj [(int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow + ConstantScript.tileSize) / ConstantScript.tileSize), (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / ConstantScript.tileSize)] = gameObject;
+							main.mapObj [(int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow + ConstantScript.tileSize) / ConstantScript.tileSize), (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / ConstantScript.tileSize)].name = "item - " + (int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow + ConstantScript.tileSize) / ConstantScript.tileSize) + ", " + (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / ConstantScript.tileSize);
 
 							for (int j = 0; j < main.fire.Count; j++) {
 								float x = Mathf.Round (main.fire [j].transform.position.x);
@@ -1335,43 +1335,43 @@ public class box_script : MonoBehaviour {
 							}
 
 							if (!ketemuFire && !ketemuDuri) {
-								main.map [(int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / 128), (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / 128)] = 0;
-								main.mapObj [(int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / 128), (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / 128)] = null;
+								main.map [(int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / ConstantScript.tileSize), (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / ConstantScript.tileSize)] = 0;
+								main.mapObj [(int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / ConstantScript.tileSize), (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / ConstantScript.tileSize)] = null;
 
 								for (int j = 0; j < main.holeInGame.Count; j++) {
-									if ((int)(Mathf.Abs (main.holeInGame [j].transform.position.y - main.yLatarNow) / 128) == (int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / 128)) {
-										if ((int)(Mathf.Abs (main.holeInGame [j].transform.position.x + main.xLatarNow) / 128) == (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / 128)) {
-											main.map [(int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / 128), (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / 128)] = 10;
-											main.mapObj [(int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / 128), (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / 128)] = main.holeInGame [j].gameObject;
+									if ((int)(Mathf.Abs (main.holeInGame [j].transform.position.y - main.yLatarNow) / ConstantScript.tileSize) == (int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / ConstantScript.tileSize)) {
+										if ((int)(Mathf.Abs (main.holeInGame [j].transform.position.x + main.xLatarNow) / ConstantScript.tileSize) == (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / ConstantScript.tileSize)) {
+											main.map [(int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / ConstantScript.tileSize), (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / ConstantScript.tileSize)] = 10;
+											main.mapObj [(int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / ConstantScript.tileSize), (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / ConstantScript.tileSize)] = main.holeInGame [j].gameObject;
 											break;
 										}
 									}
 								}
 								for (int j = 0; j < main.escalatorInGame.Count; j++) {
-									if ((int)(Mathf.Abs (main.escalatorInGame [j].transform.position.y - main.yLatarNow) / 128) == (int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / 128)) {
-										if ((int)(Mathf.Abs (main.escalatorInGame [j].transform.position.x + main.xLatarNow) / 128) == (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / 128)) {
-											main.map [(int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / 128), (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / 128)] = 14;
-											main.mapObj [(int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / 128), (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / 128)] = main.escalatorInGame [j].gameObject;
+									if ((int)(Mathf.Abs (main.escalatorInGame [j].transform.position.y - main.yLatarNow) / ConstantScript.tileSize) == (int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / ConstantScript.tileSize)) {
+										if ((int)(Mathf.Abs (main.escalatorInGame [j].transform.position.x + main.xLatarNow) / ConstantScript.tileSize) == (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / ConstantScript.tileSize)) {
+											main.map [(int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / ConstantScript.tileSize), (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / ConstantScript.tileSize)] = 14;
+											main.mapObj [(int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / ConstantScript.tileSize), (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / ConstantScript.tileSize)] = main.escalatorInGame [j].gameObject;
 											break;
 										}
 									}
 								}
 							} else if (ketemuFire) {
-								main.map [(int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / 128), (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / 128)] = 4;
-								main.mapObj [(int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / 128), (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / 128)] = main.fire [saveIdxFire].gameObject;
+								main.map [(int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / ConstantScript.tileSize), (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / ConstantScript.tileSize)] = 4;
+								main.mapObj [(int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / ConstantScript.tileSize), (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / ConstantScript.tileSize)] = main.fire [saveIdxFire].gameObject;
 							} else if (ketemuDuri) {
-								main.map [(int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / 128), (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / 128)] = 6;
-								main.mapObj [(int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / 128), (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / 128)] = main.duri [saveIdxDuri].gameObject;
+								main.map [(int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / ConstantScript.tileSize), (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / ConstantScript.tileSize)] = 6;
+								main.mapObj [(int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / ConstantScript.tileSize), (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / ConstantScript.tileSize)] = main.duri [saveIdxDuri].gameObject;
 							}
 							main.SC.playBoxMoving ();
-							animIce = AnimatePosition.Do (gameObject.gameObject, EZAnimation.ANIM_MODE.To, new Vector3 (gameObject.transform.position.x, gameObject.transform.position.y + 128, gameObject.transform.position.z), EZAnimation.linear, 0.55f, 0, null, cekIceMove);
+							animIce = AnimatePosition.Do (gameObject.gameObject, EZAnimation.ANIM_MODE.To, new Vector3 (gameObject.transform.position.x, gameObject.transform.position.y + ConstantScript.tileSize, gameObject.transform.position.z), EZAnimation.linear, 0.55f, 0, null, cekIceMove);
 						} else {
 							animIce = null;
 							onMoving = false;
 							if (nextMap != 14) {
 								main.duri [saveIdxDuri].gameObject.GetComponent<killerObj_script> ().saveWaitingItem = gameObject;
-								main.duri [saveIdxDuri].gameObject.GetComponent<killerObj_script> ().saveX = (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / 128);
-								main.duri [saveIdxDuri].gameObject.GetComponent<killerObj_script> ().saveY = (int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / 128);
+								main.duri [saveIdxDuri].gameObject.GetComponent<killerObj_script> ().saveX = (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / ConstantScript.tileSize);
+								main.duri [saveIdxDuri].gameObject.GetComponent<killerObj_script> ().saveY = (int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / ConstantScript.tileSize);
 								main.duri [saveIdxDuri].gameObject.GetComponent<killerObj_script> ().moveDirection = getDirection;
 							}
 						}	
@@ -1387,9 +1387,9 @@ public class box_script : MonoBehaviour {
 					animIce = null;
 				}
 			} else if (getDirection == "bawah") {
-				if ((int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / 128) < main.l - 1) {
-					int i = (int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow - 128) / 128);
-					nextMap = main.map [i, (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / 128)];
+				if ((int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / ConstantScript.tileSize) < main.l - 1) {
+					int i = (int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow - ConstantScript.tileSize) / ConstantScript.tileSize);
+					nextMap = main.map [i, (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / ConstantScript.tileSize)];
 					tmpTypeIceMove = nextMap;
 					if (nextMap == 0 || nextMap == 4 || nextMap == 6 || nextMap == 10 || nextMap == 14) {
 						if (nextMap == 0 || nextMap == 4)
@@ -1414,7 +1414,7 @@ public class box_script : MonoBehaviour {
 								float x = Mathf.Round (main.duri [j].transform.position.x);
 								if (x == Mathf.Round (gameObject.transform.position.x)) {
 									float y = Mathf.Round (main.duri [j].transform.position.y);
-									if (y == Mathf.Round (gameObject.transform.position.y - 128)) {
+									if (y == Mathf.Round (gameObject.transform.position.y - ConstantScript.tileSize)) {
 										if (main.duri [j].GetCurrentFrame () == 1) {
 											saveIdxDuri = j;
 											cek = false;
@@ -1425,15 +1425,15 @@ public class box_script : MonoBehaviour {
 							}
 						} 
 						else if (nextMap == 14) {
-							if (main.mapObj [i, (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / 128)].GetComponent<extraItems_script>().arahExtraItem != getDirection) {
+							if (main.mapObj [i, (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / ConstantScript.tileSize)].GetComponent<extraItems_script>().arahExtraItem != getDirection) {
 								cek = false;
 							}
 						}
 						if (cek) {
 							onMoving = true;
-							main.map [(int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow - 128) / 128), (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / 128)] = 3;
-							main.mapObj [(int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow - 128) / 128), (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / 128)] = gameObject;
-							main.mapObj [(int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow - 128) / 128), (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / 128)].name = "item - " + (int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow - 128) / 128) + ", " + (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / 128);
+							main.map [(int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow - ConstantScript.tileSize) / ConstantScript.tileSize), (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / ConstantScript.tileSize)] = 3;
+							main.mapObj [(int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow - ConstantScript.tileSize) / ConstantScript.tileSize), (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / ConstantScript.tileSize)] = gameObject;
+							main.mapObj [(int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow - ConstantScript.tileSize) / ConstantScript.tileSize), (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / ConstantScript.tileSize)].name = "item - " + (int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow - ConstantScript.tileSize) / ConstantScript.tileSize) + ", " + (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / ConstantScript.tileSize);
 
 							for (int j = 0; j < main.fire.Count; j++) {
 								float x = Mathf.Round (main.fire [j].transform.position.x);
@@ -1460,43 +1460,43 @@ public class box_script : MonoBehaviour {
 							}
 
 							if (!ketemuFire && !ketemuDuri) {
-								main.map [(int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / 128), (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / 128)] = 0;
-								main.mapObj [(int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / 128), (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / 128)] = null;
+								main.map [(int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / ConstantScript.tileSize), (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / ConstantScript.tileSize)] = 0;
+								main.mapObj [(int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / ConstantScript.tileSize), (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / ConstantScript.tileSize)] = null;
 								for (int j = 0; j < main.holeInGame.Count; j++) {
-									if ((int)(Mathf.Abs (main.holeInGame [j].transform.position.y - main.yLatarNow) / 128) == (int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / 128)) {
-										if ((int)(Mathf.Abs (main.holeInGame [j].transform.position.x + main.xLatarNow) / 128) == (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / 128)) {
-											main.map [(int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / 128), (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / 128)] = 10;
-											main.mapObj [(int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / 128), (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / 128)] = main.holeInGame [j].gameObject;
+									if ((int)(Mathf.Abs (main.holeInGame [j].transform.position.y - main.yLatarNow) / ConstantScript.tileSize) == (int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / ConstantScript.tileSize)) {
+										if ((int)(Mathf.Abs (main.holeInGame [j].transform.position.x + main.xLatarNow) / ConstantScript.tileSize) == (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / ConstantScript.tileSize)) {
+											main.map [(int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / ConstantScript.tileSize), (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / ConstantScript.tileSize)] = 10;
+											main.mapObj [(int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / ConstantScript.tileSize), (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / ConstantScript.tileSize)] = main.holeInGame [j].gameObject;
 											break;
 										}
 									}
 								}
 								for (int j = 0; j < main.escalatorInGame.Count; j++) {
-									if ((int)(Mathf.Abs (main.escalatorInGame [j].transform.position.y - main.yLatarNow) / 128) == (int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / 128)) {
-										if ((int)(Mathf.Abs (main.escalatorInGame [j].transform.position.x + main.xLatarNow) / 128) == (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / 128)) {
-											main.map [(int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / 128), (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / 128)] = 14;
-											main.mapObj [(int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / 128), (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / 128)] = main.escalatorInGame [j].gameObject;
+									if ((int)(Mathf.Abs (main.escalatorInGame [j].transform.position.y - main.yLatarNow) / ConstantScript.tileSize) == (int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / ConstantScript.tileSize)) {
+										if ((int)(Mathf.Abs (main.escalatorInGame [j].transform.position.x + main.xLatarNow) / ConstantScript.tileSize) == (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / ConstantScript.tileSize)) {
+											main.map [(int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / ConstantScript.tileSize), (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / ConstantScript.tileSize)] = 14;
+											main.mapObj [(int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / ConstantScript.tileSize), (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / ConstantScript.tileSize)] = main.escalatorInGame [j].gameObject;
 											break;
 										}
 									}
 								}
 							} else if (ketemuFire) {
-								main.map [(int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / 128), (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / 128)] = 4;
-								main.mapObj [(int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / 128), (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / 128)] = main.fire [saveIdxFire].gameObject;
+								main.map [(int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / ConstantScript.tileSize), (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / ConstantScript.tileSize)] = 4;
+								main.mapObj [(int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / ConstantScript.tileSize), (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / ConstantScript.tileSize)] = main.fire [saveIdxFire].gameObject;
 							} else if (ketemuDuri) {
-								main.map [(int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / 128), (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / 128)] = 6;
-								main.mapObj [(int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / 128), (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / 128)] = main.duri [saveIdxDuri].gameObject;
+								main.map [(int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / ConstantScript.tileSize), (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / ConstantScript.tileSize)] = 6;
+								main.mapObj [(int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / ConstantScript.tileSize), (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / ConstantScript.tileSize)] = main.duri [saveIdxDuri].gameObject;
 							}
 
 							main.SC.playBoxMoving ();
-							animIce = AnimatePosition.Do (gameObject.gameObject, EZAnimation.ANIM_MODE.To, new Vector3 (gameObject.transform.position.x, gameObject.transform.position.y - 128, gameObject.transform.position.z), EZAnimation.linear, 0.55f, 0f, null, cekIceMove);
+							animIce = AnimatePosition.Do (gameObject.gameObject, EZAnimation.ANIM_MODE.To, new Vector3 (gameObject.transform.position.x, gameObject.transform.position.y - ConstantScript.tileSize, gameObject.transform.position.z), EZAnimation.linear, 0.55f, 0f, null, cekIceMove);
 						} else {
 							animIce = null;
 							onMoving = false;
 							if (nextMap != 14) {
 								main.duri [saveIdxDuri].gameObject.GetComponent<killerObj_script> ().saveWaitingItem = gameObject;
-								main.duri [saveIdxDuri].gameObject.GetComponent<killerObj_script> ().saveX = (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / 128);
-								main.duri [saveIdxDuri].gameObject.GetComponent<killerObj_script> ().saveY = (int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / 128);
+								main.duri [saveIdxDuri].gameObject.GetComponent<killerObj_script> ().saveX = (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / ConstantScript.tileSize);
+								main.duri [saveIdxDuri].gameObject.GetComponent<killerObj_script> ().saveY = (int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / ConstantScript.tileSize);
 								main.duri [saveIdxDuri].gameObject.GetComponent<killerObj_script> ().moveDirection = getDirection;
 							}
 						}
@@ -1511,10 +1511,10 @@ public class box_script : MonoBehaviour {
 					animIce = null;
 				}
 			} else if (getDirection == "kiri") {
-				if ((int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / 128) > 0) {
+				if ((int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / ConstantScript.tileSize) > 0) {
 					print (gameObject.transform.position);
-					int i = (int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / 128);
-					nextMap = main.map [i, (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow - 128) / 128)];
+					int i = (int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / ConstantScript.tileSize);
+					nextMap = main.map [i, (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow - ConstantScript.tileSize) / ConstantScript.tileSize)];
 					tmpTypeIceMove = nextMap;
 					if (nextMap == 0 || nextMap == 4 || nextMap == 6 || nextMap == 10 || nextMap == 14) {
 						if (nextMap == 0 || nextMap == 4)
@@ -1537,7 +1537,7 @@ public class box_script : MonoBehaviour {
 						{
 							for (int j = 0; j < main.duri.Count; j++) {
 								float x = Mathf.Round (main.duri [j].transform.position.x);
-								if (x == Mathf.Round (gameObject.transform.position.x - 128)) {
+								if (x == Mathf.Round (gameObject.transform.position.x - ConstantScript.tileSize)) {
 									float y = Mathf.Round (main.duri [j].transform.position.y);
 									if (y == Mathf.Round (gameObject.transform.position.y)) {
 										if (main.duri [j].GetCurrentFrame () == 1) {
@@ -1550,15 +1550,15 @@ public class box_script : MonoBehaviour {
 							}
 						} 
 						else if (nextMap == 14) {
-							if (main.mapObj [i, (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow - 128) / 128)].GetComponent<extraItems_script>().arahExtraItem != getDirection) {
+							if (main.mapObj [i, (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow - ConstantScript.tileSize) / ConstantScript.tileSize)].GetComponent<extraItems_script>().arahExtraItem != getDirection) {
 								cek = false;
 							}
 						}
 						if (cek) {
 							onMoving = true;
-							main.map [(int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / 128), (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow - 128) / 128)] = 3;
-							main.mapObj [(int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / 128), (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow - 128) / 128)] = gameObject;
-							main.mapObj [(int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / 128), (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow - 128) / 128)].name = "item - " + (int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / 128) + ", " + (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow - 128) / 128);
+							main.map [(int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / ConstantScript.tileSize), (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow - ConstantScript.tileSize) / ConstantScript.tileSize)] = 3;
+							main.mapObj [(int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / ConstantScript.tileSize), (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow - ConstantScript.tileSize) / ConstantScript.tileSize)] = gameObject;
+							main.mapObj [(int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / ConstantScript.tileSize), (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow - ConstantScript.tileSize) / ConstantScript.tileSize)].name = "item - " + (int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / ConstantScript.tileSize) + ", " + (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow - ConstantScript.tileSize) / ConstantScript.tileSize);
 
 							for (int j = 0; j < main.fire.Count; j++) {
 								float x = Mathf.Round (main.fire [j].transform.position.x);
@@ -1585,44 +1585,44 @@ public class box_script : MonoBehaviour {
 							}
 
 							if (!ketemuFire && !ketemuDuri) {
-								main.map [(int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / 128), (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / 128)] = 0;
-								main.mapObj [(int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / 128), (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / 128)] = null;
+								main.map [(int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / ConstantScript.tileSize), (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / ConstantScript.tileSize)] = 0;
+								main.mapObj [(int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / ConstantScript.tileSize), (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / ConstantScript.tileSize)] = null;
 								for (int j = 0; j < main.holeInGame.Count; j++) {
-									if ((int)(Mathf.Abs (main.holeInGame [j].transform.position.y - main.yLatarNow) / 128) == (int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / 128)) {
-										if ((int)(Mathf.Abs (main.holeInGame [j].transform.position.x + main.xLatarNow) / 128) == (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / 128)) {
-											main.map [(int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / 128), (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / 128)] = 10;
-											main.mapObj [(int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / 128), (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / 128)] = main.holeInGame [j].gameObject;
+									if ((int)(Mathf.Abs (main.holeInGame [j].transform.position.y - main.yLatarNow) / ConstantScript.tileSize) == (int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / ConstantScript.tileSize)) {
+										if ((int)(Mathf.Abs (main.holeInGame [j].transform.position.x + main.xLatarNow) / ConstantScript.tileSize) == (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / ConstantScript.tileSize)) {
+											main.map [(int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / ConstantScript.tileSize), (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / ConstantScript.tileSize)] = 10;
+											main.mapObj [(int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / ConstantScript.tileSize), (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / ConstantScript.tileSize)] = main.holeInGame [j].gameObject;
 											break;
 										}
 									}
 								}
 								for (int j = 0; j < main.escalatorInGame.Count; j++) {
-									if ((int)(Mathf.Abs (main.escalatorInGame [j].transform.position.y - main.yLatarNow) / 128) == (int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / 128)) {
-										if ((int)(Mathf.Abs (main.escalatorInGame [j].transform.position.x + main.xLatarNow) / 128) == (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / 128)) {
-											main.map [(int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / 128), (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / 128)] = 14;
-											main.mapObj [(int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / 128), (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / 128)] = main.escalatorInGame [j].gameObject;
+									if ((int)(Mathf.Abs (main.escalatorInGame [j].transform.position.y - main.yLatarNow) / ConstantScript.tileSize) == (int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / ConstantScript.tileSize)) {
+										if ((int)(Mathf.Abs (main.escalatorInGame [j].transform.position.x + main.xLatarNow) / ConstantScript.tileSize) == (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / ConstantScript.tileSize)) {
+											main.map [(int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / ConstantScript.tileSize), (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / ConstantScript.tileSize)] = 14;
+											main.mapObj [(int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / ConstantScript.tileSize), (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / ConstantScript.tileSize)] = main.escalatorInGame [j].gameObject;
 											break;
 										}
 									}
 								}
 							} else if (ketemuFire) {
 								print ("setMap KetemuFire");
-								main.map [(int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / 128), (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / 128)] = 4;
-								main.mapObj [(int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / 128), (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / 128)] = main.fire [saveIdxFire].gameObject;
+								main.map [(int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / ConstantScript.tileSize), (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / ConstantScript.tileSize)] = 4;
+								main.mapObj [(int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / ConstantScript.tileSize), (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / ConstantScript.tileSize)] = main.fire [saveIdxFire].gameObject;
 							} else if (ketemuDuri) {
-								main.map [(int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / 128), (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / 128)] = 6;
-								main.mapObj [(int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / 128), (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / 128)] = main.duri [saveIdxDuri].gameObject;
+								main.map [(int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / ConstantScript.tileSize), (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / ConstantScript.tileSize)] = 6;
+								main.mapObj [(int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / ConstantScript.tileSize), (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / ConstantScript.tileSize)] = main.duri [saveIdxDuri].gameObject;
 							}
 
 							main.SC.playBoxMoving ();
-							animIce = AnimatePosition.Do (gameObject.gameObject, EZAnimation.ANIM_MODE.To, new Vector3 (gameObject.transform.position.x-128, gameObject.transform.position.y, gameObject.transform.position.z), EZAnimation.linear, 0.55f, 0, null, cekIceMove);
+							animIce = AnimatePosition.Do (gameObject.gameObject, EZAnimation.ANIM_MODE.To, new Vector3 (gameObject.transform.position.x-ConstantScript.tileSize, gameObject.transform.position.y, gameObject.transform.position.z), EZAnimation.linear, 0.55f, 0, null, cekIceMove);
 						} else {
 							animIce = null;
 							onMoving = false;
 							if (nextMap != 14) {
 								main.duri [saveIdxDuri].gameObject.GetComponent<killerObj_script> ().saveWaitingItem = gameObject;
-								main.duri [saveIdxDuri].gameObject.GetComponent<killerObj_script> ().saveX = (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / 128);
-								main.duri [saveIdxDuri].gameObject.GetComponent<killerObj_script> ().saveY = (int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / 128);
+								main.duri [saveIdxDuri].gameObject.GetComponent<killerObj_script> ().saveX = (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / ConstantScript.tileSize);
+								main.duri [saveIdxDuri].gameObject.GetComponent<killerObj_script> ().saveY = (int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / ConstantScript.tileSize);
 								main.duri [saveIdxDuri].gameObject.GetComponent<killerObj_script> ().moveDirection = getDirection;
 							}
 						}	
@@ -1637,9 +1637,9 @@ public class box_script : MonoBehaviour {
 					animIce = null;
 				}
 			} else if (getDirection == "kanan") {
-				if ((int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / 128) < main.p - 1) {
-					int i = (int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / 128);
-					nextMap = main.map [i, (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow + 128) / 128)];
+				if ((int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / ConstantScript.tileSize) < main.p - 1) {
+					int i = (int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / ConstantScript.tileSize);
+					nextMap = main.map [i, (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow + ConstantScript.tileSize) / ConstantScript.tileSize)];
 					tmpTypeIceMove = nextMap;
 					if (nextMap == 0 || nextMap == 4 || nextMap == 6 || nextMap == 10 || nextMap == 14) {
 						if (nextMap == 0 || nextMap == 4)
@@ -1662,7 +1662,7 @@ public class box_script : MonoBehaviour {
 						{
 							for (int j = 0; j < main.duri.Count; j++) {
 								float x = Mathf.Round (main.duri [j].transform.position.x);
-								if (x == Mathf.Round (gameObject.transform.position.x + 128)) {
+								if (x == Mathf.Round (gameObject.transform.position.x + ConstantScript.tileSize)) {
 									float y = Mathf.Round (main.duri [j].transform.position.y);
 									if (y == Mathf.Round (gameObject.transform.position.y)) {
 										if (main.duri [j].GetCurrentFrame () == 1) {
@@ -1675,15 +1675,15 @@ public class box_script : MonoBehaviour {
 							}
 						} 
 						else if (nextMap == 14) {
-							if (main.mapObj [i, (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow + 128) / 128)].GetComponent<extraItems_script>().arahExtraItem != getDirection) {
+							if (main.mapObj [i, (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow + ConstantScript.tileSize) / ConstantScript.tileSize)].GetComponent<extraItems_script>().arahExtraItem != getDirection) {
 								cek = false;
 							}
 						}
 						if (cek) {
 							onMoving = true;
-							main.map [(int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / 128), (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow + 128) / 128)] = 3;
-							main.mapObj [(int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / 128), (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow + 128) / 128)] = gameObject;
-							main.mapObj [(int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / 128), (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow + 128) / 128)].name = "item - " + (int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / 128) + ", " + (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow + 128) / 128);
+							main.map [(int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / ConstantScript.tileSize), (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow + ConstantScript.tileSize) / ConstantScript.tileSize)] = 3;
+							main.mapObj [(int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / ConstantScript.tileSize), (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow + ConstantScript.tileSize) / ConstantScript.tileSize)] = gameObject;
+							main.mapObj [(int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / ConstantScript.tileSize), (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow + ConstantScript.tileSize) / ConstantScript.tileSize)].name = "item - " + (int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / ConstantScript.tileSize) + ", " + (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow + ConstantScript.tileSize) / ConstantScript.tileSize);
 
 							for (int j = 0; j < main.fire.Count; j++) {
 								float x = Mathf.Round (main.fire [j].transform.position.x);
@@ -1710,43 +1710,43 @@ public class box_script : MonoBehaviour {
 							}
 
 							if (!ketemuFire && !ketemuDuri) {
-								main.map [(int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / 128), (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / 128)] = 0;
-								main.mapObj [(int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / 128), (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / 128)] = null;
+								main.map [(int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / ConstantScript.tileSize), (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / ConstantScript.tileSize)] = 0;
+								main.mapObj [(int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / ConstantScript.tileSize), (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / ConstantScript.tileSize)] = null;
 								for (int j = 0; j < main.holeInGame.Count; j++) {
-									if ((int)(Mathf.Abs (main.holeInGame [j].transform.position.y - main.yLatarNow) / 128) == (int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / 128)) {
-										if ((int)(Mathf.Abs (main.holeInGame [j].transform.position.x + main.xLatarNow) / 128) == (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / 128)) {
-											main.map [(int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / 128), (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / 128)] = 10;
-											main.mapObj [(int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / 128), (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / 128)] = main.holeInGame [j].gameObject;
+									if ((int)(Mathf.Abs (main.holeInGame [j].transform.position.y - main.yLatarNow) / ConstantScript.tileSize) == (int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / ConstantScript.tileSize)) {
+										if ((int)(Mathf.Abs (main.holeInGame [j].transform.position.x + main.xLatarNow) / ConstantScript.tileSize) == (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / ConstantScript.tileSize)) {
+											main.map [(int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / ConstantScript.tileSize), (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / ConstantScript.tileSize)] = 10;
+											main.mapObj [(int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / ConstantScript.tileSize), (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / ConstantScript.tileSize)] = main.holeInGame [j].gameObject;
 											break;
 										}
 									}
 								}
 								for (int j = 0; j < main.escalatorInGame.Count; j++) {
-									if ((int)(Mathf.Abs (main.escalatorInGame [j].transform.position.y - main.yLatarNow) / 128) == (int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / 128)) {
-										if ((int)(Mathf.Abs (main.escalatorInGame [j].transform.position.x + main.xLatarNow) / 128) == (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / 128)) {
-											main.map [(int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / 128), (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / 128)] = 14;
-											main.mapObj [(int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / 128), (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / 128)] = main.escalatorInGame [j].gameObject;
+									if ((int)(Mathf.Abs (main.escalatorInGame [j].transform.position.y - main.yLatarNow) / ConstantScript.tileSize) == (int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / ConstantScript.tileSize)) {
+										if ((int)(Mathf.Abs (main.escalatorInGame [j].transform.position.x + main.xLatarNow) / ConstantScript.tileSize) == (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / ConstantScript.tileSize)) {
+											main.map [(int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / ConstantScript.tileSize), (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / ConstantScript.tileSize)] = 14;
+											main.mapObj [(int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / ConstantScript.tileSize), (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / ConstantScript.tileSize)] = main.escalatorInGame [j].gameObject;
 											break;
 										}
 									}
 								}
 							} else if (ketemuFire) {
-								main.map [(int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / 128), (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / 128)] = 4;
-								main.mapObj [(int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / 128), (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / 128)] = main.fire [saveIdxFire].gameObject;
+								main.map [(int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / ConstantScript.tileSize), (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / ConstantScript.tileSize)] = 4;
+								main.mapObj [(int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / ConstantScript.tileSize), (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / ConstantScript.tileSize)] = main.fire [saveIdxFire].gameObject;
 							} else if (ketemuDuri) {
-								main.map [(int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / 128), (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / 128)] = 6;
-								main.mapObj [(int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / 128), (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / 128)] = main.duri [saveIdxDuri].gameObject;
+								main.map [(int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / ConstantScript.tileSize), (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / ConstantScript.tileSize)] = 6;
+								main.mapObj [(int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / ConstantScript.tileSize), (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / ConstantScript.tileSize)] = main.duri [saveIdxDuri].gameObject;
 							}
 
 							main.SC.playBoxMoving ();
-							animIce = AnimatePosition.Do (gameObject.gameObject, EZAnimation.ANIM_MODE.To, new Vector3 (gameObject.transform.position.x + 128, gameObject.transform.position.y, gameObject.transform.position.z), EZAnimation.linear, 0.55f, 0, null, cekIceMove);
+							animIce = AnimatePosition.Do (gameObject.gameObject, EZAnimation.ANIM_MODE.To, new Vector3 (gameObject.transform.position.x + ConstantScript.tileSize, gameObject.transform.position.y, gameObject.transform.position.z), EZAnimation.linear, 0.55f, 0, null, cekIceMove);
 						} else {
 							animIce = null;
 							onMoving = false;
 							if (nextMap != 14) {
 								main.duri [saveIdxDuri].gameObject.GetComponent<killerObj_script> ().saveWaitingItem = gameObject;
-								main.duri [saveIdxDuri].gameObject.GetComponent<killerObj_script> ().saveX = (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / 128);
-								main.duri [saveIdxDuri].gameObject.GetComponent<killerObj_script> ().saveY = (int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / 128);
+								main.duri [saveIdxDuri].gameObject.GetComponent<killerObj_script> ().saveX = (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / ConstantScript.tileSize);
+								main.duri [saveIdxDuri].gameObject.GetComponent<killerObj_script> ().saveY = (int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / ConstantScript.tileSize);
 								main.duri [saveIdxDuri].gameObject.GetComponent<killerObj_script> ().moveDirection = getDirection;
 							}
 						}	
@@ -1778,8 +1778,8 @@ public class box_script : MonoBehaviour {
 		if (!main.stopcek) {
 			bool cek = true;
 			for (int i = 0; i < main.escalatorInGame.Count; i++) {
-				int escaX = (int)Mathf.Abs (main.escalatorInGame [i].transform.position.x + main.xLatarNow) / 128;
-				int escaY = (int)Mathf.Abs (main.escalatorInGame [i].transform.position.y - main.yLatarNow) / 128;
+				int escaX = (int)Mathf.Abs (main.escalatorInGame [i].transform.position.x + main.xLatarNow) / ConstantScript.tileSize;
+				int escaY = (int)Mathf.Abs (main.escalatorInGame [i].transform.position.y - main.yLatarNow) / ConstantScript.tileSize;
 				if (escaY == y && escaX == x) {
 					cek = false;
 					break;
@@ -1813,7 +1813,7 @@ public class box_script : MonoBehaviour {
 						{
 							if (blowMove) {
 								main.SC.playBoxMoving ();
-								animBlow = AnimatePosition.Do (gameObject, EZAnimation.ANIM_MODE.To, new Vector3 (gameObject.transform.position.x, gameObject.transform.position.y + 128, gameObject.transform.position.z), EZAnimation.linear, 0.65f, 0, null, cekNextBlow);
+								animBlow = AnimatePosition.Do (gameObject, EZAnimation.ANIM_MODE.To, new Vector3 (gameObject.transform.position.x, gameObject.transform.position.y + ConstantScript.tileSize, gameObject.transform.position.z), EZAnimation.linear, 0.65f, 0, null, cekNextBlow);
 								getPosX = x;
 								getPosY = y - 1;
 								main.map [y - 1, x] = tipeItem;
@@ -1844,7 +1844,7 @@ public class box_script : MonoBehaviour {
 						if (main.map [y + 1, x] == 0 || main.map[y+1,x] == 4 || (main.map [y + 1, x] == 6 && main.mapObj [y + 1, x].GetComponent <UIButtonMaxi> ().GetCurrentFrame () == 0 || main.map[y+1,x] == 10)) {
 							if (blowMove) {
 								main.SC.playBoxMoving ();
-								animBlow = AnimatePosition.Do (gameObject, EZAnimation.ANIM_MODE.To, new Vector3 (gameObject.transform.position.x, gameObject.transform.position.y - 128, gameObject.transform.position.z), EZAnimation.linear, 0.65f, 0, null, cekNextBlow);
+								animBlow = AnimatePosition.Do (gameObject, EZAnimation.ANIM_MODE.To, new Vector3 (gameObject.transform.position.x, gameObject.transform.position.y - ConstantScript.tileSize, gameObject.transform.position.z), EZAnimation.linear, 0.65f, 0, null, cekNextBlow);
 							
 								getPosX = x;
 								getPosY = y + 1;
@@ -1876,7 +1876,7 @@ public class box_script : MonoBehaviour {
 							if (blowMove) {
 
 								main.SC.playBoxMoving ();
-								animBlow = AnimatePosition.Do (gameObject, EZAnimation.ANIM_MODE.To, new Vector3 (gameObject.transform.position.x - 128, gameObject.transform.position.y, gameObject.transform.position.z), EZAnimation.linear, 0.65f, 0, null, cekNextBlow);
+								animBlow = AnimatePosition.Do (gameObject, EZAnimation.ANIM_MODE.To, new Vector3 (gameObject.transform.position.x - ConstantScript.tileSize, gameObject.transform.position.y, gameObject.transform.position.z), EZAnimation.linear, 0.65f, 0, null, cekNextBlow);
 							
 								getPosX = x - 1;
 								getPosY = y;
@@ -1909,7 +1909,7 @@ public class box_script : MonoBehaviour {
 							if (blowMove) {
 
 								main.SC.playBoxMoving ();
-								animBlow = AnimatePosition.Do (gameObject, EZAnimation.ANIM_MODE.To, new Vector3 (gameObject.transform.position.x + 128, gameObject.transform.position.y, gameObject.transform.position.z), EZAnimation.linear, 0.65f, 0, null, cekNextBlow);
+								animBlow = AnimatePosition.Do (gameObject, EZAnimation.ANIM_MODE.To, new Vector3 (gameObject.transform.position.x + ConstantScript.tileSize, gameObject.transform.position.y, gameObject.transform.position.z), EZAnimation.linear, 0.65f, 0, null, cekNextBlow);
 
 								getPosX = x + 1;
 								getPosY = y;
@@ -1950,7 +1950,7 @@ public class box_script : MonoBehaviour {
 	// a sliding ice box or a blown box that met a wolf tries its move again
 	void repeatCheckMove(){
 		if (onblowing) {
-			blowingItem ((int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / 128), (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / 128), blowItemType, blowDirection);
+			blowingItem ((int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / ConstantScript.tileSize), (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / ConstantScript.tileSize), blowItemType, blowDirection);
 		} else {
 			cekIceMove (null);
 		}
@@ -2081,13 +2081,13 @@ public class box_script : MonoBehaviour {
 			boxTogether = false;
 			if (arahEscalator == "atas" && y > 0) {
 				for (int i = 0; i < main.escalatorInGame.Count; i++) {
-					int escaX = (int)Mathf.Abs (main.escalatorInGame [i].transform.position.x + main.xLatarNow) / 128;
-					int escaY = (int)Mathf.Abs (main.escalatorInGame [i].transform.position.y - main.yLatarNow) / 128;
+					int escaX = (int)Mathf.Abs (main.escalatorInGame [i].transform.position.x + main.xLatarNow) / ConstantScript.tileSize;
+					int escaY = (int)Mathf.Abs (main.escalatorInGame [i].transform.position.y - main.yLatarNow) / ConstantScript.tileSize;
 					if (escaY == y && escaX == x) {
 						print (main.map [y - 1, x]);
 						if (main.map [y - 1, x] != 1 && main.map [y - 1, x] != 2 && main.map [y - 1, x] != 3 &&  main.map [y - 1, x] != 7  &&  main.map [y - 1, x] != 8 &&  main.map [y - 1, x] != 9 &&  main.map [y - 1, x] != 20) {
 							getPosY -= 1;
-							animMoveItem = AnimatePosition.Do (gameObject, EZAnimation.ANIM_MODE.To, new Vector3 (gameObject.transform.position.x, gameObject.transform.position.y + 128, gameObject.transform.position.z), EZAnimation.linear, 0.6f, 0, null, cekNextMoving);
+							animMoveItem = AnimatePosition.Do (gameObject, EZAnimation.ANIM_MODE.To, new Vector3 (gameObject.transform.position.x, gameObject.transform.position.y + ConstantScript.tileSize, gameObject.transform.position.z), EZAnimation.linear, 0.6f, 0, null, cekNextMoving);
 							main.map [y, x] = 14;
 							main.mapObj [y, x] = main.escalatorInGame [i].gameObject;
 							main.map [y - 1, x] = myType;
@@ -2095,8 +2095,8 @@ public class box_script : MonoBehaviour {
 						} else {
 							cekIdxNext = 1;
 							for (int j = 0; j < main.escalatorInGame.Count; j++) {
-								escaX = (int)Mathf.Abs (main.escalatorInGame [j].transform.position.x + main.xLatarNow) / 128;
-								escaY = (int)Mathf.Abs (main.escalatorInGame [j].transform.position.y - main.yLatarNow) / 128;
+								escaX = (int)Mathf.Abs (main.escalatorInGame [j].transform.position.x + main.xLatarNow) / ConstantScript.tileSize;
+								escaY = (int)Mathf.Abs (main.escalatorInGame [j].transform.position.y - main.yLatarNow) / ConstantScript.tileSize;
 								if (escaY == y - cekIdxNext && escaX == x && y - cekIdxNext > 0) {
 									cekIdxNext++;
 									if (main.map [y - cekIdxNext, x] != 1 && main.map [y - cekIdxNext, x] != 2 && main.map [y - cekIdxNext, x] != 3 && main.map [y - cekIdxNext, x] != 7 && main.map [y - cekIdxNext, x] != 8 && main.map [y - cekIdxNext, x] != 9 && main.map [y - cekIdxNext, x] != 20) {
@@ -2106,7 +2106,7 @@ public class box_script : MonoBehaviour {
 											main.mapObj [k, x] = main.mapObj [k + 1, x];
 											main.mapObj [k, x].transform.parent = gameObject.transform;
 										}
-										animMoveItem = AnimatePosition.Do (gameObject, EZAnimation.ANIM_MODE.To, new Vector3 (gameObject.transform.position.x, gameObject.transform.position.y + 128, gameObject.transform.position.z), EZAnimation.linear, 0.6f, 0, null, cekNextMoving);
+										animMoveItem = AnimatePosition.Do (gameObject, EZAnimation.ANIM_MODE.To, new Vector3 (gameObject.transform.position.x, gameObject.transform.position.y + ConstantScript.tileSize, gameObject.transform.position.z), EZAnimation.linear, 0.6f, 0, null, cekNextMoving);
 										main.map [y, x] = 14;
 										main.mapObj [y, x] = main.escalatorInGame [i].gameObject;
 										main.map [y - 1, x] = myType;
@@ -2129,12 +2129,12 @@ public class box_script : MonoBehaviour {
 				}
 			} else if (arahEscalator == "bawah" && y < main.l - 1) {
 				for (int i = 0; i < main.escalatorInGame.Count; i++) {
-					int escaX = (int)Mathf.Abs (main.escalatorInGame [i].transform.position.x + main.xLatarNow) / 128;
-					int escaY = (int)Mathf.Abs (main.escalatorInGame [i].transform.position.y - main.yLatarNow) / 128;
+					int escaX = (int)Mathf.Abs (main.escalatorInGame [i].transform.position.x + main.xLatarNow) / ConstantScript.tileSize;
+					int escaY = (int)Mathf.Abs (main.escalatorInGame [i].transform.position.y - main.yLatarNow) / ConstantScript.tileSize;
 					if (escaY == y && escaX == x) {
 						if (main.map [y + 1, x] != 1 && main.map [y + 1, x] != 2 && main.map [y + 1, x] != 3 &&  main.map [y + 1, x] != 7  &&  main.map [y + 1, x] != 8 &&  main.map [y + 1, x] != 9 &&  main.map [y + 1, x] != 20) {
 							getPosY += 1;
-							animMoveItem = AnimatePosition.Do (gameObject, EZAnimation.ANIM_MODE.To, new Vector3 (gameObject.transform.position.x, gameObject.transform.position.y - 128, gameObject.transform.position.z), EZAnimation.linear, 0.6f, 0, null, cekNextMoving);
+							animMoveItem = AnimatePosition.Do (gameObject, EZAnimation.ANIM_MODE.To, new Vector3 (gameObject.transform.position.x, gameObject.transform.position.y - ConstantScript.tileSize, gameObject.transform.position.z), EZAnimation.linear, 0.6f, 0, null, cekNextMoving);
 							main.map [y, x] = 14;
 							main.mapObj [y, x] = main.escalatorInGame [i].gameObject;
 							main.map [y + 1, x] = myType;
@@ -2142,8 +2142,8 @@ public class box_script : MonoBehaviour {
 						} else {
 							cekIdxNext = 1;
 							for (int j = 0; j < main.escalatorInGame.Count; j++) {
-								escaX = (int)Mathf.Abs (main.escalatorInGame [j].transform.position.x + main.xLatarNow) / 128;
-								escaY = (int)Mathf.Abs (main.escalatorInGame [j].transform.position.y - main.yLatarNow) / 128;
+								escaX = (int)Mathf.Abs (main.escalatorInGame [j].transform.position.x + main.xLatarNow) / ConstantScript.tileSize;
+								escaY = (int)Mathf.Abs (main.escalatorInGame [j].transform.position.y - main.yLatarNow) / ConstantScript.tileSize;
 								if (escaY == y + cekIdxNext && escaX == x && y + cekIdxNext < main.l-1) {
 									cekIdxNext++;
 									if (main.map [y + cekIdxNext, x] != 1 && main.map [y + cekIdxNext, x] != 2 && main.map [y + cekIdxNext, x] != 3 && main.map [y + cekIdxNext, x] != 7 && main.map [y + cekIdxNext, x] != 8 && main.map [y + cekIdxNext, x] != 9 && main.map [y + cekIdxNext, x] != 20) {
@@ -2154,7 +2154,7 @@ public class box_script : MonoBehaviour {
 											main.mapObj [k, x] = main.mapObj [k - 1, x];
 											main.mapObj [k, x].transform.parent = gameObject.transform;
 										}
-										animMoveItem = AnimatePosition.Do (gameObject, EZAnimation.ANIM_MODE.To, new Vector3 (gameObject.transform.position.x, gameObject.transform.position.y - 128, gameObject.transform.position.z), EZAnimation.linear, 0.6f, 0, null, cekNextMoving);
+										animMoveItem = AnimatePosition.Do (gameObject, EZAnimation.ANIM_MODE.To, new Vector3 (gameObject.transform.position.x, gameObject.transform.position.y - ConstantScript.tileSize, gameObject.transform.position.z), EZAnimation.linear, 0.6f, 0, null, cekNextMoving);
 										main.map [y, x] = 14;
 										main.mapObj [y, x] = main.escalatorInGame [i].gameObject;
 										main.map [y + 1, x] = myType;
@@ -2177,12 +2177,12 @@ public class box_script : MonoBehaviour {
 				}
 			} else if (arahEscalator == "kiri" && x > 0) {
 				for (int i = 0; i < main.escalatorInGame.Count; i++) {
-					int escaX = (int)Mathf.Abs (main.escalatorInGame [i].transform.position.x + main.xLatarNow) / 128;
-					int escaY = (int)Mathf.Abs (main.escalatorInGame [i].transform.position.y - main.yLatarNow) / 128;
+					int escaX = (int)Mathf.Abs (main.escalatorInGame [i].transform.position.x + main.xLatarNow) / ConstantScript.tileSize;
+					int escaY = (int)Mathf.Abs (main.escalatorInGame [i].transform.position.y - main.yLatarNow) / ConstantScript.tileSize;
 					if (escaY == y && escaX == x) {
 						if (main.map [y, x - 1] != 1 && main.map [y, x - 1] != 2 && main.map [y, x - 1] != 3 &&  main.map [y, x - 1] != 7  &&  main.map [y, x - 1] != 8 &&  main.map [y, x - 1] != 9 &&  main.map [y, x - 1] != 20) {
 							getPosX -= 1;
-							animMoveItem = AnimatePosition.Do (gameObject, EZAnimation.ANIM_MODE.To, new Vector3 (gameObject.transform.position.x - 128, gameObject.transform.position.y, gameObject.transform.position.z), EZAnimation.linear, 0.6f, 0, null, cekNextMoving);
+							animMoveItem = AnimatePosition.Do (gameObject, EZAnimation.ANIM_MODE.To, new Vector3 (gameObject.transform.position.x - ConstantScript.tileSize, gameObject.transform.position.y, gameObject.transform.position.z), EZAnimation.linear, 0.6f, 0, null, cekNextMoving);
 							main.map [y, x] = 14;
 							main.mapObj [y, x] = main.escalatorInGame [i].gameObject;
 							main.map [y, x - 1] = myType;
@@ -2190,8 +2190,8 @@ public class box_script : MonoBehaviour {
 						} else {
 							cekIdxNext = 1;
 							for (int j = 0; j < main.escalatorInGame.Count; j++) {
-								escaX = (int)Mathf.Abs (main.escalatorInGame [j].transform.position.x + main.xLatarNow) / 128;
-								escaY = (int)Mathf.Abs (main.escalatorInGame [j].transform.position.y - main.yLatarNow) / 128;
+								escaX = (int)Mathf.Abs (main.escalatorInGame [j].transform.position.x + main.xLatarNow) / ConstantScript.tileSize;
+								escaY = (int)Mathf.Abs (main.escalatorInGame [j].transform.position.y - main.yLatarNow) / ConstantScript.tileSize;
 								if (escaY == y && escaX == x - cekIdxNext && x - cekIdxNext > 0) {
 									cekIdxNext++;
 									if (main.map [y, x - cekIdxNext] != 1 && main.map [y, x - cekIdxNext] != 2 && main.map [y, x - cekIdxNext] != 3 && main.map [y, x - cekIdxNext] != 7 && main.map [y, x - cekIdxNext] != 8 && main.map [y, x - cekIdxNext] != 9 && main.map [y, x - cekIdxNext] != 20) {
@@ -2202,7 +2202,7 @@ public class box_script : MonoBehaviour {
 											main.mapObj [y, k] = main.mapObj [y, k + 1];
 											main.mapObj [y, k].transform.parent = gameObject.transform;
 										}
-										animMoveItem = AnimatePosition.Do (gameObject, EZAnimation.ANIM_MODE.To, new Vector3 (gameObject.transform.position.x - 128, gameObject.transform.position.y, gameObject.transform.position.z), EZAnimation.linear, 0.6f, 0, null, cekNextMoving);
+										animMoveItem = AnimatePosition.Do (gameObject, EZAnimation.ANIM_MODE.To, new Vector3 (gameObject.transform.position.x - ConstantScript.tileSize, gameObject.transform.position.y, gameObject.transform.position.z), EZAnimation.linear, 0.6f, 0, null, cekNextMoving);
 										main.map [y, x] = 14;
 										main.mapObj [y, x] = main.escalatorInGame [i].gameObject;
 										main.map [y, x - 1] = myType;
@@ -2225,12 +2225,12 @@ public class box_script : MonoBehaviour {
 				}
 			} else if (arahEscalator == "kanan" && x < main.p - 1) {
 				for (int i = 0; i < main.escalatorInGame.Count; i++) {
-					int escaX = (int)Mathf.Abs (main.escalatorInGame [i].transform.position.x + main.xLatarNow) / 128;
-					int escaY = (int)Mathf.Abs (main.escalatorInGame [i].transform.position.y - main.yLatarNow) / 128;
+					int escaX = (int)Mathf.Abs (main.escalatorInGame [i].transform.position.x + main.xLatarNow) / ConstantScript.tileSize;
+					int escaY = (int)Mathf.Abs (main.escalatorInGame [i].transform.position.y - main.yLatarNow) / ConstantScript.tileSize;
 					if (escaY == y && escaX == x) {
 						if (main.map [y, x + 1] != 1 && main.map [y, x + 1] != 2 && main.map [y, x + 1] != 3 &&  main.map [y, x + 1] != 7  &&  main.map [y, x + 1] != 8 &&  main.map [y, x + 1] != 9 &&  main.map [y, x + 1] !=  20) {
 							getPosX += 1;
-							animMoveItem = AnimatePosition.Do (gameObject, EZAnimation.ANIM_MODE.To, new Vector3 (gameObject.transform.position.x + 128, gameObject.transform.position.y, gameObject.transform.position.z), EZAnimation.linear, 0.6f, 0, null, cekNextMoving);
+							animMoveItem = AnimatePosition.Do (gameObject, EZAnimation.ANIM_MODE.To, new Vector3 (gameObject.transform.position.x + ConstantScript.tileSize, gameObject.transform.position.y, gameObject.transform.position.z), EZAnimation.linear, 0.6f, 0, null, cekNextMoving);
 							main.map [y, x] = 14;
 							main.mapObj [y, x] = main.escalatorInGame [i].gameObject;
 							main.map [y, x + 1] = myType;
@@ -2240,8 +2240,8 @@ public class box_script : MonoBehaviour {
 							print ("else");
 							cekIdxNext = 1;
 							for (int j = 0; j < main.escalatorInGame.Count; j++) {
-								escaX = (int)Mathf.Abs (main.escalatorInGame [j].transform.position.x + main.xLatarNow) / 128;
-								escaY = (int)Mathf.Abs (main.escalatorInGame [j].transform.position.y - main.yLatarNow) / 128;
+								escaX = (int)Mathf.Abs (main.escalatorInGame [j].transform.position.x + main.xLatarNow) / ConstantScript.tileSize;
+								escaY = (int)Mathf.Abs (main.escalatorInGame [j].transform.position.y - main.yLatarNow) / ConstantScript.tileSize;
 								if (escaY == y && escaX == x + cekIdxNext && x + cekIdxNext < main.p-1) {
 
 									cekIdxNext++;
@@ -2253,7 +2253,7 @@ public class box_script : MonoBehaviour {
 											main.mapObj [y, k] = main.mapObj [y, k - 1];
 											main.mapObj [y, k].transform.parent = gameObject.transform;
 										}
-										animMoveItem = AnimatePosition.Do (gameObject, EZAnimation.ANIM_MODE.To, new Vector3 (gameObject.transform.position.x + 128, gameObject.transform.position.y, gameObject.transform.position.z), EZAnimation.linear, 0.6f, 0, null, cekNextMoving);
+										animMoveItem = AnimatePosition.Do (gameObject, EZAnimation.ANIM_MODE.To, new Vector3 (gameObject.transform.position.x + ConstantScript.tileSize, gameObject.transform.position.y, gameObject.transform.position.z), EZAnimation.linear, 0.6f, 0, null, cekNextMoving);
 										main.map [y, x] = 14;
 										main.mapObj [y, x] = main.escalatorInGame [i].gameObject;
 										main.map [y, x + 1] = myType;
@@ -2293,8 +2293,8 @@ public class box_script : MonoBehaviour {
 							animIce = AnimatePosition.Do (main.mapObj [i, getPosX], EZAnimation.ANIM_MODE.To, new Vector3 (main.mapObj [i, getPosX].transform.position.x, main.mapObj [i, getPosX].transform.position.y, main.mapObj [i, getPosX].transform.position.z), EZAnimation.linear, 0.65f, 0, null, main.mapObj [i, getPosX].GetComponent<box_script> ().cekIceMove);
 						} else if (i == (getPosY + 1 - cekIdxNext)) {
 							if (main.map [i, getPosX] == 1 || main.map [i, getPosX] == 2) {
-								main.mapObj [i, getPosX].GetComponent<box_script> ().nextKoorY = (int)(Mathf.Abs (main.mapObj [i, getPosX].transform.position.y - main.yLatarNow) / 128);
-								main.mapObj [i, getPosX].GetComponent<box_script> ().nextKoorX = (int)(Mathf.Abs (main.mapObj [i, getPosX].transform.position.x + main.xLatarNow) / 128);
+								main.mapObj [i, getPosX].GetComponent<box_script> ().nextKoorY = (int)(Mathf.Abs (main.mapObj [i, getPosX].transform.position.y - main.yLatarNow) / ConstantScript.tileSize);
+								main.mapObj [i, getPosX].GetComponent<box_script> ().nextKoorX = (int)(Mathf.Abs (main.mapObj [i, getPosX].transform.position.x + main.xLatarNow) / ConstantScript.tileSize);
 								main.mapObj [i, getPosX].GetComponent<box_script> ().endBox ();	
 							}
 						} 
@@ -2307,8 +2307,8 @@ public class box_script : MonoBehaviour {
 							animIce = AnimatePosition.Do (main.mapObj [i, getPosX], EZAnimation.ANIM_MODE.To, new Vector3 (main.mapObj [i, getPosX].transform.position.x, main.mapObj [i, getPosX].transform.position.y, main.mapObj [i, getPosX].transform.position.z), EZAnimation.linear, 0.65f, 0, null, main.mapObj [i, getPosX].GetComponent<box_script> ().cekIceMove);
 						} else if (i == (getPosY - 1 + cekIdxNext)) {
 							if (main.map [i, getPosX] == 1 || main.map [i, getPosX] == 2) {
-								main.mapObj [i, getPosX].GetComponent<box_script> ().nextKoorY = (int)(Mathf.Abs (main.mapObj [i, getPosX].transform.position.y - main.yLatarNow) / 128);
-								main.mapObj [i, getPosX].GetComponent<box_script> ().nextKoorX = (int)(Mathf.Abs (main.mapObj [i, getPosX].transform.position.x + main.xLatarNow) / 128);
+								main.mapObj [i, getPosX].GetComponent<box_script> ().nextKoorY = (int)(Mathf.Abs (main.mapObj [i, getPosX].transform.position.y - main.yLatarNow) / ConstantScript.tileSize);
+								main.mapObj [i, getPosX].GetComponent<box_script> ().nextKoorX = (int)(Mathf.Abs (main.mapObj [i, getPosX].transform.position.x + main.xLatarNow) / ConstantScript.tileSize);
 								main.mapObj [i, getPosX].GetComponent<box_script> ().endBox ();	
 							}
 						}
@@ -2321,8 +2321,8 @@ public class box_script : MonoBehaviour {
 							animIce = AnimatePosition.Do (main.mapObj [getPosY, i], EZAnimation.ANIM_MODE.To, new Vector3 (main.mapObj [getPosY, i].transform.position.x, main.mapObj [getPosY, i].transform.position.y, main.mapObj [getPosY, i].transform.position.z), EZAnimation.linear, 0.65f, 0, null, main.mapObj [getPosY, i].GetComponent<box_script> ().cekIceMove);
 						} else if (i == (getPosX + 1 - cekIdxNext)) {
 							if (main.map [getPosY, i] == 1 || main.map [getPosY, i] == 2) {
-								main.mapObj [getPosY, i].GetComponent<box_script> ().nextKoorY = (int)(Mathf.Abs (main.mapObj [getPosY, i].transform.position.y - main.yLatarNow) / 128);
-								main.mapObj [getPosY, i].GetComponent<box_script> ().nextKoorX = (int)(Mathf.Abs (main.mapObj [getPosY, i].transform.position.x + main.xLatarNow) / 128);
+								main.mapObj [getPosY, i].GetComponent<box_script> ().nextKoorY = (int)(Mathf.Abs (main.mapObj [getPosY, i].transform.position.y - main.yLatarNow) / ConstantScript.tileSize);
+								main.mapObj [getPosY, i].GetComponent<box_script> ().nextKoorX = (int)(Mathf.Abs (main.mapObj [getPosY, i].transform.position.x + main.xLatarNow) / ConstantScript.tileSize);
 								main.mapObj [getPosY, i].GetComponent<box_script> ().endBox ();	
 							}
 						}
@@ -2335,8 +2335,8 @@ public class box_script : MonoBehaviour {
 							animIce = AnimatePosition.Do (main.mapObj [getPosY, i], EZAnimation.ANIM_MODE.To, new Vector3 (main.mapObj [getPosY, i].transform.position.x, main.mapObj [getPosY, i].transform.position.y, main.mapObj [getPosY, i].transform.position.z), EZAnimation.linear, 0.65f, 0, null, main.mapObj [getPosY, i].GetComponent<box_script> ().cekIceMove);
 						} else if (i == (getPosX - 1 + cekIdxNext)) {
 							if (main.map [getPosY, i] == 1 || main.map [getPosY, i] == 2) {
-								main.mapObj [getPosY, i].GetComponent<box_script> ().nextKoorY = (int)(Mathf.Abs (main.mapObj [getPosY, i].transform.position.y - main.yLatarNow) / 128);
-								main.mapObj [getPosY, i].GetComponent<box_script> ().nextKoorX = (int)(Mathf.Abs (main.mapObj [getPosY, i].transform.position.x + main.xLatarNow) / 128);
+								main.mapObj [getPosY, i].GetComponent<box_script> ().nextKoorY = (int)(Mathf.Abs (main.mapObj [getPosY, i].transform.position.y - main.yLatarNow) / ConstantScript.tileSize);
+								main.mapObj [getPosY, i].GetComponent<box_script> ().nextKoorX = (int)(Mathf.Abs (main.mapObj [getPosY, i].transform.position.x + main.xLatarNow) / ConstantScript.tileSize);
 								main.mapObj [getPosY, i].GetComponent<box_script> ().endBox ();	
 							}
 						}
