@@ -113,7 +113,7 @@ public class cekTrigger : MonoBehaviour {
 									}
 								
 									do{
-									if(Mathf.Round(ms.jalur[ms.jalur.Count-1].transform.position.x - pengurang.transform.position.x) == 128){ 
+									if(Mathf.Round(ms.jalur[ms.jalur.Count-1].transform.position.x - pengurang.transform.position.x) == ConstantScript.tileSize){ 
 										if(Mathf.Round(ms.jalur[ms.jalur.Count-1].transform.position.y - pengurang.transform.position.y) == 0){ 
 											dx = pengurang.transform.position.x+64;
 											dy = pengurang.transform.position.y;
@@ -127,7 +127,7 @@ public class cekTrigger : MonoBehaviour {
 											break;
 										}
 									}
-									if(Mathf.Round(ms.jalur[ms.jalur.Count-1].transform.position.x - pengurang.transform.position.x) == -128){ 
+									if(Mathf.Round(ms.jalur[ms.jalur.Count-1].transform.position.x - pengurang.transform.position.x) == -ConstantScript.tileSize){ 
 										if(Mathf.Round(ms.jalur[ms.jalur.Count-1].transform.position.y - pengurang.transform.position.y) == 0){ 
 											dx = pengurang.transform.position.x-64;
 											dy = pengurang.transform.position.y;
@@ -143,7 +143,7 @@ public class cekTrigger : MonoBehaviour {
 										}
 									}
 									if(Mathf.Round(ms.jalur[ms.jalur.Count-1].transform.position.x - pengurang.transform.position.x) == 0){ 
-										if(Mathf.Round(ms.jalur[ms.jalur.Count-1].transform.position.y - pengurang.transform.position.y) == -128){ 
+										if(Mathf.Round(ms.jalur[ms.jalur.Count-1].transform.position.y - pengurang.transform.position.y) == -ConstantScript.tileSize){ 
 											dx = pengurang.transform.position.x;
 											dy = pengurang.transform.position.y-64;
 											if(!wrong){
@@ -158,7 +158,7 @@ public class cekTrigger : MonoBehaviour {
 										}
 									}
 									if(Mathf.Round(ms.jalur[ms.jalur.Count-1].transform.position.x - pengurang.transform.position.x) == 0){ 
-										if(Mathf.Round(ms.jalur[ms.jalur.Count-1].transform.position.y - pengurang.transform.position.y) == 128){ 
+										if(Mathf.Round(ms.jalur[ms.jalur.Count-1].transform.position.y - pengurang.transform.position.y) == ConstantScript.tileSize){ 
 											dx = pengurang.transform.position.x;
 											dy = pengurang.transform.position.y+64;
 											if(!wrong){
@@ -171,8 +171,8 @@ public class cekTrigger : MonoBehaviour {
 											break;
 										}
 									}
-									if(Mathf.Round(ms.jalur[ms.jalur.Count-1].transform.position.x - pengurang.transform.position.x) == 128){ 
-										if(Mathf.Round(ms.jalur[ms.jalur.Count-1].transform.position.y - pengurang.transform.position.y) == -128){ 
+									if(Mathf.Round(ms.jalur[ms.jalur.Count-1].transform.position.x - pengurang.transform.position.x) == ConstantScript.tileSize){ 
+										if(Mathf.Round(ms.jalur[ms.jalur.Count-1].transform.position.y - pengurang.transform.position.y) == -ConstantScript.tileSize){ 
 											dx = pengurang.transform.position.x+64;
 											dy = pengurang.transform.position.y-64;
 											idxFrame = 8;
@@ -183,8 +183,8 @@ public class cekTrigger : MonoBehaviour {
 											break;
 										}
 									}
-									if(Mathf.Round(ms.jalur[ms.jalur.Count-1].transform.position.x - pengurang.transform.position.x) == 128){ 
-										if(Mathf.Round(ms.jalur[ms.jalur.Count-1].transform.position.y - pengurang.transform.position.y) == 128){ 
+									if(Mathf.Round(ms.jalur[ms.jalur.Count-1].transform.position.x - pengurang.transform.position.x) == ConstantScript.tileSize){ 
+										if(Mathf.Round(ms.jalur[ms.jalur.Count-1].transform.position.y - pengurang.transform.position.y) == ConstantScript.tileSize){ 
 											dx = pengurang.transform.position.x+64;
 											dy = pengurang.transform.position.y+64;
 											idxFrame = 8;
@@ -196,8 +196,8 @@ public class cekTrigger : MonoBehaviour {
 											break;
 										}
 									}
-									if(Mathf.Round(ms.jalur[ms.jalur.Count-1].transform.position.x - pengurang.transform.position.x) == -128){ 
-										if(Mathf.Round(ms.jalur[ms.jalur.Count-1].transform.position.y - pengurang.transform.position.y) == 128){ 
+									if(Mathf.Round(ms.jalur[ms.jalur.Count-1].transform.position.x - pengurang.transform.position.x) == -ConstantScript.tileSize){ 
+										if(Mathf.Round(ms.jalur[ms.jalur.Count-1].transform.position.y - pengurang.transform.position.y) == ConstantScript.tileSize){ 
 											dx = pengurang.transform.position.x-64;
 											dy = pengurang.transform.position.y+64;
 											idxFrame = 8;
@@ -209,8 +209,8 @@ public class cekTrigger : MonoBehaviour {
 											break;
 										}
 									}
-									if(Mathf.Round(ms.jalur[ms.jalur.Count-1].transform.position.x - pengurang.transform.position.x) == -128){ 
-										if(Mathf.Round(ms.jalur[ms.jalur.Count-1].transform.position.y - pengurang.transform.position.y) == -128){ 
+									if(Mathf.Round(ms.jalur[ms.jalur.Count-1].transform.position.x - pengurang.transform.position.x) == -ConstantScript.tileSize){ 
+										if(Mathf.Round(ms.jalur[ms.jalur.Count-1].transform.position.y - pengurang.transform.position.y) == -ConstantScript.tileSize){ 
 											dx = pengurang.transform.position.x-64;
 											dy = pengurang.transform.position.y-64;
 											idxFrame = 8;

@@ -28,8 +28,8 @@ public class extraItems_script : MonoBehaviour {
 					main.createItem(myType);
 				}
 				else{
-					main.getKolom = (int)(Mathf.Abs(gameObject.transform.position.y - main.yLatarNow)/128);
-					main.getBaris = (int)(Mathf.Abs(gameObject.transform.position.x + main.xLatarNow)/128);
+					main.getKolom = (int)(Mathf.Abs(gameObject.transform.position.y - main.yLatarNow)/ConstantScript.tileSize);
+					main.getBaris = (int)(Mathf.Abs(gameObject.transform.position.x + main.xLatarNow)/ConstantScript.tileSize);
 					main.map[main.getKolom,main.getBaris] = 0;
 					main.mapObj[main.getKolom, main.getBaris] = null;
 					if(myType == 10){

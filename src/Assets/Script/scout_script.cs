@@ -94,17 +94,17 @@ public class scout_script : MonoBehaviour
 			rotateScout = AnimateRotation.Do(gameObject,EZAnimation.ANIM_MODE.By,new Vector3(0,0,gameObject.transform.eulerAngles.z-20),EZAnimation.linear,0.35f,0,null,GoToRight);
 			rotateScout.pingPong = false;
 			if(arahScout == "atas"){
-				track.transform.position = new Vector3(gameObject.transform.position.x-64,gameObject.transform.position.y+128,790);
-				moveTrack = AnimatePosition.Do(track.gameObject,EZAnimation.ANIM_MODE.By,new Vector3(track.transform.position.x+128,track.transform.position.y,track.transform.position.z),EZAnimation.linear,0.700f,0,null,nextSet);
+				track.transform.position = new Vector3(gameObject.transform.position.x-64,gameObject.transform.position.y+ConstantScript.tileSize,790);
+				moveTrack = AnimatePosition.Do(track.gameObject,EZAnimation.ANIM_MODE.By,new Vector3(track.transform.position.x+ConstantScript.tileSize,track.transform.position.y,track.transform.position.z),EZAnimation.linear,0.700f,0,null,nextSet);
 			}else if(arahScout == "bawah"){
-				track.transform.position = new Vector3(gameObject.transform.position.x+64,gameObject.transform.position.y-128,790);
-				moveTrack = AnimatePosition.Do(track.gameObject,EZAnimation.ANIM_MODE.By,new Vector3(track.transform.position.x-128,track.transform.position.y,track.transform.position.z),EZAnimation.linear,0.7f,0,null,nextSet);
+				track.transform.position = new Vector3(gameObject.transform.position.x+64,gameObject.transform.position.y-ConstantScript.tileSize,790);
+				moveTrack = AnimatePosition.Do(track.gameObject,EZAnimation.ANIM_MODE.By,new Vector3(track.transform.position.x-ConstantScript.tileSize,track.transform.position.y,track.transform.position.z),EZAnimation.linear,0.7f,0,null,nextSet);
 			}else if(arahScout == "kiri"){
-				track.transform.position = new Vector3(gameObject.transform.position.x-128,gameObject.transform.position.y-64,790);
-				moveTrack = AnimatePosition.Do(track.gameObject,EZAnimation.ANIM_MODE.By,new Vector3(track.transform.position.x,track.transform.position.y+128,track.transform.position.z),EZAnimation.linear,0.7f,0,null,nextSet);
+				track.transform.position = new Vector3(gameObject.transform.position.x-ConstantScript.tileSize,gameObject.transform.position.y-64,790);
+				moveTrack = AnimatePosition.Do(track.gameObject,EZAnimation.ANIM_MODE.By,new Vector3(track.transform.position.x,track.transform.position.y+ConstantScript.tileSize,track.transform.position.z),EZAnimation.linear,0.7f,0,null,nextSet);
 			}else if(arahScout == "kanan"){
-				track.transform.position = new Vector3(gameObject.transform.position.x+128,gameObject.transform.position.y+64,790);
-				moveTrack = AnimatePosition.Do(track.gameObject,EZAnimation.ANIM_MODE.By,new Vector3(track.transform.position.x,track.transform.position.y-128,track.transform.position.z),EZAnimation.linear,0.7f,0,null,nextSet);
+				track.transform.position = new Vector3(gameObject.transform.position.x+ConstantScript.tileSize,gameObject.transform.position.y+64,790);
+				moveTrack = AnimatePosition.Do(track.gameObject,EZAnimation.ANIM_MODE.By,new Vector3(track.transform.position.x,track.transform.position.y-ConstantScript.tileSize,track.transform.position.z),EZAnimation.linear,0.7f,0,null,nextSet);
 			}
 		}else if(scoutingSet == 2){
 			if(arahScout == "atas"){
@@ -120,13 +120,13 @@ public class scout_script : MonoBehaviour
 			rotateScout = AnimateRotation.Do(gameObject,EZAnimation.ANIM_MODE.By,new Vector3(0,0,gameObject.transform.eulerAngles.z+20),EZAnimation.linear,0.35f,0,null,GoToLeft);
 			
 			if(arahScout == "atas"){
-				moveTrack = AnimatePosition.Do(track.gameObject,EZAnimation.ANIM_MODE.By,new Vector3(track.transform.position.x-128,track.transform.position.y,track.transform.position.z),EZAnimation.linear,0.7f,0,null,nextSet);
+				moveTrack = AnimatePosition.Do(track.gameObject,EZAnimation.ANIM_MODE.By,new Vector3(track.transform.position.x-ConstantScript.tileSize,track.transform.position.y,track.transform.position.z),EZAnimation.linear,0.7f,0,null,nextSet);
 			}else if(arahScout == "bawah"){
-				moveTrack = AnimatePosition.Do(track.gameObject,EZAnimation.ANIM_MODE.By,new Vector3(track.transform.position.x+128,track.transform.position.y,track.transform.position.z),EZAnimation.linear,0.7f,0,null,nextSet);
+				moveTrack = AnimatePosition.Do(track.gameObject,EZAnimation.ANIM_MODE.By,new Vector3(track.transform.position.x+ConstantScript.tileSize,track.transform.position.y,track.transform.position.z),EZAnimation.linear,0.7f,0,null,nextSet);
 			}else if(arahScout == "kiri"){
-				moveTrack = AnimatePosition.Do(track.gameObject,EZAnimation.ANIM_MODE.By,new Vector3(track.transform.position.x,track.transform.position.y-128,track.transform.position.z),EZAnimation.linear,0.7f,0,null,nextSet);
+				moveTrack = AnimatePosition.Do(track.gameObject,EZAnimation.ANIM_MODE.By,new Vector3(track.transform.position.x,track.transform.position.y-ConstantScript.tileSize,track.transform.position.z),EZAnimation.linear,0.7f,0,null,nextSet);
 			}else if(arahScout == "kanan"){
-				moveTrack = AnimatePosition.Do(track.gameObject,EZAnimation.ANIM_MODE.By,new Vector3(track.transform.position.x,track.transform.position.y+128,track.transform.position.z),EZAnimation.linear,0.7f,0,null,nextSet);
+				moveTrack = AnimatePosition.Do(track.gameObject,EZAnimation.ANIM_MODE.By,new Vector3(track.transform.position.x,track.transform.position.y+ConstantScript.tileSize,track.transform.position.z),EZAnimation.linear,0.7f,0,null,nextSet);
 			}
 		}else if(scoutingSet == 4){
 			if(arahScout == "atas"){
@@ -526,8 +526,8 @@ public class scout_script : MonoBehaviour
 			if(pilihJalan[i] != null){
 				main.chaser = Instantiate(Resources.Load("InGame/wolf", typeof(UIButtonMaxi)), new Vector3(pilihJalan[i].transform.position.x,pilihJalan[i].transform.position.y,799), Quaternion.identity) as UIButtonMaxi;
 				
-				main.chaser.gameObject.GetComponent<wolf_script>().koorWolfY = (int)Mathf.Abs(main.chaser.transform.position.y - main.yLatarNow) / 128;
-				main.chaser.gameObject.GetComponent<wolf_script>().koorWolfX = (int)Mathf.Abs(main.chaser.transform.position.x + main.xLatarNow) / 128;
+				main.chaser.gameObject.GetComponent<wolf_script>().koorWolfY = (int)Mathf.Abs(main.chaser.transform.position.y - main.yLatarNow) / ConstantScript.tileSize;
+				main.chaser.gameObject.GetComponent<wolf_script>().koorWolfX = (int)Mathf.Abs(main.chaser.transform.position.x + main.xLatarNow) / ConstantScript.tileSize;
 				
 				if(main.gameMode == 2){
 					UIButtonMaxi[] arr2 = new UIButtonMaxi[2];

@@ -36,56 +36,56 @@ public class wall_script : MonoBehaviour
                 {
                     if (myType == 18)
                     {
-                        main.getKolom = (int)(Mathf.Abs(gameObject.transform.position.y - (main.yLatarNow)) / 128);
-                        main.getBaris = (int)(Mathf.Abs(gameObject.transform.position.x + main.xLatarNow - 32) / 128);
+                        main.getKolom = (int)(Mathf.Abs(gameObject.transform.position.y - (main.yLatarNow)) / ConstantScript.tileSize);
+                        main.getBaris = (int)(Mathf.Abs(gameObject.transform.position.x + main.xLatarNow - 32) / ConstantScript.tileSize);
                         main.map[main.getKolom, main.getBaris + 1] = 0;
                     }
                     else if (myType == 19)
                     {
-                        main.getKolom = (int)(Mathf.Abs(gameObject.transform.position.y - (main.yLatarNow)) / 128);
-                        main.getBaris = (int)(Mathf.Abs(gameObject.transform.position.x + main.xLatarNow + 32) / 128);
+                        main.getKolom = (int)(Mathf.Abs(gameObject.transform.position.y - (main.yLatarNow)) / ConstantScript.tileSize);
+                        main.getBaris = (int)(Mathf.Abs(gameObject.transform.position.x + main.xLatarNow + 32) / ConstantScript.tileSize);
                     }
                 }
                 else if (Mathf.Round(gameObject.transform.eulerAngles.z) == 90f)
                 {
                     if (myType == 18)
                     {
-                        main.getKolom = (int)(Mathf.Abs((gameObject.transform.position.y - 32) - (main.yLatarNow)) / 128);
-                        main.getBaris = (int)(Mathf.Abs(gameObject.transform.position.x + main.xLatarNow) / 128);
+                        main.getKolom = (int)(Mathf.Abs((gameObject.transform.position.y - 32) - (main.yLatarNow)) / ConstantScript.tileSize);
+                        main.getBaris = (int)(Mathf.Abs(gameObject.transform.position.x + main.xLatarNow) / ConstantScript.tileSize);
                         main.map[main.getKolom - 1, main.getBaris] = 0;
                     }
                     else if (myType == 19)
                     {
-                        main.getKolom = (int)(Mathf.Abs((gameObject.transform.position.y + 32) - (main.yLatarNow)) / 128);
-                        main.getBaris = (int)(Mathf.Abs(gameObject.transform.position.x + main.xLatarNow) / 128);
+                        main.getKolom = (int)(Mathf.Abs((gameObject.transform.position.y + 32) - (main.yLatarNow)) / ConstantScript.tileSize);
+                        main.getBaris = (int)(Mathf.Abs(gameObject.transform.position.x + main.xLatarNow) / ConstantScript.tileSize);
                     }
                 }
                 else if (Mathf.Round(gameObject.transform.eulerAngles.z) == 180f)
                 {
                     if (myType == 18)
                     {
-                        main.getKolom = (int)(Mathf.Abs(gameObject.transform.position.y - (main.yLatarNow)) / 128);
-                        main.getBaris = (int)(Mathf.Abs(gameObject.transform.position.x + main.xLatarNow + 32) / 128);
+                        main.getKolom = (int)(Mathf.Abs(gameObject.transform.position.y - (main.yLatarNow)) / ConstantScript.tileSize);
+                        main.getBaris = (int)(Mathf.Abs(gameObject.transform.position.x + main.xLatarNow + 32) / ConstantScript.tileSize);
                         main.map[main.getKolom, main.getBaris - 1] = 0;
                     }
                     else if (myType == 19)
                     {
-                        main.getKolom = (int)(Mathf.Abs(gameObject.transform.position.y - (main.yLatarNow)) / 128);
-                        main.getBaris = (int)(Mathf.Abs(gameObject.transform.position.x + main.xLatarNow - 32) / 128);
+                        main.getKolom = (int)(Mathf.Abs(gameObject.transform.position.y - (main.yLatarNow)) / ConstantScript.tileSize);
+                        main.getBaris = (int)(Mathf.Abs(gameObject.transform.position.x + main.xLatarNow - 32) / ConstantScript.tileSize);
                     }
                 }
                 else if (Mathf.Round(gameObject.transform.eulerAngles.z) == 270f)
                 {
                     if (myType == 18)
                     {
-                        main.getKolom = (int)(Mathf.Abs((gameObject.transform.position.y + 32) - (main.yLatarNow)) / 128);
-                        main.getBaris = (int)(Mathf.Abs(gameObject.transform.position.x + main.xLatarNow) / 128);
+                        main.getKolom = (int)(Mathf.Abs((gameObject.transform.position.y + 32) - (main.yLatarNow)) / ConstantScript.tileSize);
+                        main.getBaris = (int)(Mathf.Abs(gameObject.transform.position.x + main.xLatarNow) / ConstantScript.tileSize);
                         main.map[main.getKolom + 1, main.getBaris] = 0;
                     }
                     else if (myType == 19)
                     {
-                        main.getKolom = (int)(Mathf.Abs((gameObject.transform.position.y - 32) - (main.yLatarNow)) / 128);
-                        main.getBaris = (int)(Mathf.Abs(gameObject.transform.position.x + main.xLatarNow) / 128);
+                        main.getKolom = (int)(Mathf.Abs((gameObject.transform.position.y - 32) - (main.yLatarNow)) / ConstantScript.tileSize);
+                        main.getBaris = (int)(Mathf.Abs(gameObject.transform.position.x + main.xLatarNow) / ConstantScript.tileSize);
                     }
                 }
                 main.map[main.getKolom, main.getBaris] = 0;

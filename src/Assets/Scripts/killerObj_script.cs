@@ -33,8 +33,8 @@ public class killerObj_script : MonoBehaviour {
 			if(Mathf.Round(gameObject.transform.position.x) == -925 || Mathf.Round(gameObject.transform.position.x) == 785){
 				main.createItem(myType);
 			}else{
-				main.getKolom = (int)(Mathf.Abs(gameObject.transform.position.y - main.yLatarNow)/128);
-				main.getBaris = (int)(Mathf.Abs(gameObject.transform.position.x + main.xLatarNow)/128);
+				main.getKolom = (int)(Mathf.Abs(gameObject.transform.position.y - main.yLatarNow)/ConstantScript.tileSize);
+				main.getBaris = (int)(Mathf.Abs(gameObject.transform.position.x + main.xLatarNow)/ConstantScript.tileSize);
 				
 				main.map[main.getKolom,main.getBaris] = 0;
 				main.mapObj[main.getKolom,main.getBaris] = null;
@@ -284,8 +284,8 @@ public class killerObj_script : MonoBehaviour {
 		CancelInvoke("fireLoop");
 		gameObject.GetComponent<UIButtonMaxi>().SetAnimCompleteDelegate(burning);
 		gameObject.GetComponent<UIButtonMaxi>().playAnimCode("fireOn");
-		fireX = (int)(Mathf.Abs(gameObject.transform.position.x + main.xLatarNow)/128);
-		fireY = (int)(Mathf.Abs(gameObject.transform.position.y - main.yLatarNow)/128);
+		fireX = (int)(Mathf.Abs(gameObject.transform.position.x + main.xLatarNow)/ConstantScript.tileSize);
+		fireY = (int)(Mathf.Abs(gameObject.transform.position.y - main.yLatarNow)/ConstantScript.tileSize);
 		if(main.map[fireY,fireX] == 3){	
 			if(main.mapObj[fireY,fireX].transform.position.x > gameObject.transform.position.x - 100){
 				if(main.mapObj[fireY,fireX].transform.position.x < gameObject.transform.position.x + 100){

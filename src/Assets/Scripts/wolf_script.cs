@@ -87,8 +87,8 @@ public class wolf_script : MonoBehaviour {
 						break;
 					}
 				}
-				main.getKolom = (int)(Mathf.Abs(gameObject.transform.position.y-main.yLatarNow)/128);
-				main.getBaris = (int)(Mathf.Abs(gameObject.transform.position.x+main.xLatarNow)/128);
+				main.getKolom = (int)(Mathf.Abs(gameObject.transform.position.y-main.yLatarNow)/ConstantScript.tileSize);
+				main.getBaris = (int)(Mathf.Abs(gameObject.transform.position.x+main.xLatarNow)/ConstantScript.tileSize);
 				main.map[main.getKolom, main.getBaris] = 0;
 				main.mapObj[main.getKolom, main.getBaris] = null;
 				Destroy(gameObject);
@@ -150,28 +150,28 @@ public class wolf_script : MonoBehaviour {
 	
 	private void jalurPatroli() {
 		if (blhPatroli && patroli[idxPatroli] != null && gameObject != null && main != null) {
-			int posXWolf = (int)(Mathf.Abs(patroli[idxPatroli].transform.position.x+main.xLatarNow)/128);
-			int posYWolf = (int)(Mathf.Abs(patroli[idxPatroli].transform.position.y-main.yLatarNow)/128);
+			int posXWolf = (int)(Mathf.Abs(patroli[idxPatroli].transform.position.x+main.xLatarNow)/ConstantScript.tileSize);
+			int posYWolf = (int)(Mathf.Abs(patroli[idxPatroli].transform.position.y-main.yLatarNow)/ConstantScript.tileSize);
 			int cekMapWolf = main.map[posYWolf, posXWolf];
 			
 			gameObject.transform.eulerAngles = new Vector3(0, 0, main.getDegree(gameObject.transform.position.x, gameObject.transform.position.y, 
 			                                                               patroli[idxPatroli].transform.position.x, patroli[idxPatroli].transform.position.y )+90);
 			
-			if (Mathf.Round(gameObject.transform.position.x) - Mathf.Round(patroli[idxPatroli].transform.position.x) == 128) {
+			if (Mathf.Round(gameObject.transform.position.x) - Mathf.Round(patroli[idxPatroli].transform.position.x) == ConstantScript.tileSize) {
 				arahWolf = "kiri";
-			} else if (Mathf.Round(gameObject.transform.position.x) - Mathf.Round(patroli[idxPatroli].transform.position.x) == -128) {
+			} else if (Mathf.Round(gameObject.transform.position.x) - Mathf.Round(patroli[idxPatroli].transform.position.x) == -ConstantScript.tileSize) {
 				arahWolf = "kanan";
-			} else if (Mathf.Round(gameObject.transform.position.y) - Mathf.Round(patroli[idxPatroli].transform.position.y) == -128) {
+			} else if (Mathf.Round(gameObject.transform.position.y) - Mathf.Round(patroli[idxPatroli].transform.position.y) == -ConstantScript.tileSize) {
 				arahWolf = "atas";
-			} else if (Mathf.Round(gameObject.transform.position.y) - Mathf.Round(patroli[idxPatroli].transform.position.y) ==  128) {
+			} else if (Mathf.Round(gameObject.transform.position.y) - Mathf.Round(patroli[idxPatroli].transform.position.y) ==  ConstantScript.tileSize) {
 				arahWolf = "bawah";
 			}
 			
 			bool isFound = false;
 			for (int i = 0; i < main.wolfInGame.Count; i++) {
 				if (main.wolfInGame[i] != null) {
-					int tempX = (int)(Mathf.Abs(main.wolfInGame[i].transform.position.x+main.xLatarNow)/128);
-					int tempY = (int)(Mathf.Abs(main.wolfInGame[i].transform.position.y-main.yLatarNow)/128);
+					int tempX = (int)(Mathf.Abs(main.wolfInGame[i].transform.position.x+main.xLatarNow)/ConstantScript.tileSize);
+					int tempY = (int)(Mathf.Abs(main.wolfInGame[i].transform.position.y-main.yLatarNow)/ConstantScript.tileSize);
 					if (tempY == posYWolf && tempX == posXWolf && main.wolfInGame[i].gameObject != gameObject) {
 						if (main.wolfInGame[i].gameObject.GetComponent<wolf_script>().blhCek) {
 							blhCek = false;
@@ -188,8 +188,8 @@ public class wolf_script : MonoBehaviour {
 				if (cekMapWolf == 0 || cekMapWolf == 17 || cekMapWolf == 20) {
 									wolfBefX = koorWolfX;
 									wolfBefY = koorWolfY;
-									koorWolfY = (int)(Mathf.Abs(patroli[idxPatroli].transform.position.y-main.yLatarNow)/128);
-									koorWolfX = (int)(Mathf.Abs(patroli[idxPatroli].transform.position.x+main.xLatarNow)/128);
+									koorWolfY = (int)(Mathf.Abs(patroli[idxPatroli].transform.position.y-main.yLatarNow)/ConstantScript.tileSize);
+									koorWolfX = (int)(Mathf.Abs(patroli[idxPatroli].transform.position.x+main.xLatarNow)/ConstantScript.tileSize);
 									main.map[koorWolfY, koorWolfX] = 17;
 									main.mapObj[koorWolfY, koorWolfX] = gameObject;
 									if (this != null && gameObject.active) {
@@ -206,7 +206,7 @@ public class wolf_script : MonoBehaviour {
 				} else 	{
 					gameObject.GetComponent<UIButtonMaxi>().gotoAndStop(0);
 					if (wolfBack) {
-						if (main.map[(int)(Mathf.Abs(patroli[idxPatroli+1].transform.position.y-main.yLatarNow)/128), (int)(Mathf.Abs(patroli[idxPatroli+1].transform.position.x+main.xLatarNow)/128)] != 0) {
+						if (main.map[(int)(Mathf.Abs(patroli[idxPatroli+1].transform.position.y-main.yLatarNow)/ConstantScript.tileSize), (int)(Mathf.Abs(patroli[idxPatroli+1].transform.position.x+main.xLatarNow)/ConstantScript.tileSize)] != 0) {
 							idxPatroli += 2;
 							wolfBack = false;
 							if (!trapped) {
@@ -215,7 +215,7 @@ public class wolf_script : MonoBehaviour {
 							}
 						}
 					} else {
-						if (main.map[(int)(Mathf.Abs(patroli[idxPatroli-1].transform.position.y-main.yLatarNow)/128), (int)(Mathf.Abs(patroli[idxPatroli-1].transform.position.x+main.xLatarNow)/128)] != 0) {
+						if (main.map[(int)(Mathf.Abs(patroli[idxPatroli-1].transform.position.y-main.yLatarNow)/ConstantScript.tileSize), (int)(Mathf.Abs(patroli[idxPatroli-1].transform.position.x+main.xLatarNow)/ConstantScript.tileSize)] != 0) {
 							idxPatroli -= 2;
 							wolfBack = true;
 							if (!trapped) {
@@ -392,8 +392,8 @@ public class wolf_script : MonoBehaviour {
 		if (!main.next && this != null) {
 			bool isFound = false;
 			for (int i = 0; i < main.wolfInGame.Count; i++) {
-				int tempX = (int)(Mathf.Abs(main.wolfInGame[i].transform.position.x+main.xLatarNow)/128);
-				int tempY = (int)(Mathf.Abs(main.wolfInGame[i].transform.position.y-main.yLatarNow)/128);
+				int tempX = (int)(Mathf.Abs(main.wolfInGame[i].transform.position.x+main.xLatarNow)/ConstantScript.tileSize);
+				int tempY = (int)(Mathf.Abs(main.wolfInGame[i].transform.position.y-main.yLatarNow)/ConstantScript.tileSize);
 				if (tempY == cekArrY[idxJln] && tempX == cekArrX[idxJln] && 
 						main.map[tempY, tempX] == 17 && main.wolfInGame[i].gameObject != gameObject) {
 					if (main.wolfInGame[i].gameObject.GetComponent<wolf_script>().blhCek) {
@@ -648,8 +648,8 @@ public class wolf_script : MonoBehaviour {
 			waiting = false;
 			gameObject.GetComponent<UIButtonMaxi>().SetAnimCompleteDelegate(null);
 			idxPatroli = 0;
-			int posXShine = (int)(Mathf.Abs(patroli[idxPatroli].transform.position.x+main.xLatarNow)/128);
-			int posYShine = (int)(Mathf.Abs(patroli[idxPatroli].transform.position.y-main.yLatarNow)/128);
+			int posXShine = (int)(Mathf.Abs(patroli[idxPatroli].transform.position.x+main.xLatarNow)/ConstantScript.tileSize);
+			int posYShine = (int)(Mathf.Abs(patroli[idxPatroli].transform.position.y-main.yLatarNow)/ConstantScript.tileSize);
 			
 			pathFinder(koorWolfY, koorWolfX, posYShine, posXShine);
 			if (!search() || (koorWolfY == posYShine && koorWolfX == posXShine)) {
@@ -732,8 +732,8 @@ public class wolf_script : MonoBehaviour {
 			
 			bool isFound = false;
 			for (int i = 0; i < main.wolfInGame.Count; i++) {
-				int tempX = (int)(Mathf.Abs(main.wolfInGame[i].transform.position.x+main.xLatarNow)/128);
-				int tempY = (int)(Mathf.Abs(main.wolfInGame[i].transform.position.y-main.yLatarNow)/128);
+				int tempX = (int)(Mathf.Abs(main.wolfInGame[i].transform.position.x+main.xLatarNow)/ConstantScript.tileSize);
+				int tempY = (int)(Mathf.Abs(main.wolfInGame[i].transform.position.y-main.yLatarNow)/ConstantScript.tileSize);
 				if (tempY == cekArrY[idxJln] && tempX == cekArrX[idxJln] && main.wolfInGame[i].gameObject != gameObject) {
 					if (main.wolfInGame[i].gameObject.GetComponent<wolf_script>().blhCek) {
 						blhCek = false;
@@ -816,8 +816,8 @@ public class wolf_script : MonoBehaviour {
 						wolfBefX = koorWolfX;
 						wolfBefY = koorWolfY;
 						if (!discovered) {
-							koorWolfY = (int)(Mathf.Abs(main.emptyObj[cekArrY[idxJln], cekArrX[idxJln]].transform.position.y-main.yLatarNow)/128);
-							koorWolfX = (int)(Mathf.Abs(main.emptyObj[cekArrY[idxJln], cekArrX[idxJln]].transform.position.x+main.xLatarNow)/128);
+							koorWolfY = (int)(Mathf.Abs(main.emptyObj[cekArrY[idxJln], cekArrX[idxJln]].transform.position.y-main.yLatarNow)/ConstantScript.tileSize);
+							koorWolfX = (int)(Mathf.Abs(main.emptyObj[cekArrY[idxJln], cekArrX[idxJln]].transform.position.x+main.xLatarNow)/ConstantScript.tileSize);
 						}
 						if (main.map[koorWolfY, koorWolfX] != 12 && main.map[koorWolfY, koorWolfX] != 13 && main.map[koorWolfY, koorWolfX] != 14){
 							main.map[koorWolfY, koorWolfX] = 17;
