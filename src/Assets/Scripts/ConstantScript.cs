@@ -1,4 +1,4 @@
-// The project's own constants class, missing from the scripts: loadItem sizes the board by it.
+// The game's constants: the board's cell size (loadItem sizes the board by it).
 public class ConstantScript
 {
     public const int tileSize = 128;
