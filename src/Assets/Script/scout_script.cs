@@ -530,8 +530,7 @@ public class scout_script : MonoBehaviour
 				main.chaser.gameObject.GetComponent<wolf_script>().koorWolfX = (int)Mathf.Abs(main.chaser.transform.position.x + main.xLatarNow) / ConstantScript.tileSize;
 				
 				if(main.gameMode == 2){
-					UIButtonMaxi[] arr2 = new UIButtonMaxi[2];
-					arr2 = main.chaser.gameObject.GetComponentsInChildren<UIButtonMaxi>();
+					UIButtonMaxi[] arr2 = main.chaser.gameObject.GetComponentsInChildren<UIButtonMaxi>();
 					arr2[1].gotoAndStop(1);
 				}
 				
@@ -627,8 +626,7 @@ public class scout_script : MonoBehaviour
 			}
 		}
 		
-		BoxCollider[] tempArr = new BoxCollider[4];
-		tempArr = main.chaser.gameObject.GetComponentsInChildren<BoxCollider>();
+		BoxCollider[] tempArr = main.chaser.gameObject.GetComponentsInChildren<BoxCollider>();
 		tempArr[1].collider.enabled = true;
 		tempArr[2].collider.enabled = true;
 		tempArr[3].collider.enabled = true;

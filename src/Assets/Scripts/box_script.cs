@@ -1064,7 +1064,6 @@ public class box_script : MonoBehaviour {
 			main.map [nextKoorY2, nextKoorX2] = 0;
 			main.mapObj [nextKoorY, nextKoorX] = null;
 			main.mapObj [nextKoorY2, nextKoorX2] = null;
-			arr = new UIButtonMaxi[2];
 			arr = bom1.GetComponentsInChildren<UIButtonMaxi> ();
 			arr [1].Hide (true);
 			arr = bom2.GetComponentsInChildren<UIButtonMaxi> ();
@@ -1770,7 +1769,6 @@ public class box_script : MonoBehaviour {
 		gameObject.GetComponent<UIButtonMaxi> ().Hide (true);
 		gameObject.GetComponent<UIButtonMaxi> ().gotoAndStop (0);
 		gameObject.transform.position = new Vector3 (-2000, gameObject.transform.position.y, 830);
-		arr = new UIButtonMaxi[2];
 		arr = gameObject.GetComponentsInChildren<UIButtonMaxi> ();
 		arr [1].Hide (false);
 	}

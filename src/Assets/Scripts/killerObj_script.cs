@@ -299,7 +299,6 @@ public class killerObj_script : MonoBehaviour {
 								main.mapObj[fireY,fireX].GetComponent<box_script>().animIce.End();
 							}
 							main.mapObj[fireY,fireX].transform.position = new Vector3(iceX, iceY, 750);
-							arr = new UIButtonMaxi[2];
 							arr = main.mapObj[fireY,fireX].GetComponentsInChildren<UIButtonMaxi>();
 							arr[1].Hide(true);
 							main.mapObj[fireY,fireX].GetComponent<UIButtonMaxi>().SetAnimCompleteDelegate(main.mapObj[fireY,fireX].GetComponent<box_script>().melted);
@@ -381,7 +380,6 @@ public class killerObj_script : MonoBehaviour {
 								main.mapObj[fireY,fireX].GetComponent<box_script>().animIce.End();
 							}
 							main.mapObj[fireY,fireX].transform.position = new Vector3(iceX, iceY, 750);
-							arr = new UIButtonMaxi[2];
 							arr = main.mapObj[fireY,fireX].GetComponentsInChildren<UIButtonMaxi>();
 							arr[1].Hide(true);
 							main.mapObj[fireY,fireX].GetComponent<UIButtonMaxi>().SetAnimCompleteDelegate(main.mapObj[fireY,fireX].GetComponent<box_script>().melted);

@@ -305,8 +305,7 @@ public class wolf_script : MonoBehaviour {
 	}
 	
 	public void cariJalurPengejaran() {
-		UIButtonMaxi[] cekSprite = new UIButtonMaxi[2];
-		cekSprite = gameObject.GetComponentsInChildren<UIButtonMaxi>();
+		UIButtonMaxi[] cekSprite = gameObject.GetComponentsInChildren<UIButtonMaxi>();
 		cekSprite[1].GetComponent<BoxCollider>().center = new Vector3(0,0,0);
 		cekSprite[1].GetComponent<BoxCollider>().size = new Vector3(30, 100, 5);
 		posXWolf = main.checkMatrix(transform.position.x, "x");
@@ -551,8 +550,7 @@ public class wolf_script : MonoBehaviour {
 					gameObject.GetComponent<UIButtonMaxi>().gotoAndStop(0);
 					gameObject.GetComponent<UIButtonMaxi>().SetAnimCompleteDelegate(failChase);
 					gameObject.GetComponent<UIButtonMaxi>().playAnimCode("diam");
-					UIButtonMaxi[] cekSprite2 = new UIButtonMaxi[2];
-					cekSprite2 = gameObject.GetComponentsInChildren<UIButtonMaxi>();
+					UIButtonMaxi[] cekSprite2 = gameObject.GetComponentsInChildren<UIButtonMaxi>();
 					cekSprite2[1].GetComponent<BoxCollider>().center = new Vector3(0, -650, 0);
 					cekSprite2[1].GetComponent<BoxCollider>().size = new Vector3(80, 1300, 5);
 				}
@@ -608,8 +606,7 @@ public class wolf_script : MonoBehaviour {
 			gameObject.GetComponent<UIButtonMaxi>().gotoAndStop(0);
 			gameObject.GetComponent<UIButtonMaxi>().SetAnimCompleteDelegate(failChase);
 			gameObject.GetComponent<UIButtonMaxi>().playAnimCode("diam");
-			UIButtonMaxi[] cekSprite2 = new UIButtonMaxi[2];
-			cekSprite2 = gameObject.GetComponentsInChildren<UIButtonMaxi>();
+			UIButtonMaxi[] cekSprite2 = gameObject.GetComponentsInChildren<UIButtonMaxi>();
 			cekSprite2[1].GetComponent<BoxCollider>().center = new Vector3(0, -650, 0);
 			cekSprite2[1].GetComponent<BoxCollider>().size = new Vector3(80, 1300, 5);
 		}
@@ -951,8 +948,7 @@ public class wolf_script : MonoBehaviour {
 		main.SC.playTeriak();
 		FadeSprite.Do(main.swine, EZAnimation.ANIM_MODE.To, new Color(1,1,1,1), 
 						          EZAnimation.linear, 0, 0, null, null);
-		UIButtonMaxi[] cekSprite2 = new UIButtonMaxi[2];
-		cekSprite2 = main.swine.GetComponentsInChildren<UIButtonMaxi>();
+		UIButtonMaxi[] cekSprite2 = main.swine.GetComponentsInChildren<UIButtonMaxi>();
 		cekSprite2[1].Hide(false);
 		if (main.scaleSwine != null) {
 			main.scaleSwine.End();
