@@ -105,7 +105,7 @@ public class killerObj_script : MonoBehaviour {
 										main.wolfInGame[j].gameObject.GetComponent<wolf_script>().balikPos = false;
 										float wolfX = main.wolfInGame[j].transform.position.x;
 										float wolfY = main.wolfInGame[j].transform.position.y;
-										(main.wolfInGame[j].gameObject.GetComponent<wolf_script>().animWolf as EZAnimation).End();
+										main.wolfInGame[j].gameObject.GetComponent<wolf_script>().animWolf.End();
 										main.wolfInGame[j].transform.position = new Vector3(wolfX,wolfY, main.wolfInGame[j].transform.position.z);
 										main.wolfInGame[j].gotoAndStop(0);
 									}
@@ -157,7 +157,7 @@ public class killerObj_script : MonoBehaviour {
 										main.wolfInGame[j].gameObject.GetComponent<wolf_script>().balikPos = false;
 										float wolfX = main.wolfInGame[j].transform.position.x;
 										float wolfY = main.wolfInGame[j].transform.position.y;
-										(main.wolfInGame[j].gameObject.GetComponent<wolf_script>().animWolf as EZAnimation).End();
+										main.wolfInGame[j].gameObject.GetComponent<wolf_script>().animWolf.End();
 										main.wolfInGame[j].transform.position = new Vector3(wolfX,wolfY, main.wolfInGame[j].transform.position.z);
 										main.wolfInGame[j].gotoAndStop(0);
 									}
@@ -347,7 +347,7 @@ public class killerObj_script : MonoBehaviour {
 									main.wolfInGame[j].gameObject.GetComponent<wolf_script>().balikPos = false;
 									float wolfX = main.wolfInGame[j].transform.position.x;
 									float wolfY = main.wolfInGame[j].transform.position.y;
-									(main.wolfInGame[j].gameObject.GetComponent<wolf_script>().animWolf as EZAnimation).End();
+									main.wolfInGame[j].gameObject.GetComponent<wolf_script>().animWolf.End();
 									main.wolfInGame[j].transform.position = new Vector3(wolfX,wolfY, main.wolfInGame[j].transform.position.z);
 									main.wolfInGame[j].gotoAndStop(0);
 								}
@@ -426,7 +426,7 @@ public class killerObj_script : MonoBehaviour {
 										main.wolfInGame[j].gameObject.GetComponent<wolf_script>().balikPos = false;
 										float wolfX = main.wolfInGame[j].transform.position.x;
 										float wolfY = main.wolfInGame[j].transform.position.y;
-										(main.wolfInGame[j].gameObject.GetComponent<wolf_script>().animWolf as EZAnimation).End();
+										main.wolfInGame[j].gameObject.GetComponent<wolf_script>().animWolf.End();
 										main.wolfInGame[j].transform.position = new Vector3(wolfX,wolfY, main.wolfInGame[j].transform.position.z);
 										main.wolfInGame[j].gotoAndStop(0);
 									}
