@@ -1269,10 +1269,8 @@ public class box_script : MonoBehaviour {
 						if (nextMap == 0 || nextMap == 4)
 						{
 							for (int j = 0; j < main.duri.Count; j++) {
-								float x = Mathf.Round (main.duri [j].transform.position.x);
-								if (x == Mathf.Round (gameObject.transform.position.x)) {
-									float y = Mathf.Round (main.duri [j].transform.position.y);
-									if (y == Mathf.Round (gameObject.transform.position.y)) {
+								if (Mathf.Round (main.duri [j].transform.position.x) == Mathf.Round (gameObject.transform.position.x)) {
+									if (Mathf.Round (main.duri [j].transform.position.y) == Mathf.Round (gameObject.transform.position.y)) {
 										if (main.duri [j].GetCurrentFrame () == 1) {
 											saveIdxDuri = j;
 											cek = false;
@@ -1285,10 +1283,8 @@ public class box_script : MonoBehaviour {
 						else if (nextMap == 6)
 						{
 							for (int j = 0; j < main.duri.Count; j++) {
-								float x = Mathf.Round (main.duri [j].transform.position.x);
-								if (x == Mathf.Round (gameObject.transform.position.x)) {
-									float y = Mathf.Round (main.duri [j].transform.position.y);
-									if (y == Mathf.Round (gameObject.transform.position.y + ConstantScript.tileSize)) {
+								if (Mathf.Round (main.duri [j].transform.position.x) == Mathf.Round (gameObject.transform.position.x)) {
+									if (Mathf.Round (main.duri [j].transform.position.y) == Mathf.Round (gameObject.transform.position.y + ConstantScript.tileSize)) {
 										if (main.duri [j].GetCurrentFrame () == 1) {
 											saveIdxDuri = j;
 											cek = false;
@@ -1310,10 +1306,8 @@ public class box_script : MonoBehaviour {
 							main.mapObj [(int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow + ConstantScript.tileSize) / ConstantScript.tileSize), (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / ConstantScript.tileSize)].name = "item - " + (int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow + ConstantScript.tileSize) / ConstantScript.tileSize) + ", " + (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / ConstantScript.tileSize);
 
 							for (int j = 0; j < main.fire.Count; j++) {
-								float x = Mathf.Round (main.fire [j].transform.position.x);
-								if (x == Mathf.Round (gameObject.transform.position.x)) {
-									float y = Mathf.Round (main.fire [j].transform.position.y);
-									if (y == Mathf.Round (gameObject.transform.position.y)) {
+								if (Mathf.Round (main.fire [j].transform.position.x) == Mathf.Round (gameObject.transform.position.x)) {
+									if (Mathf.Round (main.fire [j].transform.position.y) == Mathf.Round (gameObject.transform.position.y)) {
 										saveIdxFire = j;
 										ketemuFire = true;
 										break;
@@ -1322,8 +1316,7 @@ public class box_script : MonoBehaviour {
 							}
 							if (!ketemuFire) {
 								for (int j = 0; j < main.duri.Count; j++) {
-									float x = Mathf.Round (main.duri [j].transform.position.x);
-									if (x == Mathf.Round (gameObject.transform.position.x)) {
+									if (Mathf.Round (main.duri [j].transform.position.x) == Mathf.Round (gameObject.transform.position.x)) {
 										if (Mathf.Round (main.duri [j].transform.position.y) == Mathf.Round (gameObject.transform.position.y)) {
 											saveIdxDuri = j;
 											ketemuDuri = true;
@@ -1394,10 +1387,8 @@ public class box_script : MonoBehaviour {
 						if (nextMap == 0 || nextMap == 4)
 						{
 							for (int j = 0; j < main.duri.Count; j++) {
-								float x = Mathf.Round (main.duri [j].transform.position.x);
-								if (x == Mathf.Round (gameObject.transform.position.x)) {
-									float y = Mathf.Round (main.duri [j].transform.position.y);
-									if (y == Mathf.Round (gameObject.transform.position.y)) {
+								if (Mathf.Round (main.duri [j].transform.position.x) == Mathf.Round (gameObject.transform.position.x)) {
+									if (Mathf.Round (main.duri [j].transform.position.y) == Mathf.Round (gameObject.transform.position.y)) {
 										if (main.duri [j].GetCurrentFrame () == 1) {
 											saveIdxDuri = j;
 											cek = false;
@@ -1410,10 +1401,8 @@ public class box_script : MonoBehaviour {
 						else if (nextMap == 6)
 						{
 							for (int j = 0; j < main.duri.Count; j++) {
-								float x = Mathf.Round (main.duri [j].transform.position.x);
-								if (x == Mathf.Round (gameObject.transform.position.x)) {
-									float y = Mathf.Round (main.duri [j].transform.position.y);
-									if (y == Mathf.Round (gameObject.transform.position.y - ConstantScript.tileSize)) {
+								if (Mathf.Round (main.duri [j].transform.position.x) == Mathf.Round (gameObject.transform.position.x)) {
+									if (Mathf.Round (main.duri [j].transform.position.y) == Mathf.Round (gameObject.transform.position.y - ConstantScript.tileSize)) {
 										if (main.duri [j].GetCurrentFrame () == 1) {
 											saveIdxDuri = j;
 											cek = false;
@@ -1435,10 +1424,8 @@ public class box_script : MonoBehaviour {
 							main.mapObj [(int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow - ConstantScript.tileSize) / ConstantScript.tileSize), (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / ConstantScript.tileSize)].name = "item - " + (int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow - ConstantScript.tileSize) / ConstantScript.tileSize) + ", " + (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / ConstantScript.tileSize);
 
 							for (int j = 0; j < main.fire.Count; j++) {
-								float x = Mathf.Round (main.fire [j].transform.position.x);
-								if (x == Mathf.Round (gameObject.transform.position.x)) {
-									float y = Mathf.Round (main.fire [j].transform.position.y);
-									if (y == Mathf.Round (gameObject.transform.position.y)) {
+								if (Mathf.Round (main.fire [j].transform.position.x) == Mathf.Round (gameObject.transform.position.x)) {
+									if (Mathf.Round (main.fire [j].transform.position.y) == Mathf.Round (gameObject.transform.position.y)) {
 										saveIdxFire = j;
 										ketemuFire = true;
 										break;
@@ -1447,8 +1434,7 @@ public class box_script : MonoBehaviour {
 							}
 							if (!ketemuFire) {
 								for (int j = 0; j < main.duri.Count; j++) {
-									float x = Mathf.Round (main.duri [j].transform.position.x);
-									if (x == Mathf.Round (gameObject.transform.position.x)) {
+									if (Mathf.Round (main.duri [j].transform.position.x) == Mathf.Round (gameObject.transform.position.x)) {
 										if (Mathf.Round (main.duri [j].transform.position.y) == Mathf.Round (gameObject.transform.position.y)) {
 											saveIdxDuri = j;
 											ketemuDuri = true;
@@ -1519,10 +1505,8 @@ public class box_script : MonoBehaviour {
 						if (nextMap == 0 || nextMap == 4)
 						{
 							for (int j = 0; j < main.duri.Count; j++) {
-								float x = Mathf.Round (main.duri [j].transform.position.x);
-								if (x == Mathf.Round (gameObject.transform.position.x)) {
-									float y = Mathf.Round (main.duri [j].transform.position.y);
-									if (y == Mathf.Round (gameObject.transform.position.y)) {
+								if (Mathf.Round (main.duri [j].transform.position.x) == Mathf.Round (gameObject.transform.position.x)) {
+									if (Mathf.Round (main.duri [j].transform.position.y) == Mathf.Round (gameObject.transform.position.y)) {
 										if (main.duri [j].GetCurrentFrame () == 1) {
 											saveIdxDuri = j;
 											cek = false;
@@ -1535,10 +1519,8 @@ public class box_script : MonoBehaviour {
 						else if (nextMap == 6)
 						{
 							for (int j = 0; j < main.duri.Count; j++) {
-								float x = Mathf.Round (main.duri [j].transform.position.x);
-								if (x == Mathf.Round (gameObject.transform.position.x - ConstantScript.tileSize)) {
-									float y = Mathf.Round (main.duri [j].transform.position.y);
-									if (y == Mathf.Round (gameObject.transform.position.y)) {
+								if (Mathf.Round (main.duri [j].transform.position.x) == Mathf.Round (gameObject.transform.position.x - ConstantScript.tileSize)) {
+									if (Mathf.Round (main.duri [j].transform.position.y) == Mathf.Round (gameObject.transform.position.y)) {
 										if (main.duri [j].GetCurrentFrame () == 1) {
 											saveIdxDuri = j;
 											cek = false;
@@ -1560,10 +1542,8 @@ public class box_script : MonoBehaviour {
 							main.mapObj [(int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / ConstantScript.tileSize), (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow - ConstantScript.tileSize) / ConstantScript.tileSize)].name = "item - " + (int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / ConstantScript.tileSize) + ", " + (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow - ConstantScript.tileSize) / ConstantScript.tileSize);
 
 							for (int j = 0; j < main.fire.Count; j++) {
-								float x = Mathf.Round (main.fire [j].transform.position.x);
-								if (x == Mathf.Round (gameObject.transform.position.x)) {
-									float y = Mathf.Round (main.fire [j].transform.position.y);
-									if (y == Mathf.Round (gameObject.transform.position.y)) {
+								if (Mathf.Round (main.fire [j].transform.position.x) == Mathf.Round (gameObject.transform.position.x)) {
+									if (Mathf.Round (main.fire [j].transform.position.y) == Mathf.Round (gameObject.transform.position.y)) {
 										saveIdxFire = j;
 										ketemuFire = true;
 										break;
@@ -1572,8 +1552,7 @@ public class box_script : MonoBehaviour {
 							}
 							if (!ketemuFire) {
 								for (int j = 0; j < main.duri.Count; j++) {
-									float x = Mathf.Round (main.duri [j].transform.position.x);
-									if (x == Mathf.Round (gameObject.transform.position.x)) {
+									if (Mathf.Round (main.duri [j].transform.position.x) == Mathf.Round (gameObject.transform.position.x)) {
 										if (Mathf.Round (main.duri [j].transform.position.y) == Mathf.Round (gameObject.transform.position.y)) {
 											saveIdxDuri = j;
 											ketemuDuri = true;
@@ -1644,10 +1623,8 @@ public class box_script : MonoBehaviour {
 						if (nextMap == 0 || nextMap == 4)
 						{
 							for (int j = 0; j < main.duri.Count; j++) {
-								float x = Mathf.Round (main.duri [j].transform.position.x);
-								if (x == Mathf.Round (gameObject.transform.position.x)) {
-									float y = Mathf.Round (main.duri [j].transform.position.y);
-									if (y == Mathf.Round (gameObject.transform.position.y)) {
+								if (Mathf.Round (main.duri [j].transform.position.x) == Mathf.Round (gameObject.transform.position.x)) {
+									if (Mathf.Round (main.duri [j].transform.position.y) == Mathf.Round (gameObject.transform.position.y)) {
 										if (main.duri [j].GetCurrentFrame () == 1) {
 											saveIdxDuri = j;
 											cek = false;
@@ -1660,10 +1637,8 @@ public class box_script : MonoBehaviour {
 						else if (nextMap == 6)
 						{
 							for (int j = 0; j < main.duri.Count; j++) {
-								float x = Mathf.Round (main.duri [j].transform.position.x);
-								if (x == Mathf.Round (gameObject.transform.position.x + ConstantScript.tileSize)) {
-									float y = Mathf.Round (main.duri [j].transform.position.y);
-									if (y == Mathf.Round (gameObject.transform.position.y)) {
+								if (Mathf.Round (main.duri [j].transform.position.x) == Mathf.Round (gameObject.transform.position.x + ConstantScript.tileSize)) {
+									if (Mathf.Round (main.duri [j].transform.position.y) == Mathf.Round (gameObject.transform.position.y)) {
 										if (main.duri [j].GetCurrentFrame () == 1) {
 											saveIdxDuri = j;
 											cek = false;
@@ -1685,10 +1660,8 @@ public class box_script : MonoBehaviour {
 							main.mapObj [(int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / ConstantScript.tileSize), (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow + ConstantScript.tileSize) / ConstantScript.tileSize)].name = "item - " + (int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / ConstantScript.tileSize) + ", " + (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow + ConstantScript.tileSize) / ConstantScript.tileSize);
 
 							for (int j = 0; j < main.fire.Count; j++) {
-								float x = Mathf.Round (main.fire [j].transform.position.x);
-								if (x == Mathf.Round (gameObject.transform.position.x)) {
-									float y = Mathf.Round (main.fire [j].transform.position.y);
-									if (y == Mathf.Round (gameObject.transform.position.y)) {
+								if (Mathf.Round (main.fire [j].transform.position.x) == Mathf.Round (gameObject.transform.position.x)) {
+									if (Mathf.Round (main.fire [j].transform.position.y) == Mathf.Round (gameObject.transform.position.y)) {
 										saveIdxFire = j;
 										ketemuFire = true;
 										break;
@@ -1697,8 +1670,7 @@ public class box_script : MonoBehaviour {
 							}
 							if (!ketemuFire) {
 								for (int j = 0; j < main.duri.Count; j++) {
-									float x = Mathf.Round (main.duri [j].transform.position.x);
-									if (x == Mathf.Round (gameObject.transform.position.x)) {
+									if (Mathf.Round (main.duri [j].transform.position.x) == Mathf.Round (gameObject.transform.position.x)) {
 										if (Mathf.Round (main.duri [j].transform.position.y) == Mathf.Round (gameObject.transform.position.y)) {
 											saveIdxDuri = j;
 											ketemuDuri = true;
