@@ -41,8 +41,7 @@ public class CustomCursor : MonoBehaviour {
 		yield return www;
 		normalCursor = www.texture;
 		
-		int cursor = PlayerPrefs.GetInt("Custom_Cursor",1);
-		if(cursor ==1) SetCurrentCursor(0);
+		if(PlayerPrefs.GetInt("Custom_Cursor",1) ==1) SetCurrentCursor(0);
 		HideCursor(false);
 	}
 	
