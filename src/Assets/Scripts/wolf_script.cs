@@ -645,11 +645,11 @@ public class wolf_script : MonoBehaviour {
 			waiting = false;
 			gameObject.GetComponent<UIButtonMaxi>().SetAnimCompleteDelegate(null);
 			idxPatroli = 0;
-			int posXShine = (int)(Mathf.Abs(patroli[idxPatroli].transform.position.x+main.xLatarNow)/ConstantScript.tileSize);
-			int posYShine = (int)(Mathf.Abs(patroli[idxPatroli].transform.position.y-main.yLatarNow)/ConstantScript.tileSize);
+			int awalX = (int)(Mathf.Abs(patroli[idxPatroli].transform.position.x+main.xLatarNow)/ConstantScript.tileSize);
+			int awalY = (int)(Mathf.Abs(patroli[idxPatroli].transform.position.y-main.yLatarNow)/ConstantScript.tileSize);
 			
-			pathFinder(koorWolfY, koorWolfX, posYShine, posXShine);
-			if (!search() || (koorWolfY == posYShine && koorWolfX == posXShine)) {
+			pathFinder(koorWolfY, koorWolfX, awalY, awalX);
+			if (!search() || (koorWolfY == awalY && koorWolfX == awalX)) {
 				cekArrX = new int[main.p * main.l];
 				cekArrY = new int[main.p * main.l];
 				for (int n = 0; n < (main.p * main.l); n++)
@@ -661,15 +661,15 @@ public class wolf_script : MonoBehaviour {
 				idYJlnWolf = 0;
 				cekArrX[idXJlnWolf] = koorWolfX;
 				cekArrY[idYJlnWolf] = koorWolfY;
-				cekArrX[idXJlnWolf + 1] = posXShine;
-				cekArrY[idYJlnWolf + 1] = posYShine;
+				cekArrX[idXJlnWolf + 1] = awalX;
+				cekArrY[idYJlnWolf + 1] = awalY;
 				idXJlnWolf += 2;
 				idYJlnWolf += 2;
 				gameObject.GetComponent<UIButtonMaxi>().playAnimCode("jalan");
 				idxJln = 0;
 				backToPost();
 			} else if (search()) {
-				int Mulai = (posYShine*main.p) + posXShine;
+				int Mulai = (awalY*main.p) + awalX;
 				int idxWolf = (koorWolfY*main.p) + koorWolfX;
 				int idxStart = parent[Mulai];
 				int x, y;
@@ -696,8 +696,8 @@ public class wolf_script : MonoBehaviour {
 					cekArrX[n] = -1;
 					cekArrY[n] = -1;
 				}
-				cekArrX[tempIdX] = posXShine;
-				cekArrY[tempIdY] = posYShine;
+				cekArrX[tempIdX] = awalX;
+				cekArrY[tempIdY] = awalY;
 				for (int z = tempIdX - 1; z >= 0; z--) {
 					cekArrX[idXJlnWolf] = tempArrX[z];
 					cekArrY[idYJlnWolf] = tempArrY[z];
