@@ -530,8 +530,8 @@ public class scout_script : MonoBehaviour
 				main.chaser.gameObject.GetComponent<wolf_script>().koorWolfX = (int)Mathf.Abs(main.chaser.transform.position.x + main.xLatarNow) / ConstantScript.tileSize;
 				
 				if(main.gameMode == 2){
-					UIButtonMaxi[] arr2 = main.chaser.gameObject.GetComponentsInChildren<UIButtonMaxi>();
-					arr2[1].gotoAndStop(1);
+					UIButtonMaxi[] cekSprite = main.chaser.gameObject.GetComponentsInChildren<UIButtonMaxi>();
+					cekSprite[1].gotoAndStop(1);
 				}
 				
 				if(Mathf.Round(main.chaser.transform.position.x) != Mathf.Round(main.emptyObj[main.koorSwineY,main.koorSwineX].transform.position.x)){
