@@ -33,8 +33,8 @@ public class killerObj_script : MonoBehaviour {
 			if(Mathf.Round(gameObject.transform.position.x) == -925 || Mathf.Round(gameObject.transform.position.x) == 785){
 				main.createItem(myType);
 			}else{
-				main.getKolom = (int)(Mathf.Abs(gameObject.transform.position.y - main.yLatarNow)/128);
-				main.getBaris = (int)(Mathf.Abs(gameObject.transform.position.x + main.xLatarNow)/128);
+				main.getKolom = (int)(Mathf.Abs(gameObject.transform.position.y - main.yLatarNow)/ConstantScript.tileSize);
+				main.getBaris = (int)(Mathf.Abs(gameObject.transform.position.x + main.xLatarNow)/ConstantScript.tileSize);
 				
 				main.map[main.getKolom,main.getBaris] = 0;
 				main.mapObj[main.getKolom,main.getBaris] = null;
@@ -105,7 +105,7 @@ public class killerObj_script : MonoBehaviour {
 										main.wolfInGame[j].gameObject.GetComponent<wolf_script>().balikPos = false;
 										float wolfX = main.wolfInGame[j].transform.position.x;
 										float wolfY = main.wolfInGame[j].transform.position.y;
-										(main.wolfInGame[j].gameObject.GetComponent<wolf_script>().animWolf as EZAnimation).End();
+										main.wolfInGame[j].gameObject.GetComponent<wolf_script>().animWolf.End();
 										main.wolfInGame[j].transform.position = new Vector3(wolfX,wolfY, main.wolfInGame[j].transform.position.z);
 										main.wolfInGame[j].gotoAndStop(0);
 									}
@@ -157,7 +157,7 @@ public class killerObj_script : MonoBehaviour {
 										main.wolfInGame[j].gameObject.GetComponent<wolf_script>().balikPos = false;
 										float wolfX = main.wolfInGame[j].transform.position.x;
 										float wolfY = main.wolfInGame[j].transform.position.y;
-										(main.wolfInGame[j].gameObject.GetComponent<wolf_script>().animWolf as EZAnimation).End();
+										main.wolfInGame[j].gameObject.GetComponent<wolf_script>().animWolf.End();
 										main.wolfInGame[j].transform.position = new Vector3(wolfX,wolfY, main.wolfInGame[j].transform.position.z);
 										main.wolfInGame[j].gotoAndStop(0);
 									}
@@ -284,8 +284,8 @@ public class killerObj_script : MonoBehaviour {
 		CancelInvoke("fireLoop");
 		gameObject.GetComponent<UIButtonMaxi>().SetAnimCompleteDelegate(burning);
 		gameObject.GetComponent<UIButtonMaxi>().playAnimCode("fireOn");
-		fireX = (int)(Mathf.Abs(gameObject.transform.position.x + main.xLatarNow)/128);
-		fireY = (int)(Mathf.Abs(gameObject.transform.position.y - main.yLatarNow)/128);
+		fireX = (int)(Mathf.Abs(gameObject.transform.position.x + main.xLatarNow)/ConstantScript.tileSize);
+		fireY = (int)(Mathf.Abs(gameObject.transform.position.y - main.yLatarNow)/ConstantScript.tileSize);
 		if(main.map[fireY,fireX] == 3){	
 			if(main.mapObj[fireY,fireX].transform.position.x > gameObject.transform.position.x - 100){
 				if(main.mapObj[fireY,fireX].transform.position.x < gameObject.transform.position.x + 100){
@@ -299,7 +299,6 @@ public class killerObj_script : MonoBehaviour {
 								main.mapObj[fireY,fireX].GetComponent<box_script>().animIce.End();
 							}
 							main.mapObj[fireY,fireX].transform.position = new Vector3(iceX, iceY, 750);
-							arr = new UIButtonMaxi[2];
 							arr = main.mapObj[fireY,fireX].GetComponentsInChildren<UIButtonMaxi>();
 							arr[1].Hide(true);
 							main.mapObj[fireY,fireX].GetComponent<UIButtonMaxi>().SetAnimCompleteDelegate(main.mapObj[fireY,fireX].GetComponent<box_script>().melted);
@@ -348,7 +347,7 @@ public class killerObj_script : MonoBehaviour {
 									main.wolfInGame[j].gameObject.GetComponent<wolf_script>().balikPos = false;
 									float wolfX = main.wolfInGame[j].transform.position.x;
 									float wolfY = main.wolfInGame[j].transform.position.y;
-									(main.wolfInGame[j].gameObject.GetComponent<wolf_script>().animWolf as EZAnimation).End();
+									main.wolfInGame[j].gameObject.GetComponent<wolf_script>().animWolf.End();
 									main.wolfInGame[j].transform.position = new Vector3(wolfX,wolfY, main.wolfInGame[j].transform.position.z);
 									main.wolfInGame[j].gotoAndStop(0);
 								}
@@ -381,7 +380,6 @@ public class killerObj_script : MonoBehaviour {
 								main.mapObj[fireY,fireX].GetComponent<box_script>().animIce.End();
 							}
 							main.mapObj[fireY,fireX].transform.position = new Vector3(iceX, iceY, 750);
-							arr = new UIButtonMaxi[2];
 							arr = main.mapObj[fireY,fireX].GetComponentsInChildren<UIButtonMaxi>();
 							arr[1].Hide(true);
 							main.mapObj[fireY,fireX].GetComponent<UIButtonMaxi>().SetAnimCompleteDelegate(main.mapObj[fireY,fireX].GetComponent<box_script>().melted);
@@ -428,7 +426,7 @@ public class killerObj_script : MonoBehaviour {
 										main.wolfInGame[j].gameObject.GetComponent<wolf_script>().balikPos = false;
 										float wolfX = main.wolfInGame[j].transform.position.x;
 										float wolfY = main.wolfInGame[j].transform.position.y;
-										(main.wolfInGame[j].gameObject.GetComponent<wolf_script>().animWolf as EZAnimation).End();
+										main.wolfInGame[j].gameObject.GetComponent<wolf_script>().animWolf.End();
 										main.wolfInGame[j].transform.position = new Vector3(wolfX,wolfY, main.wolfInGame[j].transform.position.z);
 										main.wolfInGame[j].gotoAndStop(0);
 									}

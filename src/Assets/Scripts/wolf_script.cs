@@ -87,8 +87,8 @@ public class wolf_script : MonoBehaviour {
 						break;
 					}
 				}
-				main.getKolom = (int)(Mathf.Abs(gameObject.transform.position.y-main.yLatarNow)/128);
-				main.getBaris = (int)(Mathf.Abs(gameObject.transform.position.x+main.xLatarNow)/128);
+				main.getKolom = (int)(Mathf.Abs(gameObject.transform.position.y-main.yLatarNow)/ConstantScript.tileSize);
+				main.getBaris = (int)(Mathf.Abs(gameObject.transform.position.x+main.xLatarNow)/ConstantScript.tileSize);
 				main.map[main.getKolom, main.getBaris] = 0;
 				main.mapObj[main.getKolom, main.getBaris] = null;
 				Destroy(gameObject);
@@ -150,28 +150,28 @@ public class wolf_script : MonoBehaviour {
 	
 	private void jalurPatroli() {
 		if (blhPatroli && patroli[idxPatroli] != null && gameObject != null && main != null) {
-			int posXWolf = (int)(Mathf.Abs(patroli[idxPatroli].transform.position.x+main.xLatarNow)/128);
-			int posYWolf = (int)(Mathf.Abs(patroli[idxPatroli].transform.position.y-main.yLatarNow)/128);
+			int posXWolf = (int)(Mathf.Abs(patroli[idxPatroli].transform.position.x+main.xLatarNow)/ConstantScript.tileSize);
+			int posYWolf = (int)(Mathf.Abs(patroli[idxPatroli].transform.position.y-main.yLatarNow)/ConstantScript.tileSize);
 			int cekMapWolf = main.map[posYWolf, posXWolf];
 			
 			gameObject.transform.eulerAngles = new Vector3(0, 0, main.getDegree(gameObject.transform.position.x, gameObject.transform.position.y, 
 			                                                               patroli[idxPatroli].transform.position.x, patroli[idxPatroli].transform.position.y )+90);
 			
-			if (Mathf.Round(gameObject.transform.position.x) - Mathf.Round(patroli[idxPatroli].transform.position.x) == 128) {
+			if (Mathf.Round(gameObject.transform.position.x) - Mathf.Round(patroli[idxPatroli].transform.position.x) == ConstantScript.tileSize) {
 				arahWolf = "kiri";
-			} else if (Mathf.Round(gameObject.transform.position.x) - Mathf.Round(patroli[idxPatroli].transform.position.x) == -128) {
+			} else if (Mathf.Round(gameObject.transform.position.x) - Mathf.Round(patroli[idxPatroli].transform.position.x) == -ConstantScript.tileSize) {
 				arahWolf = "kanan";
-			} else if (Mathf.Round(gameObject.transform.position.y) - Mathf.Round(patroli[idxPatroli].transform.position.y) == -128) {
+			} else if (Mathf.Round(gameObject.transform.position.y) - Mathf.Round(patroli[idxPatroli].transform.position.y) == -ConstantScript.tileSize) {
 				arahWolf = "atas";
-			} else if (Mathf.Round(gameObject.transform.position.y) - Mathf.Round(patroli[idxPatroli].transform.position.y) ==  128) {
+			} else if (Mathf.Round(gameObject.transform.position.y) - Mathf.Round(patroli[idxPatroli].transform.position.y) ==  ConstantScript.tileSize) {
 				arahWolf = "bawah";
 			}
 			
 			bool isFound = false;
 			for (int i = 0; i < main.wolfInGame.Count; i++) {
 				if (main.wolfInGame[i] != null) {
-					int tempX = (int)(Mathf.Abs(main.wolfInGame[i].transform.position.x+main.xLatarNow)/128);
-					int tempY = (int)(Mathf.Abs(main.wolfInGame[i].transform.position.y-main.yLatarNow)/128);
+					int tempX = (int)(Mathf.Abs(main.wolfInGame[i].transform.position.x+main.xLatarNow)/ConstantScript.tileSize);
+					int tempY = (int)(Mathf.Abs(main.wolfInGame[i].transform.position.y-main.yLatarNow)/ConstantScript.tileSize);
 					if (tempY == posYWolf && tempX == posXWolf && main.wolfInGame[i].gameObject != gameObject) {
 						if (main.wolfInGame[i].gameObject.GetComponent<wolf_script>().blhCek) {
 							blhCek = false;
@@ -188,8 +188,8 @@ public class wolf_script : MonoBehaviour {
 				if (cekMapWolf == 0 || cekMapWolf == 17 || cekMapWolf == 20) {
 									wolfBefX = koorWolfX;
 									wolfBefY = koorWolfY;
-									koorWolfY = (int)(Mathf.Abs(patroli[idxPatroli].transform.position.y-main.yLatarNow)/128);
-									koorWolfX = (int)(Mathf.Abs(patroli[idxPatroli].transform.position.x+main.xLatarNow)/128);
+									koorWolfY = (int)(Mathf.Abs(patroli[idxPatroli].transform.position.y-main.yLatarNow)/ConstantScript.tileSize);
+									koorWolfX = (int)(Mathf.Abs(patroli[idxPatroli].transform.position.x+main.xLatarNow)/ConstantScript.tileSize);
 									main.map[koorWolfY, koorWolfX] = 17;
 									main.mapObj[koorWolfY, koorWolfX] = gameObject;
 									if (this != null && gameObject.active) {
@@ -206,7 +206,7 @@ public class wolf_script : MonoBehaviour {
 				} else 	{
 					gameObject.GetComponent<UIButtonMaxi>().gotoAndStop(0);
 					if (wolfBack) {
-						if (main.map[(int)(Mathf.Abs(patroli[idxPatroli+1].transform.position.y-main.yLatarNow)/128), (int)(Mathf.Abs(patroli[idxPatroli+1].transform.position.x+main.xLatarNow)/128)] != 0) {
+						if (main.map[(int)(Mathf.Abs(patroli[idxPatroli+1].transform.position.y-main.yLatarNow)/ConstantScript.tileSize), (int)(Mathf.Abs(patroli[idxPatroli+1].transform.position.x+main.xLatarNow)/ConstantScript.tileSize)] != 0) {
 							idxPatroli += 2;
 							wolfBack = false;
 							if (!trapped) {
@@ -215,7 +215,7 @@ public class wolf_script : MonoBehaviour {
 							}
 						}
 					} else {
-						if (main.map[(int)(Mathf.Abs(patroli[idxPatroli-1].transform.position.y-main.yLatarNow)/128), (int)(Mathf.Abs(patroli[idxPatroli-1].transform.position.x+main.xLatarNow)/128)] != 0) {
+						if (main.map[(int)(Mathf.Abs(patroli[idxPatroli-1].transform.position.y-main.yLatarNow)/ConstantScript.tileSize), (int)(Mathf.Abs(patroli[idxPatroli-1].transform.position.x+main.xLatarNow)/ConstantScript.tileSize)] != 0) {
 							idxPatroli -= 2;
 							wolfBack = true;
 							if (!trapped) {
@@ -305,8 +305,7 @@ public class wolf_script : MonoBehaviour {
 	}
 	
 	public void cariJalurPengejaran() {
-		UIButtonMaxi[] cekSprite = new UIButtonMaxi[2];
-		cekSprite = gameObject.GetComponentsInChildren<UIButtonMaxi>();
+		UIButtonMaxi[] cekSprite = gameObject.GetComponentsInChildren<UIButtonMaxi>();
 		cekSprite[1].GetComponent<BoxCollider>().center = new Vector3(0,0,0);
 		cekSprite[1].GetComponent<BoxCollider>().size = new Vector3(30, 100, 5);
 		posXWolf = main.checkMatrix(transform.position.x, "x");
@@ -392,8 +391,8 @@ public class wolf_script : MonoBehaviour {
 		if (!main.next && this != null) {
 			bool isFound = false;
 			for (int i = 0; i < main.wolfInGame.Count; i++) {
-				int tempX = (int)(Mathf.Abs(main.wolfInGame[i].transform.position.x+main.xLatarNow)/128);
-				int tempY = (int)(Mathf.Abs(main.wolfInGame[i].transform.position.y-main.yLatarNow)/128);
+				int tempX = (int)(Mathf.Abs(main.wolfInGame[i].transform.position.x+main.xLatarNow)/ConstantScript.tileSize);
+				int tempY = (int)(Mathf.Abs(main.wolfInGame[i].transform.position.y-main.yLatarNow)/ConstantScript.tileSize);
 				if (tempY == cekArrY[idxJln] && tempX == cekArrX[idxJln] && 
 						main.map[tempY, tempX] == 17 && main.wolfInGame[i].gameObject != gameObject) {
 					if (main.wolfInGame[i].gameObject.GetComponent<wolf_script>().blhCek) {
@@ -551,8 +550,7 @@ public class wolf_script : MonoBehaviour {
 					gameObject.GetComponent<UIButtonMaxi>().gotoAndStop(0);
 					gameObject.GetComponent<UIButtonMaxi>().SetAnimCompleteDelegate(failChase);
 					gameObject.GetComponent<UIButtonMaxi>().playAnimCode("diam");
-					UIButtonMaxi[] cekSprite2 = new UIButtonMaxi[2];
-					cekSprite2 = gameObject.GetComponentsInChildren<UIButtonMaxi>();
+					UIButtonMaxi[] cekSprite2 = gameObject.GetComponentsInChildren<UIButtonMaxi>();
 					cekSprite2[1].GetComponent<BoxCollider>().center = new Vector3(0, -650, 0);
 					cekSprite2[1].GetComponent<BoxCollider>().size = new Vector3(80, 1300, 5);
 				}
@@ -608,8 +606,7 @@ public class wolf_script : MonoBehaviour {
 			gameObject.GetComponent<UIButtonMaxi>().gotoAndStop(0);
 			gameObject.GetComponent<UIButtonMaxi>().SetAnimCompleteDelegate(failChase);
 			gameObject.GetComponent<UIButtonMaxi>().playAnimCode("diam");
-			UIButtonMaxi[] cekSprite2 = new UIButtonMaxi[2];
-			cekSprite2 = gameObject.GetComponentsInChildren<UIButtonMaxi>();
+			UIButtonMaxi[] cekSprite2 = gameObject.GetComponentsInChildren<UIButtonMaxi>();
 			cekSprite2[1].GetComponent<BoxCollider>().center = new Vector3(0, -650, 0);
 			cekSprite2[1].GetComponent<BoxCollider>().size = new Vector3(80, 1300, 5);
 		}
@@ -648,11 +645,11 @@ public class wolf_script : MonoBehaviour {
 			waiting = false;
 			gameObject.GetComponent<UIButtonMaxi>().SetAnimCompleteDelegate(null);
 			idxPatroli = 0;
-			int posXShine = (int)(Mathf.Abs(patroli[idxPatroli].transform.position.x+main.xLatarNow)/128);
-			int posYShine = (int)(Mathf.Abs(patroli[idxPatroli].transform.position.y-main.yLatarNow)/128);
+			int awalX = (int)(Mathf.Abs(patroli[idxPatroli].transform.position.x+main.xLatarNow)/ConstantScript.tileSize);
+			int awalY = (int)(Mathf.Abs(patroli[idxPatroli].transform.position.y-main.yLatarNow)/ConstantScript.tileSize);
 			
-			pathFinder(koorWolfY, koorWolfX, posYShine, posXShine);
-			if (!search() || (koorWolfY == posYShine && koorWolfX == posXShine)) {
+			pathFinder(koorWolfY, koorWolfX, awalY, awalX);
+			if (!search() || (koorWolfY == awalY && koorWolfX == awalX)) {
 				cekArrX = new int[main.p * main.l];
 				cekArrY = new int[main.p * main.l];
 				for (int n = 0; n < (main.p * main.l); n++)
@@ -664,15 +661,15 @@ public class wolf_script : MonoBehaviour {
 				idYJlnWolf = 0;
 				cekArrX[idXJlnWolf] = koorWolfX;
 				cekArrY[idYJlnWolf] = koorWolfY;
-				cekArrX[idXJlnWolf + 1] = posXShine;
-				cekArrY[idYJlnWolf + 1] = posYShine;
+				cekArrX[idXJlnWolf + 1] = awalX;
+				cekArrY[idYJlnWolf + 1] = awalY;
 				idXJlnWolf += 2;
 				idYJlnWolf += 2;
 				gameObject.GetComponent<UIButtonMaxi>().playAnimCode("jalan");
 				idxJln = 0;
 				backToPost();
 			} else if (search()) {
-				int Mulai = (posYShine*main.p) + posXShine;
+				int Mulai = (awalY*main.p) + awalX;
 				int idxWolf = (koorWolfY*main.p) + koorWolfX;
 				int idxStart = parent[Mulai];
 				int x, y;
@@ -699,8 +696,8 @@ public class wolf_script : MonoBehaviour {
 					cekArrX[n] = -1;
 					cekArrY[n] = -1;
 				}
-				cekArrX[tempIdX] = posXShine;
-				cekArrY[tempIdY] = posYShine;
+				cekArrX[tempIdX] = awalX;
+				cekArrY[tempIdY] = awalY;
 				for (int z = tempIdX - 1; z >= 0; z--) {
 					cekArrX[idXJlnWolf] = tempArrX[z];
 					cekArrY[idYJlnWolf] = tempArrY[z];
@@ -732,8 +729,8 @@ public class wolf_script : MonoBehaviour {
 			
 			bool isFound = false;
 			for (int i = 0; i < main.wolfInGame.Count; i++) {
-				int tempX = (int)(Mathf.Abs(main.wolfInGame[i].transform.position.x+main.xLatarNow)/128);
-				int tempY = (int)(Mathf.Abs(main.wolfInGame[i].transform.position.y-main.yLatarNow)/128);
+				int tempX = (int)(Mathf.Abs(main.wolfInGame[i].transform.position.x+main.xLatarNow)/ConstantScript.tileSize);
+				int tempY = (int)(Mathf.Abs(main.wolfInGame[i].transform.position.y-main.yLatarNow)/ConstantScript.tileSize);
 				if (tempY == cekArrY[idxJln] && tempX == cekArrX[idxJln] && main.wolfInGame[i].gameObject != gameObject) {
 					if (main.wolfInGame[i].gameObject.GetComponent<wolf_script>().blhCek) {
 						blhCek = false;
@@ -816,8 +813,8 @@ public class wolf_script : MonoBehaviour {
 						wolfBefX = koorWolfX;
 						wolfBefY = koorWolfY;
 						if (!discovered) {
-							koorWolfY = (int)(Mathf.Abs(main.emptyObj[cekArrY[idxJln], cekArrX[idxJln]].transform.position.y-main.yLatarNow)/128);
-							koorWolfX = (int)(Mathf.Abs(main.emptyObj[cekArrY[idxJln], cekArrX[idxJln]].transform.position.x+main.xLatarNow)/128);
+							koorWolfY = (int)(Mathf.Abs(main.emptyObj[cekArrY[idxJln], cekArrX[idxJln]].transform.position.y-main.yLatarNow)/ConstantScript.tileSize);
+							koorWolfX = (int)(Mathf.Abs(main.emptyObj[cekArrY[idxJln], cekArrX[idxJln]].transform.position.x+main.xLatarNow)/ConstantScript.tileSize);
 						}
 						if (main.map[koorWolfY, koorWolfX] != 12 && main.map[koorWolfY, koorWolfX] != 13 && main.map[koorWolfY, koorWolfX] != 14){
 							main.map[koorWolfY, koorWolfX] = 17;
@@ -951,8 +948,7 @@ public class wolf_script : MonoBehaviour {
 		main.SC.playTeriak();
 		FadeSprite.Do(main.swine, EZAnimation.ANIM_MODE.To, new Color(1,1,1,1), 
 						          EZAnimation.linear, 0, 0, null, null);
-		UIButtonMaxi[] cekSprite2 = new UIButtonMaxi[2];
-		cekSprite2 = main.swine.GetComponentsInChildren<UIButtonMaxi>();
+		UIButtonMaxi[] cekSprite2 = main.swine.GetComponentsInChildren<UIButtonMaxi>();
 		cekSprite2[1].Hide(false);
 		if (main.scaleSwine != null) {
 			main.scaleSwine.End();
