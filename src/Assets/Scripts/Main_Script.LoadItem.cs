@@ -45,26 +45,26 @@ public partial class Main_Script : MonoBehaviour
 			bool isNotUnique = false;
 			int replaceMapping = 0;
 
-			for(int until5 = 0; until5 < l; until5++)
+			for(int baris = 0; baris < l; baris++)
 			{
-				for(int until6 = 0; until6 < p; until6++)
+				for(int kolom = 0; kolom < p; kolom++)
 				{
-					map[until5, until6] = saveMap[until5, until6];
-					mapObj[until5, until6] = null;
+					map[baris, kolom] = saveMap[baris, kolom];
+					mapObj[baris, kolom] = null;
 
 					for(int o = 0; o < gameSaveLoad._DataSoal.dataLevel[idx].dataLaser.Count; o++)
 					{
 						var tempLaserX = gameSaveLoad._DataSoal.dataLevel[idx].dataLaser[o].laserX;
 						var tempLaserY = gameSaveLoad._DataSoal.dataLevel[idx].dataLaser[o].laserY;
 
-						if(tempLaserY == until5 && tempLaserX == until6)
+						if(tempLaserY == baris && tempLaserX == kolom)
 						{
-							var buff = map[until5, until6];
-							map[until5, until6] = 15;
+							var buff = map[baris, kolom];
+							map[baris, kolom] = 15;
 							createItem(15);
-							map[until5, until6] = buff;
+							map[baris, kolom] = buff;
 
-							item[idxItem-1].transform.position  = new Vector3(emptyObj[until5,until6].transform.position.x, emptyObj[until5,until6].transform.position.y, item[idxItem-1].transform.position.z);
+							item[idxItem-1].transform.position  = new Vector3(emptyObj[baris,kolom].transform.position.x, emptyObj[baris,kolom].transform.position.y, item[idxItem-1].transform.position.z);
 
 							var arahLaser = gameSaveLoad._DataSoal.dataLevel[idx].dataLaser[o].arahLaser;
 							item[idxItem-1].gameObject.GetComponent<laser_script>().arahLaser = arahLaser;
@@ -103,19 +103,19 @@ public partial class Main_Script : MonoBehaviour
 					{
 						var fanX = gameSaveLoad._DataSoal.dataLevel[idx].dataFan[fanidx].fanX;
 						var fanY =  gameSaveLoad._DataSoal.dataLevel[idx].dataFan[fanidx].fanY;
-						if(fanY == until5 && fanX == until6)
+						if(fanY == baris && fanX == kolom)
 						{
-							var buff1 = map[until5, until6];
-							map[until5, until6] = 21;
+							var buff1 = map[baris, kolom];
+							map[baris, kolom] = 21;
 							createItem(21);
-							map[until5, until6] = buff1;
+							map[baris, kolom] = buff1;
 
-							item[idxItem-1].transform.position  = new Vector3(emptyObj[until5,until6].transform.position.x, emptyObj[until5,until6].transform.position.y, item[idxItem-1].transform.position.z);
+							item[idxItem-1].transform.position  = new Vector3(emptyObj[baris,kolom].transform.position.x, emptyObj[baris,kolom].transform.position.y, item[idxItem-1].transform.position.z);
 
 							var arahFan = gameSaveLoad._DataSoal.dataLevel[idx].dataFan[fanidx].ArahAngin;
 							item[idxItem-1].gameObject.GetComponent<fan_script>().arahFan = arahFan;
-							item[idxItem-1].gameObject.GetComponent<fan_script>().koorFanY = until5;
-							item[idxItem-1].gameObject.GetComponent<fan_script>().koorFanX = until6;
+							item[idxItem-1].gameObject.GetComponent<fan_script>().koorFanY = baris;
+							item[idxItem-1].gameObject.GetComponent<fan_script>().koorFanX = kolom;
 
 							if(arahFan == "atas")
 							{
@@ -145,19 +145,19 @@ public partial class Main_Script : MonoBehaviour
 					{
 						var scoutX = gameSaveLoad._DataSoal.dataLevel[idx].dataScout[scoutidx].scoutX;
 						var scoutY =  gameSaveLoad._DataSoal.dataLevel[idx].dataScout[scoutidx].scoutY;
-						if(scoutY == until5 && scoutX == until6)
+						if(scoutY == baris && scoutX == kolom)
 						{
-							var buff2 = map[until5, until6];
-							map[until5, until6] = 22;
+							var buff2 = map[baris, kolom];
+							map[baris, kolom] = 22;
 							createItem(22);
-							map[until5, until6] = buff2;
+							map[baris, kolom] = buff2;
 
-							item[idxItem-1].transform.position  = new Vector3(emptyObj[until5,until6].transform.position.x, emptyObj[until5,until6].transform.position.y, item[idxItem-1].transform.position.z);
+							item[idxItem-1].transform.position  = new Vector3(emptyObj[baris,kolom].transform.position.x, emptyObj[baris,kolom].transform.position.y, item[idxItem-1].transform.position.z);
 
 							var arahScout = gameSaveLoad._DataSoal.dataLevel[idx].dataScout[scoutidx].arahScout;
 							item[idxItem-1].gameObject.GetComponent<scout_script>().arahScout = arahScout;
-							item[idxItem-1].gameObject.GetComponent<scout_script>().scoutY = until5;
-							item[idxItem-1].gameObject.GetComponent<scout_script>().scoutX = until6;
+							item[idxItem-1].gameObject.GetComponent<scout_script>().scoutY = baris;
+							item[idxItem-1].gameObject.GetComponent<scout_script>().scoutX = kolom;
 
 							if(arahScout == "atas")
 							{
@@ -183,12 +183,12 @@ public partial class Main_Script : MonoBehaviour
 						}
 					}
 
-					if(map[until5, until6] == 20)
+					if(map[baris, kolom] == 20)
 					{
-						swine.transform.position = new Vector3(emptyObj[until5, until6].transform.position.x, emptyObj[until5, until6].transform.position.y, 800);
-						koorSwineX = until6;
-						koorSwineY = until5;
-						mapObj[until5, until6] = swine.gameObject;
+						swine.transform.position = new Vector3(emptyObj[baris, kolom].transform.position.x, emptyObj[baris, kolom].transform.position.y, 800);
+						koorSwineX = kolom;
+						koorSwineY = baris;
+						mapObj[baris, kolom] = swine.gameObject;
 						tempArahSwine = arahSwine = gameSaveLoad._DataSoal.dataLevel[idx].arahPandangSwine;
 
 						if(arahSwine == "bawah")
@@ -208,13 +208,13 @@ public partial class Main_Script : MonoBehaviour
 							swine.transform.eulerAngles = new Vector3(0, 0, 270);
 						}
 					}
-					else if(map[until5, until6] != 0 && map[until5, until6] != -18)
+					else if(map[baris, kolom] != 0 && map[baris, kolom] != -18)
 					{
-						createItem(map[until5, until6]);
-						item[idxItem-1].transform.position  = new Vector3(emptyObj[until5, until6].transform.position.x,  emptyObj[until5, until6].transform.position.y,  item[idxItem-1].transform.position.z);		//emptyObj digunakan sbg pengganti secEmptyObj
-						mapObj[until5, until6] = item[idxItem-1].gameObject;
+						createItem(map[baris, kolom]);
+						item[idxItem-1].transform.position  = new Vector3(emptyObj[baris, kolom].transform.position.x,  emptyObj[baris, kolom].transform.position.y,  item[idxItem-1].transform.position.z);		//emptyObj digunakan sbg pengganti secEmptyObj
+						mapObj[baris, kolom] = item[idxItem-1].gameObject;
 
-						if(map[until5, until6] == 12)
+						if(map[baris, kolom] == 12)
 						{
 							var arahPortal = gameSaveLoad._DataSoal.dataLevel[idx].dataSpring[springInGame.Count-1].arahSpring;
 							item[idxItem-1].gameObject.GetComponent<extraItems_script>().arahExtraItem = arahPortal;
@@ -236,7 +236,7 @@ public partial class Main_Script : MonoBehaviour
 								item[idxItem-1].transform.eulerAngles = new Vector3(0, 0, 270);
 							}
 						}
-						else if(map[until5, until6] == 13)
+						else if(map[baris, kolom] == 13)
 						{
 							item[idxItem-1].gameObject.GetComponent<extraItems_script>().koorPortalX = gameSaveLoad._DataSoal.dataLevel[idx].dataPortal[portalInGame.Count-1].portalX;
 							item[idxItem-1].gameObject.GetComponent<extraItems_script>().koorPortalY = gameSaveLoad._DataSoal.dataLevel[idx].dataPortal[portalInGame.Count-1].portalY;
@@ -279,7 +279,7 @@ public partial class Main_Script : MonoBehaviour
 							}
 						}
 
-						else if(map[until5, until6] == 14)
+						else if(map[baris, kolom] == 14)
 						{
 							var arahEscalator = gameSaveLoad._DataSoal.dataLevel[idx].dataEscalator[escalatorInGame.Count-1].arahEscalator;
 							item[idxItem-1].gameObject.GetComponent<extraItems_script>().arahExtraItem = arahEscalator;
@@ -301,28 +301,28 @@ public partial class Main_Script : MonoBehaviour
 								item[idxItem-1].transform.eulerAngles = new Vector3(0, 0, 0);
 							}
 						}
-						else if(map[until5, until6] == 17)
+						else if(map[baris, kolom] == 17)
 						{
 							var arahWolf = gameSaveLoad._DataSoal.dataLevel[idx].dataWolf[wolfInGame.Count-1].arahPandangWolf;
-							mapObj[until5, until6].GetComponent<wolf_script>().tempArahWolf = mapObj[until5, until6].GetComponent<wolf_script>().arahWolf = arahWolf;
-							mapObj[until5, until6].GetComponent<wolf_script>().koorWolfY = until5;
-							mapObj[until5, until6].GetComponent<wolf_script>().koorWolfX = until6;
+							mapObj[baris, kolom].GetComponent<wolf_script>().tempArahWolf = mapObj[baris, kolom].GetComponent<wolf_script>().arahWolf = arahWolf;
+							mapObj[baris, kolom].GetComponent<wolf_script>().koorWolfY = baris;
+							mapObj[baris, kolom].GetComponent<wolf_script>().koorWolfX = kolom;
 
 							if(arahWolf == "bawah")
 							{
-								mapObj[until5, until6].transform.eulerAngles = new Vector3(0, 0, 0);
+								mapObj[baris, kolom].transform.eulerAngles = new Vector3(0, 0, 0);
 							}
 							else if(arahWolf == "kanan")
 							{
-								mapObj[until5, until6].transform.eulerAngles = new Vector3(0, 0, 90);
+								mapObj[baris, kolom].transform.eulerAngles = new Vector3(0, 0, 90);
 							}
 							else if(arahWolf == "atas")
 							{
-								mapObj[until5, until6].transform.eulerAngles = new Vector3(0, 0, 180);
+								mapObj[baris, kolom].transform.eulerAngles = new Vector3(0, 0, 180);
 							}
 							else if(arahWolf == "kiri")
 							{
-								mapObj[until5, until6].transform.eulerAngles = new Vector3(0, 0, 270);
+								mapObj[baris, kolom].transform.eulerAngles = new Vector3(0, 0, 270);
 							}
 
 							if(gameSaveLoad._DataSoal.dataLevel[idx].dataWolf[wolfInGame.Count-1].patroliPathX.Count > 0)
@@ -334,19 +334,19 @@ public partial class Main_Script : MonoBehaviour
 									var patroliX = gameSaveLoad._DataSoal.dataLevel[idx].dataWolf[wolfInGame.Count-1].patroliPathX[x1];
 									var patroliY = gameSaveLoad._DataSoal.dataLevel[idx].dataWolf[wolfInGame.Count-1].patroliPathY[x1];
 
-									mapObj[until5, until6].GetComponent<wolf_script>().patroli.Add(emptyObj[patroliY, patroliX]);
+									mapObj[baris, kolom].GetComponent<wolf_script>().patroli.Add(emptyObj[patroliY, patroliX]);
 
 									if(Application.loadedLevelName == "PushTheBox - LevelEditor")
 									{
-											if(mapObj[until5, until6].GetComponent<wolf_script>().patroli.Count == 1)
+											if(mapObj[baris, kolom].GetComponent<wolf_script>().patroli.Count == 1)
 											{
-												if(Mathf.Round(mapObj[until5, until6].transform.position.x) != Mathf.Round(emptyObj[patroliY, patroliX].transform.position.x))
+												if(Mathf.Round(mapObj[baris, kolom].transform.position.x) != Mathf.Round(emptyObj[patroliY, patroliX].transform.position.x))
 												{
-													if(Mathf.Round(mapObj[until5, until6].transform.position.y) == Mathf.Round(emptyObj[patroliY, patroliX].transform.position.y))
+													if(Mathf.Round(mapObj[baris, kolom].transform.position.y) == Mathf.Round(emptyObj[patroliY, patroliX].transform.position.y))
 													{
-														if(Mathf.Round(mapObj[until5, until6].transform.position.x) > Mathf.Round(emptyObj[patroliY, patroliX].transform.position.x))
+														if(Mathf.Round(mapObj[baris, kolom].transform.position.x) > Mathf.Round(emptyObj[patroliY, patroliX].transform.position.x))
 														{
-															tempLine = Instantiate(Resources.Load("InGame/line", typeof(UIButtonMaxi)), new Vector3(mapObj[until5, until6].transform.position.x - ConstantScript.tileSize/2, mapObj[until5, until6].transform.position.y, 810), Quaternion.identity) as UIButtonMaxi;
+															tempLine = Instantiate(Resources.Load("InGame/line", typeof(UIButtonMaxi)), new Vector3(mapObj[baris, kolom].transform.position.x - ConstantScript.tileSize/2, mapObj[baris, kolom].transform.position.y, 810), Quaternion.identity) as UIButtonMaxi;
 
 															if(x1 != gameSaveLoad._DataSoal.dataLevel[idx].dataWolf[wolfInGame.Count-1].patroliPathX.Count-1)
 															{
@@ -359,9 +359,9 @@ public partial class Main_Script : MonoBehaviour
 															tempLine.transform.eulerAngles = new Vector3(0, 0, 180);
 														}
 
-														else if(Mathf.Round(mapObj[until5, until6].transform.position.x) < Mathf.Round(emptyObj[patroliY, patroliX].transform.position.x))
+														else if(Mathf.Round(mapObj[baris, kolom].transform.position.x) < Mathf.Round(emptyObj[patroliY, patroliX].transform.position.x))
 														{
-															tempLine = Instantiate(Resources.Load("InGame/line", typeof(UIButtonMaxi)), new Vector3(mapObj[until5, until6].transform.position.x + ConstantScript.tileSize/2, mapObj[until5, until6].transform.position.y, 810), Quaternion.identity) as UIButtonMaxi;
+															tempLine = Instantiate(Resources.Load("InGame/line", typeof(UIButtonMaxi)), new Vector3(mapObj[baris, kolom].transform.position.x + ConstantScript.tileSize/2, mapObj[baris, kolom].transform.position.y, 810), Quaternion.identity) as UIButtonMaxi;
 
 															if(x1 != gameSaveLoad._DataSoal.dataLevel[idx].dataWolf[wolfInGame.Count-1].patroliPathX.Count-1)
 															{
@@ -377,13 +377,13 @@ public partial class Main_Script : MonoBehaviour
 													}
 												}
 
-												if(Mathf.Round(mapObj[until5, until6].transform.position.x) == Mathf.Round(emptyObj[patroliY, patroliX].transform.position.x))
+												if(Mathf.Round(mapObj[baris, kolom].transform.position.x) == Mathf.Round(emptyObj[patroliY, patroliX].transform.position.x))
 												{
-													if(Mathf.Round(mapObj[until5, until6].transform.position.y) != Mathf.Round(emptyObj[patroliY, patroliX].transform.position.y))
+													if(Mathf.Round(mapObj[baris, kolom].transform.position.y) != Mathf.Round(emptyObj[patroliY, patroliX].transform.position.y))
 													{
-														if(Mathf.Round(mapObj[until5, until6].transform.position.y) > Mathf.Round(emptyObj[patroliY, patroliX].transform.position.y))
+														if(Mathf.Round(mapObj[baris, kolom].transform.position.y) > Mathf.Round(emptyObj[patroliY, patroliX].transform.position.y))
 														{
-															tempLine = Instantiate(Resources.Load("InGame/line", typeof(UIButtonMaxi)), new Vector3(mapObj[until5, until6].transform.position.x, mapObj[until5, until6].transform.position.y - ConstantScript.tileSize/2, 810), Quaternion.identity) as UIButtonMaxi;
+															tempLine = Instantiate(Resources.Load("InGame/line", typeof(UIButtonMaxi)), new Vector3(mapObj[baris, kolom].transform.position.x, mapObj[baris, kolom].transform.position.y - ConstantScript.tileSize/2, 810), Quaternion.identity) as UIButtonMaxi;
 
 															if(x1 != gameSaveLoad._DataSoal.dataLevel[idx].dataWolf[wolfInGame.Count-1].patroliPathX.Count-1)
 															{
@@ -396,9 +396,9 @@ public partial class Main_Script : MonoBehaviour
 															tempLine.transform.eulerAngles = new Vector3(0, 0, 180);
 														}
 
-														else if(Mathf.Round(mapObj[until5, until6].transform.position.y) < Mathf.Round(emptyObj[patroliY, patroliX].transform.position.y))
+														else if(Mathf.Round(mapObj[baris, kolom].transform.position.y) < Mathf.Round(emptyObj[patroliY, patroliX].transform.position.y))
 														{
-															tempLine = Instantiate(Resources.Load("InGame/line", typeof(UIButtonMaxi)), new Vector3(mapObj[until5, until6].transform.position.x, mapObj[until5, until6].transform.position.y + ConstantScript.tileSize/2, 810), Quaternion.identity) as UIButtonMaxi;
+															tempLine = Instantiate(Resources.Load("InGame/line", typeof(UIButtonMaxi)), new Vector3(mapObj[baris, kolom].transform.position.x, mapObj[baris, kolom].transform.position.y + ConstantScript.tileSize/2, 810), Quaternion.identity) as UIButtonMaxi;
 
 															if(x1 != gameSaveLoad._DataSoal.dataLevel[idx].dataWolf[wolfInGame.Count-1].patroliPathX.Count-1)
 															{
@@ -414,15 +414,15 @@ public partial class Main_Script : MonoBehaviour
 													}
 												}
 											}
-											else if(mapObj[until5, until6].GetComponent<wolf_script>().patroli.Count > 1)
+											else if(mapObj[baris, kolom].GetComponent<wolf_script>().patroli.Count > 1)
 											{
-												if(Mathf.Round(mapObj[until5, until6].GetComponent<wolf_script>().patroli[mapObj[until5, until6].GetComponent<wolf_script>().patroli.Count-2].transform.position.x) != Mathf.Round(mapObj[until5, until6].GetComponent<wolf_script>().patroli[mapObj[until5, until6].GetComponent<wolf_script>().patroli.Count-1].transform.position.x))
+												if(Mathf.Round(mapObj[baris, kolom].GetComponent<wolf_script>().patroli[mapObj[baris, kolom].GetComponent<wolf_script>().patroli.Count-2].transform.position.x) != Mathf.Round(mapObj[baris, kolom].GetComponent<wolf_script>().patroli[mapObj[baris, kolom].GetComponent<wolf_script>().patroli.Count-1].transform.position.x))
 												{
-													if(Mathf.Round(mapObj[until5, until6].GetComponent<wolf_script>().patroli[mapObj[until5, until6].GetComponent<wolf_script>().patroli.Count-2].transform.position.y) == Mathf.Round(mapObj[until5, until6].GetComponent<wolf_script>().patroli[mapObj[until5, until6].GetComponent<wolf_script>().patroli.Count-1].transform.position.y))
+													if(Mathf.Round(mapObj[baris, kolom].GetComponent<wolf_script>().patroli[mapObj[baris, kolom].GetComponent<wolf_script>().patroli.Count-2].transform.position.y) == Mathf.Round(mapObj[baris, kolom].GetComponent<wolf_script>().patroli[mapObj[baris, kolom].GetComponent<wolf_script>().patroli.Count-1].transform.position.y))
 													{
-														if(Mathf.Round(mapObj[until5, until6].GetComponent<wolf_script>().patroli[mapObj[until5, until6].GetComponent<wolf_script>().patroli.Count-2].transform.position.x) > Mathf.Round(mapObj[until5, until6].GetComponent<wolf_script>().patroli[mapObj[until5, until6].GetComponent<wolf_script>().patroli.Count-1].transform.position.x))
+														if(Mathf.Round(mapObj[baris, kolom].GetComponent<wolf_script>().patroli[mapObj[baris, kolom].GetComponent<wolf_script>().patroli.Count-2].transform.position.x) > Mathf.Round(mapObj[baris, kolom].GetComponent<wolf_script>().patroli[mapObj[baris, kolom].GetComponent<wolf_script>().patroli.Count-1].transform.position.x))
 														{
-															tempLine = Instantiate(Resources.Load("InGame/tempLine", typeof(UIButtonMaxi)), new Vector3(mapObj[until5, until6].GetComponent<wolf_script>().patroli[mapObj[until5, until6].GetComponent<wolf_script>().patroli.Count-2].transform.position.x - ConstantScript.tileSize/2, mapObj[until5, until6].GetComponent<wolf_script>().patroli[mapObj[until5, until6].GetComponent<wolf_script>().patroli.Count-2].transform.position.y, 810), Quaternion.identity) as UIButtonMaxi;
+															tempLine = Instantiate(Resources.Load("InGame/tempLine", typeof(UIButtonMaxi)), new Vector3(mapObj[baris, kolom].GetComponent<wolf_script>().patroli[mapObj[baris, kolom].GetComponent<wolf_script>().patroli.Count-2].transform.position.x - ConstantScript.tileSize/2, mapObj[baris, kolom].GetComponent<wolf_script>().patroli[mapObj[baris, kolom].GetComponent<wolf_script>().patroli.Count-2].transform.position.y, 810), Quaternion.identity) as UIButtonMaxi;
 
 															if(x1 != gameSaveLoad._DataSoal.dataLevel[idx].dataWolf[wolfInGame.Count-1].patroliPathX.Count-1)
 															{
@@ -435,9 +435,9 @@ public partial class Main_Script : MonoBehaviour
 															tempLine.transform.eulerAngles = new Vector3(0, 0, 180);
 														}
 
-														else if(Mathf.Round(mapObj[until5, until6].GetComponent<wolf_script>().patroli[mapObj[until5, until6].GetComponent<wolf_script>().patroli.Count-2].transform.position.x) < Mathf.Round(mapObj[until5, until6].GetComponent<wolf_script>().patroli[mapObj[until5, until6].GetComponent<wolf_script>().patroli.Count-1].transform.position.x))
+														else if(Mathf.Round(mapObj[baris, kolom].GetComponent<wolf_script>().patroli[mapObj[baris, kolom].GetComponent<wolf_script>().patroli.Count-2].transform.position.x) < Mathf.Round(mapObj[baris, kolom].GetComponent<wolf_script>().patroli[mapObj[baris, kolom].GetComponent<wolf_script>().patroli.Count-1].transform.position.x))
 														{
-															tempLine = Instantiate(Resources.Load("InGame/tempLine", typeof(UIButtonMaxi)), new Vector3(mapObj[until5, until6].GetComponent<wolf_script>().patroli[mapObj[until5, until6].GetComponent<wolf_script>().patroli.Count-2].transform.position.x + ConstantScript.tileSize/2, mapObj[until5, until6].GetComponent<wolf_script>().patroli[mapObj[until5, until6].GetComponent<wolf_script>().patroli.Count-2].transform.position.y, 810), Quaternion.identity) as UIButtonMaxi;
+															tempLine = Instantiate(Resources.Load("InGame/tempLine", typeof(UIButtonMaxi)), new Vector3(mapObj[baris, kolom].GetComponent<wolf_script>().patroli[mapObj[baris, kolom].GetComponent<wolf_script>().patroli.Count-2].transform.position.x + ConstantScript.tileSize/2, mapObj[baris, kolom].GetComponent<wolf_script>().patroli[mapObj[baris, kolom].GetComponent<wolf_script>().patroli.Count-2].transform.position.y, 810), Quaternion.identity) as UIButtonMaxi;
 
 															if(x1 != gameSaveLoad._DataSoal.dataLevel[idx].dataWolf[wolfInGame.Count-1].patroliPathX.Count-1)
 															{
@@ -452,13 +452,13 @@ public partial class Main_Script : MonoBehaviour
 													}
 												}
 
-												if(Mathf.Round(mapObj[until5, until6].GetComponent<wolf_script>().patroli[mapObj[until5, until6].GetComponent<wolf_script>().patroli.Count-2].transform.position.x) == Mathf.Round(mapObj[until5, until6].GetComponent<wolf_script>().patroli[mapObj[until5, until6].GetComponent<wolf_script>().patroli.Count-1].transform.position.x))
+												if(Mathf.Round(mapObj[baris, kolom].GetComponent<wolf_script>().patroli[mapObj[baris, kolom].GetComponent<wolf_script>().patroli.Count-2].transform.position.x) == Mathf.Round(mapObj[baris, kolom].GetComponent<wolf_script>().patroli[mapObj[baris, kolom].GetComponent<wolf_script>().patroli.Count-1].transform.position.x))
 												{
-													if(Mathf.Round(mapObj[until5, until6].GetComponent<wolf_script>().patroli[mapObj[until5, until6].GetComponent<wolf_script>().patroli.Count-2].transform.position.y) != Mathf.Round(mapObj[until5, until6].GetComponent<wolf_script>().patroli[mapObj[until5, until6].GetComponent<wolf_script>().patroli.Count-1].transform.position.y))
+													if(Mathf.Round(mapObj[baris, kolom].GetComponent<wolf_script>().patroli[mapObj[baris, kolom].GetComponent<wolf_script>().patroli.Count-2].transform.position.y) != Mathf.Round(mapObj[baris, kolom].GetComponent<wolf_script>().patroli[mapObj[baris, kolom].GetComponent<wolf_script>().patroli.Count-1].transform.position.y))
 													{
-														if(Mathf.Round(mapObj[until5, until6].GetComponent<wolf_script>().patroli[mapObj[until5, until6].GetComponent<wolf_script>().patroli.Count-2].transform.position.y) > Mathf.Round(mapObj[until5, until6].GetComponent<wolf_script>().patroli[mapObj[until5, until6].GetComponent<wolf_script>().patroli.Count-1].transform.position.y))
+														if(Mathf.Round(mapObj[baris, kolom].GetComponent<wolf_script>().patroli[mapObj[baris, kolom].GetComponent<wolf_script>().patroli.Count-2].transform.position.y) > Mathf.Round(mapObj[baris, kolom].GetComponent<wolf_script>().patroli[mapObj[baris, kolom].GetComponent<wolf_script>().patroli.Count-1].transform.position.y))
 														{
-															tempLine = Instantiate(Resources.Load("InGame/tempLine", typeof(UIButtonMaxi)), new Vector3(mapObj[until5, until6].GetComponent<wolf_script>().patroli[mapObj[until5, until6].GetComponent<wolf_script>().patroli.Count-2].transform.position.x, mapObj[until5, until6].GetComponent<wolf_script>().patroli[mapObj[until5, until6].GetComponent<wolf_script>().patroli.Count-2].transform.position.y - ConstantScript.tileSize/2, 810), Quaternion.identity) as UIButtonMaxi;
+															tempLine = Instantiate(Resources.Load("InGame/tempLine", typeof(UIButtonMaxi)), new Vector3(mapObj[baris, kolom].GetComponent<wolf_script>().patroli[mapObj[baris, kolom].GetComponent<wolf_script>().patroli.Count-2].transform.position.x, mapObj[baris, kolom].GetComponent<wolf_script>().patroli[mapObj[baris, kolom].GetComponent<wolf_script>().patroli.Count-2].transform.position.y - ConstantScript.tileSize/2, 810), Quaternion.identity) as UIButtonMaxi;
 
 															if(x1 != gameSaveLoad._DataSoal.dataLevel[idx].dataWolf[wolfInGame.Count-1].patroliPathX.Count-1)
 															{
@@ -471,9 +471,9 @@ public partial class Main_Script : MonoBehaviour
 															tempLine.transform.eulerAngles = new Vector3(0, 0, 180);
 														}
 
-														else if(Mathf.Round(mapObj[until5, until6].GetComponent<wolf_script>().patroli[mapObj[until5, until6].GetComponent<wolf_script>().patroli.Count-2].transform.position.y) < Mathf.Round(mapObj[until5, until6].GetComponent<wolf_script>().patroli[mapObj[until5, until6].GetComponent<wolf_script>().patroli.Count-1].transform.position.y))
+														else if(Mathf.Round(mapObj[baris, kolom].GetComponent<wolf_script>().patroli[mapObj[baris, kolom].GetComponent<wolf_script>().patroli.Count-2].transform.position.y) < Mathf.Round(mapObj[baris, kolom].GetComponent<wolf_script>().patroli[mapObj[baris, kolom].GetComponent<wolf_script>().patroli.Count-1].transform.position.y))
 														{
-															tempLine = Instantiate(Resources.Load("InGame/tempLine", typeof(UIButtonMaxi)), new Vector3(mapObj[until5, until6].GetComponent<wolf_script>().patroli[mapObj[until5, until6].GetComponent<wolf_script>().patroli.Count-2].transform.position.x, mapObj[until5, until6].GetComponent<wolf_script>().patroli[mapObj[until5, until6].GetComponent<wolf_script>().patroli.Count-2].transform.position.y + ConstantScript.tileSize/2, 810), Quaternion.identity) as UIButtonMaxi;
+															tempLine = Instantiate(Resources.Load("InGame/tempLine", typeof(UIButtonMaxi)), new Vector3(mapObj[baris, kolom].GetComponent<wolf_script>().patroli[mapObj[baris, kolom].GetComponent<wolf_script>().patroli.Count-2].transform.position.x, mapObj[baris, kolom].GetComponent<wolf_script>().patroli[mapObj[baris, kolom].GetComponent<wolf_script>().patroli.Count-2].transform.position.y + ConstantScript.tileSize/2, 810), Quaternion.identity) as UIButtonMaxi;
 
 															if(x1 != gameSaveLoad._DataSoal.dataLevel[idx].dataWolf[wolfInGame.Count-1].patroliPathX.Count-1)
 															{
@@ -496,135 +496,135 @@ public partial class Main_Script : MonoBehaviour
 									}
 							}
 						}
-						else if(map[until5, until6] == 18 || map[until5, until6] == 19)		//flame
+						else if(map[baris, kolom] == 18 || map[baris, kolom] == 19)		//flame
 						{
-							if(until5 == 0 && until6 != 0 && until6 != p-1)
+							if(baris == 0 && kolom != 0 && kolom != p-1)
 							{
-								if(map[until5, until6] == 18)
+								if(map[baris, kolom] == 18)
 								{
-									mapObj[until5, until6].transform.position = new Vector3(mapObj[until5, until6].transform.position.x, mapObj[until5, until6].transform.position.y - ConstantScript.tileSize/4, mapObj[until5, until6].transform.position.z);
+									mapObj[baris, kolom].transform.position = new Vector3(mapObj[baris, kolom].transform.position.x, mapObj[baris, kolom].transform.position.y - ConstantScript.tileSize/4, mapObj[baris, kolom].transform.position.z);
 								}
-								else if(map[until5, until6] == 19)
+								else if(map[baris, kolom] == 19)
 								{
-									mapObj[until5, until6].transform.position = new Vector3(mapObj[until5, until6].transform.position.x, mapObj[until5, until6].transform.position.y + ConstantScript.tileSize/4, mapObj[until5, until6].transform.position.z);
+									mapObj[baris, kolom].transform.position = new Vector3(mapObj[baris, kolom].transform.position.x, mapObj[baris, kolom].transform.position.y + ConstantScript.tileSize/4, mapObj[baris, kolom].transform.position.z);
 								}
 
-								mapObj[until5, until6].transform.eulerAngles = new Vector3(0, 0, 270);
+								mapObj[baris, kolom].transform.eulerAngles = new Vector3(0, 0, 270);
 							}
-							else if(until5 == l-1 && until6 != 0 && until6 != p-1)
+							else if(baris == l-1 && kolom != 0 && kolom != p-1)
 							{
-								if(map[until5, until6] == 18)
+								if(map[baris, kolom] == 18)
 								{
-									mapObj[until5, until6].transform.position = new Vector3(mapObj[until5, until6].transform.position.x, mapObj[until5, until6].transform.position.y + ConstantScript.tileSize/4, mapObj[until5, until6].transform.position.z);
+									mapObj[baris, kolom].transform.position = new Vector3(mapObj[baris, kolom].transform.position.x, mapObj[baris, kolom].transform.position.y + ConstantScript.tileSize/4, mapObj[baris, kolom].transform.position.z);
 								}
-								else if(map[until5, until6] == 19)
+								else if(map[baris, kolom] == 19)
 								{
-									mapObj[until5, until6].transform.position = new Vector3(mapObj[until5, until6].transform.position.x, mapObj[until5, until6].transform.position.y - ConstantScript.tileSize/4, mapObj[until5, until6].transform.position.z);
+									mapObj[baris, kolom].transform.position = new Vector3(mapObj[baris, kolom].transform.position.x, mapObj[baris, kolom].transform.position.y - ConstantScript.tileSize/4, mapObj[baris, kolom].transform.position.z);
 								}
 
-								mapObj[until5, until6].transform.eulerAngles = new Vector3(0, 0, 90);
+								mapObj[baris, kolom].transform.eulerAngles = new Vector3(0, 0, 90);
 							}
-							else if(until6 == 0 && until5 != 0 && until5 != l-1)
+							else if(kolom == 0 && baris != 0 && baris != l-1)
 							{
-								if(map[until5, until6] == 18)
+								if(map[baris, kolom] == 18)
 								{
-									mapObj[until5, until6].transform.position = new Vector3(mapObj[until5, until6].transform.position.x + ConstantScript.tileSize/4, mapObj[until5, until6].transform.position.y, mapObj[until5, until6].transform.position.z);
+									mapObj[baris, kolom].transform.position = new Vector3(mapObj[baris, kolom].transform.position.x + ConstantScript.tileSize/4, mapObj[baris, kolom].transform.position.y, mapObj[baris, kolom].transform.position.z);
 								}
-								else if(map[until5, until6] == 19)
+								else if(map[baris, kolom] == 19)
 								{
-									mapObj[until5, until6].transform.position = new Vector3(mapObj[until5, until6].transform.position.x - ConstantScript.tileSize/4, mapObj[until5, until6].transform.position.y, mapObj[until5, until6].transform.position.z);
+									mapObj[baris, kolom].transform.position = new Vector3(mapObj[baris, kolom].transform.position.x - ConstantScript.tileSize/4, mapObj[baris, kolom].transform.position.y, mapObj[baris, kolom].transform.position.z);
 								}
 
-								mapObj[until5, until6].transform.eulerAngles = new Vector3(0, 0, 0);
+								mapObj[baris, kolom].transform.eulerAngles = new Vector3(0, 0, 0);
 							}
-							else if(until6 == p-1 && until5 != 0 && until5 != l-1)
+							else if(kolom == p-1 && baris != 0 && baris != l-1)
 							{
-								if(map[until5, until6] == 18)
+								if(map[baris, kolom] == 18)
 								{
-									mapObj[until5, until6].transform.position = new Vector3(mapObj[until5, until6].transform.position.x - ConstantScript.tileSize/4, mapObj[until5, until6].transform.position.y, mapObj[until5, until6].transform.position.z);
+									mapObj[baris, kolom].transform.position = new Vector3(mapObj[baris, kolom].transform.position.x - ConstantScript.tileSize/4, mapObj[baris, kolom].transform.position.y, mapObj[baris, kolom].transform.position.z);
 								}
-								else if(map[until5, until6] == 19)
+								else if(map[baris, kolom] == 19)
 								{
-									mapObj[until5, until6].transform.position = new Vector3(mapObj[until5, until6].transform.position.x + ConstantScript.tileSize/4, mapObj[until5, until6].transform.position.y, mapObj[until5, until6].transform.position.z);
+									mapObj[baris, kolom].transform.position = new Vector3(mapObj[baris, kolom].transform.position.x + ConstantScript.tileSize/4, mapObj[baris, kolom].transform.position.y, mapObj[baris, kolom].transform.position.z);
 								}
 
-								mapObj[until5, until6].transform.eulerAngles = new Vector3(0, 0, 180);
+								mapObj[baris, kolom].transform.eulerAngles = new Vector3(0, 0, 180);
 							}
 
 							//wall
-							if(map[until5, until6] == 19 && until5 != 0 && until5 != l-1 && until6 != 0 && until6 != p-1)
+							if(map[baris, kolom] == 19 && baris != 0 && baris != l-1 && kolom != 0 && kolom != p-1)
 							{
-								mapObj[until5, until6].transform.eulerAngles = new Vector3(0, 0, (float)gameSaveLoad._DataSoal.dataLevel[idx].dataWall[idxWall].rotateZ);
+								mapObj[baris, kolom].transform.eulerAngles = new Vector3(0, 0, (float)gameSaveLoad._DataSoal.dataLevel[idx].dataWall[idxWall].rotateZ);
 								idxWall++;
 
-								if((int)mapObj[until5, until6].transform.eulerAngles.z == 270)
+								if((int)mapObj[baris, kolom].transform.eulerAngles.z == 270)
 								{
-									if(mapObj[until5-1, until6] != null)
+									if(mapObj[baris-1, kolom] != null)
 									{
-										mapObj[until5, until6].transform.position = new Vector3(mapObj[until5, until6].transform.position.x, mapObj[until5, until6].transform.position.y + ConstantScript.tileSize/4, mapObj[until5-1, until6].transform.position.z - 1);
+										mapObj[baris, kolom].transform.position = new Vector3(mapObj[baris, kolom].transform.position.x, mapObj[baris, kolom].transform.position.y + ConstantScript.tileSize/4, mapObj[baris-1, kolom].transform.position.z - 1);
 									}
 									else
 									{
-										mapObj[until5, until6].transform.position = new Vector3(mapObj[until5, until6].transform.position.x, mapObj[until5, until6].transform.position.y + ConstantScript.tileSize/4, mapObj[until5, until6].transform.position.z - 1);
+										mapObj[baris, kolom].transform.position = new Vector3(mapObj[baris, kolom].transform.position.x, mapObj[baris, kolom].transform.position.y + ConstantScript.tileSize/4, mapObj[baris, kolom].transform.position.z - 1);
 									}
 
-									if( mapObj[until5, until6-1] == tmpWallH && tmpWallH != null)
+									if( mapObj[baris, kolom-1] == tmpWallH && tmpWallH != null)
 									{
-										tmpWallH.transform.position = new Vector3(tmpWallH.transform.position.x, tmpWallH.transform.position.y, mapObj[until5, until6].transform.position.z - 1);
+										tmpWallH.transform.position = new Vector3(tmpWallH.transform.position.x, tmpWallH.transform.position.y, mapObj[baris, kolom].transform.position.z - 1);
 										tmpWallH = null;
 									}
 								}
-								else if((int)mapObj[until5, until6].transform.eulerAngles.z == 90)
+								else if((int)mapObj[baris, kolom].transform.eulerAngles.z == 90)
 								{
-									mapObj[until5, until6].transform.position = new Vector3(mapObj[until5, until6].transform.position.x, mapObj[until5, until6].transform.position.y - ConstantScript.tileSize/4, mapObj[until5, until6].transform.position.z- 10);
+									mapObj[baris, kolom].transform.position = new Vector3(mapObj[baris, kolom].transform.position.x, mapObj[baris, kolom].transform.position.y - ConstantScript.tileSize/4, mapObj[baris, kolom].transform.position.z- 10);
 
-									if(mapObj[until5-1, until6] == tmpWallV && tmpWallV != null)
+									if(mapObj[baris-1, kolom] == tmpWallV && tmpWallV != null)
 									{
-										tmpWallV.transform.position = new Vector3(tmpWallV.transform.position.x, tmpWallV.transform.position.y, mapObj[until5, until6].transform.position.z - 1);
+										tmpWallV.transform.position = new Vector3(tmpWallV.transform.position.x, tmpWallV.transform.position.y, mapObj[baris, kolom].transform.position.z - 1);
 										tmpWallV = null;
 									}
 
-									if(mapObj[until5, until6-1] == tmpWallH && tmpWallH != null)
+									if(mapObj[baris, kolom-1] == tmpWallH && tmpWallH != null)
 									{
-										tmpWallH.transform.position = new Vector3(tmpWallH.transform.position.x, tmpWallH.transform.position.y, mapObj[until5, until6].transform.position.z - 1);
+										tmpWallH.transform.position = new Vector3(tmpWallH.transform.position.x, tmpWallH.transform.position.y, mapObj[baris, kolom].transform.position.z - 1);
 										tmpWallH = null;
 									}
-									tmpWallV = mapObj[until5, until6];
+									tmpWallV = mapObj[baris, kolom];
 								}
-								else if((int)mapObj[until5, until6].transform.eulerAngles.z == 0)
+								else if((int)mapObj[baris, kolom].transform.eulerAngles.z == 0)
 								{
-									if(mapObj[until5, until6-1] != null)
+									if(mapObj[baris, kolom-1] != null)
 									{
-										mapObj[until5, until6].transform.position = new Vector3(mapObj[until5, until6].transform.position.x - ConstantScript.tileSize/4, mapObj[until5, until6].transform.position.y, mapObj[until5, until6-1].transform.position.z - 5);
+										mapObj[baris, kolom].transform.position = new Vector3(mapObj[baris, kolom].transform.position.x - ConstantScript.tileSize/4, mapObj[baris, kolom].transform.position.y, mapObj[baris, kolom-1].transform.position.z - 5);
 									}
 									else
 									{
-										mapObj[until5, until6].transform.position = new Vector3(mapObj[until5, until6].transform.position.x - ConstantScript.tileSize/4, mapObj[until5, until6].transform.position.y, mapObj[until5, until6].transform.position.z - 1);
+										mapObj[baris, kolom].transform.position = new Vector3(mapObj[baris, kolom].transform.position.x - ConstantScript.tileSize/4, mapObj[baris, kolom].transform.position.y, mapObj[baris, kolom].transform.position.z - 1);
 									}
 
-									if(mapObj[until5-1, until6] == tmpWallV && tmpWallV != null)
+									if(mapObj[baris-1, kolom] == tmpWallV && tmpWallV != null)
 									{
-										tmpWallV.transform.position = new Vector3(tmpWallV.transform.position.x, tmpWallV.transform.position.y, mapObj[until5, until6].transform.position.z - 1);
+										tmpWallV.transform.position = new Vector3(tmpWallV.transform.position.x, tmpWallV.transform.position.y, mapObj[baris, kolom].transform.position.z - 1);
 										tmpWallV = null;
 									}
 								}
-								else if((int)mapObj[until5, until6].transform.eulerAngles.z == 180)
+								else if((int)mapObj[baris, kolom].transform.eulerAngles.z == 180)
 								{
-									mapObj[until5, until6].transform.position = new Vector3(mapObj[until5, until6].transform.position.x + ConstantScript.tileSize/4, mapObj[until5, until6].transform.position.y, mapObj[until5, until6].transform.position.z - 10);
+									mapObj[baris, kolom].transform.position = new Vector3(mapObj[baris, kolom].transform.position.x + ConstantScript.tileSize/4, mapObj[baris, kolom].transform.position.y, mapObj[baris, kolom].transform.position.z - 10);
 
-									if(mapObj[until5-1, until6] == tmpWallV && tmpWallV != null)
+									if(mapObj[baris-1, kolom] == tmpWallV && tmpWallV != null)
 									{
-										tmpWallV.transform.position = new Vector3(tmpWallV.transform.position.x, tmpWallV.transform.position.y, mapObj[until5, until6].transform.position.z - 1);
+										tmpWallV.transform.position = new Vector3(tmpWallV.transform.position.x, tmpWallV.transform.position.y, mapObj[baris, kolom].transform.position.z - 1);
 										tmpWallV = null;
 									}
 
-									if(mapObj[until5, until6-1] == tmpWallH && tmpWallH != null)
+									if(mapObj[baris, kolom-1] == tmpWallH && tmpWallH != null)
 									{
-										mapObj[until5, until6].transform.position = new Vector3(mapObj[until5, until6].transform.position.x, mapObj[until5, until6].transform.position.y, tmpWallH.transform.position.z + 1);
+										mapObj[baris, kolom].transform.position = new Vector3(mapObj[baris, kolom].transform.position.x, mapObj[baris, kolom].transform.position.y, tmpWallH.transform.position.z + 1);
 										tmpWallH = null;
 									}
 
-									tmpWallH = mapObj[until5, until6];
+									tmpWallH = mapObj[baris, kolom];
 								}
 							}
 						}
