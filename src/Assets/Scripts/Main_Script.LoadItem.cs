@@ -243,12 +243,12 @@ public partial class Main_Script : MonoBehaviour
 
 							if(replaceMapping < 5)
 							{
-								for(int aa1=1; aa1< portalInGame.Count; aa1++)
+								for(int k=1; k< portalInGame.Count; k++)
 								{
 									isNotUnique = false;
-									for(int aa2=0; aa2 < notUniqueMapping.Count; aa2++)
+									for(int m=0; m < notUniqueMapping.Count; m++)
 									{
-										if(notUniqueMapping[aa2] == aa1)
+										if(notUniqueMapping[m] == k)
 										{
 											isNotUnique = true;
 											break;
@@ -257,18 +257,18 @@ public partial class Main_Script : MonoBehaviour
 
 									if(isNotUnique == false)
 									{
-										for(int aa3=0; aa3 < portalInGame.Count; aa3++)
+										for(int n=0; n < portalInGame.Count; n++)
 										{
-											int portalX = (int)(Mathf.Abs(portalInGame[aa3].transform.position.x+xLatarNow)/ConstantScript.tileSize);
-											int portalY = (int)(Mathf.Abs(portalInGame[aa3].transform.position.y-yLatarNow)/ConstantScript.tileSize);
+											int portalX = (int)(Mathf.Abs(portalInGame[n].transform.position.x+xLatarNow)/ConstantScript.tileSize);
+											int portalY = (int)(Mathf.Abs(portalInGame[n].transform.position.y-yLatarNow)/ConstantScript.tileSize);
 
-											if(portalInGame[aa1].gameObject.GetComponent<extraItems_script>().koorPortalX == portalX && portalInGame[aa1].gameObject.GetComponent<extraItems_script>().koorPortalY == portalY)
+											if(portalInGame[k].gameObject.GetComponent<extraItems_script>().koorPortalX == portalX && portalInGame[k].gameObject.GetComponent<extraItems_script>().koorPortalY == portalY)
 											{
-												notUniqueMapping.Add(aa1);
-												notUniqueMapping.Add(aa3);
+												notUniqueMapping.Add(k);
+												notUniqueMapping.Add(n);
 
-												portalInGame[aa1].gotoAndStop(replaceMapping);
-												portalInGame[aa3].gotoAndStop(replaceMapping);
+												portalInGame[k].gotoAndStop(replaceMapping);
+												portalInGame[n].gotoAndStop(replaceMapping);
 
 												replaceMapping++;
 												break;
