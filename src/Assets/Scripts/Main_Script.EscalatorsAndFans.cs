@@ -16,35 +16,35 @@ public partial class Main_Script : MonoBehaviour {
 			}
 		}
 
-		int getXEscalatorOrigin;
-		int getYEscalatorOrigin;
-		int i1,j1;
+		int boxCol;
+		int nextCol;
+		int nextRow,boxRow;
 		for(int i=0;i<escalatorInGame.Count;i++){
-			getYEscalatorOrigin = getXEscalatorOrigin = (int) ( Mathf.Abs(  escalatorInGame[i].transform.position.x + xLatarNow ) / 128); 
-			i1 = j1 = (int) ( Mathf.Abs(  escalatorInGame[i].transform.position.y - yLatarNow ) / 128);
-			if(map[j1,getXEscalatorOrigin] == 1 || map[j1,getXEscalatorOrigin] == 2 || map[j1,getXEscalatorOrigin] == 7 || map[j1,getXEscalatorOrigin] == 9){
+			nextCol = boxCol = (int) ( Mathf.Abs(  escalatorInGame[i].transform.position.x + xLatarNow ) / 128); 
+			nextRow = boxRow = (int) ( Mathf.Abs(  escalatorInGame[i].transform.position.y - yLatarNow ) / 128);
+			if(map[boxRow,boxCol] == 1 || map[boxRow,boxCol] == 2 || map[boxRow,boxCol] == 7 || map[boxRow,boxCol] == 9){
 				if(escalatorInGame[i].gameObject.GetComponent<extraItems_script>().arahExtraItem == "atas"){
 	
 					if(i == escalatorInGame.Count-1){
-						if( mapObj[j1,getXEscalatorOrigin].GetComponent<box_script>().animMoveItem == null)
-							mapObj[j1,getXEscalatorOrigin].GetComponent<box_script>().movingBox(mapObj[j1,getXEscalatorOrigin].GetComponent<UIButtonMaxi>(), j1, getXEscalatorOrigin ,"atas");
+						if( mapObj[boxRow,boxCol].GetComponent<box_script>().animMoveItem == null)
+							mapObj[boxRow,boxCol].GetComponent<box_script>().movingBox(mapObj[boxRow,boxCol].GetComponent<UIButtonMaxi>(), boxRow, boxCol ,"atas");
 						break;
 					}
 
-					i1++;
+					nextRow++;
 					for(int j=i+1;j<escalatorInGame.Count;j++){
-						if( (int) ( Mathf.Abs(  escalatorInGame[j].transform.position.y - yLatarNow ) / 128 ) == i1){
+						if( (int) ( Mathf.Abs(  escalatorInGame[j].transform.position.y - yLatarNow ) / 128 ) == nextRow){
 
-							if((int) ( Mathf.Abs(  escalatorInGame[j].transform.position.x + xLatarNow ) / 128) == getYEscalatorOrigin){
-								if(map[i1,getYEscalatorOrigin] != 1 && map[i1, getYEscalatorOrigin] != 2 && map[i1, getYEscalatorOrigin] != 3
-								   && map[i1, getYEscalatorOrigin] != 7 && map[i1, getYEscalatorOrigin] != 9){
-									if( mapObj[j1,getXEscalatorOrigin].GetComponent<box_script>().animMoveItem == null)
-										mapObj[j1,getXEscalatorOrigin].GetComponent<box_script>().movingBox(mapObj[j1,getXEscalatorOrigin].GetComponent<UIButtonMaxi>(), j1, getXEscalatorOrigin ,"atas");
+							if((int) ( Mathf.Abs(  escalatorInGame[j].transform.position.x + xLatarNow ) / 128) == nextCol){
+								if(map[nextRow,nextCol] != 1 && map[nextRow, nextCol] != 2 && map[nextRow, nextCol] != 3
+								   && map[nextRow, nextCol] != 7 && map[nextRow, nextCol] != 9){
+									if( mapObj[boxRow,boxCol].GetComponent<box_script>().animMoveItem == null)
+										mapObj[boxRow,boxCol].GetComponent<box_script>().movingBox(mapObj[boxRow,boxCol].GetComponent<UIButtonMaxi>(), boxRow, boxCol ,"atas");
 									ketemu = true;
 									break;
 								}
-								j1 = i1;
-								i1++;
+								boxRow = nextRow;
+								nextRow++;
 								ketemu = false;
 								continue;
 							}
@@ -53,39 +53,39 @@ public partial class Main_Script : MonoBehaviour {
 					}
 
 					if(!ketemu){
-						if( mapObj[j1,getXEscalatorOrigin].GetComponent<box_script>().animMoveItem == null)
-							mapObj[j1,getXEscalatorOrigin].GetComponent<box_script>().movingBox(mapObj[j1,getXEscalatorOrigin].GetComponent<UIButtonMaxi>(), j1, getXEscalatorOrigin ,"atas");
+						if( mapObj[boxRow,boxCol].GetComponent<box_script>().animMoveItem == null)
+							mapObj[boxRow,boxCol].GetComponent<box_script>().movingBox(mapObj[boxRow,boxCol].GetComponent<UIButtonMaxi>(), boxRow, boxCol ,"atas");
 					}
 					break;
 
 
 				}else if(escalatorInGame[i].gameObject.GetComponent<extraItems_script>().arahExtraItem == "bawah"){
 
-					if( mapObj[j1,getXEscalatorOrigin].GetComponent<box_script>().animMoveItem == null)
-						mapObj[j1,getXEscalatorOrigin].GetComponent<box_script>().movingBox(mapObj[j1,getXEscalatorOrigin].GetComponent<UIButtonMaxi>(), j1, getXEscalatorOrigin ,"bawah");
+					if( mapObj[boxRow,boxCol].GetComponent<box_script>().animMoveItem == null)
+						mapObj[boxRow,boxCol].GetComponent<box_script>().movingBox(mapObj[boxRow,boxCol].GetComponent<UIButtonMaxi>(), boxRow, boxCol ,"bawah");
 
 				}else if(escalatorInGame[i].gameObject.GetComponent<extraItems_script>().arahExtraItem == "kiri"){
 
 					if(i == escalatorInGame.Count-1){
-						if(mapObj[j1,getXEscalatorOrigin].GetComponent<box_script>())
-							mapObj[j1,getXEscalatorOrigin].GetComponent<box_script>().movingBox(mapObj[j1,getXEscalatorOrigin].GetComponent<UIButtonMaxi>(), j1, getXEscalatorOrigin ,"kiri");
+						if(mapObj[boxRow,boxCol].GetComponent<box_script>())
+							mapObj[boxRow,boxCol].GetComponent<box_script>().movingBox(mapObj[boxRow,boxCol].GetComponent<UIButtonMaxi>(), boxRow, boxCol ,"kiri");
 						break;
 					}
-					getYEscalatorOrigin++;
+					nextCol++;
 
 					for(int j=i+1;j<escalatorInGame.Count;j++){
 
-						if( (int) ( Mathf.Abs(  escalatorInGame[j].transform.position.y - yLatarNow ) / 128 ) == i1){
-							if((int) ( Mathf.Abs(  escalatorInGame[j].transform.position.x + xLatarNow ) / 128) == getYEscalatorOrigin){
-								if(map[i1, getYEscalatorOrigin] != 1 && map[i1, getYEscalatorOrigin] != 2 && map[i1, getYEscalatorOrigin] != 3
-								   && map[i1, getYEscalatorOrigin] != 7 && map[i1, getYEscalatorOrigin] != 9){
-									if( mapObj[j1,getXEscalatorOrigin].GetComponent<box_script>().animMoveItem == null)
-										mapObj[j1,getXEscalatorOrigin].GetComponent<box_script>().movingBox(mapObj[j1,getXEscalatorOrigin].GetComponent<UIButtonMaxi>(), j1, getXEscalatorOrigin ,"kiri");
+						if( (int) ( Mathf.Abs(  escalatorInGame[j].transform.position.y - yLatarNow ) / 128 ) == nextRow){
+							if((int) ( Mathf.Abs(  escalatorInGame[j].transform.position.x + xLatarNow ) / 128) == nextCol){
+								if(map[nextRow, nextCol] != 1 && map[nextRow, nextCol] != 2 && map[nextRow, nextCol] != 3
+								   && map[nextRow, nextCol] != 7 && map[nextRow, nextCol] != 9){
+									if( mapObj[boxRow,boxCol].GetComponent<box_script>().animMoveItem == null)
+										mapObj[boxRow,boxCol].GetComponent<box_script>().movingBox(mapObj[boxRow,boxCol].GetComponent<UIButtonMaxi>(), boxRow, boxCol ,"kiri");
 									ketemu = true;
 									break;
 								}
-								getXEscalatorOrigin = getYEscalatorOrigin;
-								getYEscalatorOrigin++;
+								boxCol = nextCol;
+								nextCol++;
 								ketemu = false;
 								continue;
 							}
@@ -95,15 +95,15 @@ public partial class Main_Script : MonoBehaviour {
 					}
 
 					if(!ketemu){
-						if( mapObj[j1,getXEscalatorOrigin].GetComponent<box_script>().animMoveItem == null)
-							mapObj[j1,getXEscalatorOrigin].GetComponent<box_script>().movingBox(mapObj[j1,getXEscalatorOrigin].GetComponent<UIButtonMaxi>(), j1, getXEscalatorOrigin ,"kiri");
+						if( mapObj[boxRow,boxCol].GetComponent<box_script>().animMoveItem == null)
+							mapObj[boxRow,boxCol].GetComponent<box_script>().movingBox(mapObj[boxRow,boxCol].GetComponent<UIButtonMaxi>(), boxRow, boxCol ,"kiri");
 					}
 					break;
 
 				}else if(escalatorInGame[i].gameObject.GetComponent<extraItems_script>().arahExtraItem == "kanan"){
 					
-					if( mapObj[j1,getXEscalatorOrigin].GetComponent<box_script>().animMoveItem == null)
-						mapObj[j1,getXEscalatorOrigin].GetComponent<box_script>().movingBox(mapObj[j1,getXEscalatorOrigin].GetComponent<UIButtonMaxi>(), j1, getXEscalatorOrigin ,"kanan");
+					if( mapObj[boxRow,boxCol].GetComponent<box_script>().animMoveItem == null)
+						mapObj[boxRow,boxCol].GetComponent<box_script>().movingBox(mapObj[boxRow,boxCol].GetComponent<UIButtonMaxi>(), boxRow, boxCol ,"kanan");
 					break;
 
 				}
