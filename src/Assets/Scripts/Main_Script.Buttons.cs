@@ -240,8 +240,8 @@ public partial class Main_Script:MonoBehaviour
 					for(int i = 0; i < wolfInGame[b].gameObject.GetComponent<wolf_script>().patroli.Count; i++)
 					{
 						tempLine = null;
-						int x = (int)Mathf.Abs(wolfInGame[b].gameObject.GetComponent<wolf_script>().patroli[i].transform.position.x+ xLatarNow)/128;
-						int y = (int)Mathf.Abs(wolfInGame[b].gameObject.GetComponent<wolf_script>().patroli[i].transform.position.y - yLatarNow)/128;
+						int x = (int)Mathf.Abs(wolfInGame[b].gameObject.GetComponent<wolf_script>().patroli[i].transform.position.x+ xLatarNow)/ConstantScript.tileSize;
+						int y = (int)Mathf.Abs(wolfInGame[b].gameObject.GetComponent<wolf_script>().patroli[i].transform.position.y - yLatarNow)/ConstantScript.tileSize;
 						
 						if(i == 0) // Penentuan Posisi Pertama (Didapat logika yang sama di bawah)
 						{

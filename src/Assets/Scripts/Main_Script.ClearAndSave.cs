@@ -167,8 +167,8 @@ public partial class Main_Script : MonoBehaviour
 							for (int k = 0; k < mapObj [i, j].GetComponent<wolf_script> ().patroli.Count; k++)
                             {
 								UIButtonMaxi btn = mapObj [i, j].GetComponent<wolf_script> ().patroli [k];
-								int x = (int)(Mathf.Abs (btn.transform.position.x + xLatarNow) / 128);
-								int y = (int)(Mathf.Abs (btn.transform.position.y - yLatarNow) / 128);
+								int x = (int)(Mathf.Abs (btn.transform.position.x + xLatarNow) / ConstantScript.tileSize);
+								int y = (int)(Mathf.Abs (btn.transform.position.y - yLatarNow) / ConstantScript.tileSize);
 								wolf.patroliPathX.Add (x);
 								wolf.patroliPathY.Add (y);
 							}

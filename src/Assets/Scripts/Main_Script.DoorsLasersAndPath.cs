@@ -61,8 +61,8 @@ public partial class Main_Script : MonoBehaviour
 				idxSwineYBef = -1;
 				if(Mathf.Round(swine.transform.position.x) != -780f)
 				{
-					idxSwineXBef = (int)(Mathf.Abs(swine.transform.position.x + xLatarNow) / 128);
-					idxSwineYBef = (int)(Mathf.Abs(swine.transform.position.y - yLatarNow) / 128);
+					idxSwineXBef = (int)(Mathf.Abs(swine.transform.position.x + xLatarNow) / ConstantScript.tileSize);
+					idxSwineYBef = (int)(Mathf.Abs(swine.transform.position.y - yLatarNow) / ConstantScript.tileSize);
 				}
 				Vector3 awal = cam.ScreenToWorldPoint(Input.mousePosition);
 				swine.transform.position = new Vector3(awal.x, awal.y, 800f);

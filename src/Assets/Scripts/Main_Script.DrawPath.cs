@@ -10,9 +10,9 @@ public partial class Main_Script : MonoBehaviour {
         switch (section)
 		{
 			case "x":
-                return (int)Mathf.Round(Mathf.Abs(position + xLatarNow) / 128);
+                return (int)Mathf.Round(Mathf.Abs(position + xLatarNow) / ConstantScript.tileSize);
 	        case "y":
-				return (int)Mathf.Round(Mathf.Abs(position - yLatarNow) / 128);
+				return (int)Mathf.Round(Mathf.Abs(position - yLatarNow) / ConstantScript.tileSize);
         }
 		return -1;
 	}
@@ -293,10 +293,10 @@ public partial class Main_Script : MonoBehaviour {
                 for (int iy = 0; iy < p; ++iy) {
                     emptyObj[ix, iy] = Instantiate(Resources.Load("InGame/emptyObj", typeof(UIButtonMaxi)), new Vector3(dx, dy, 850), Quaternion.identity) as UIButtonMaxi;
                     emptyObj[ix,iy].transform.parent = GameObject.Find("allEmptyObj").transform;
-                    dx += 128;
+                    dx += ConstantScript.tileSize;
                 }
                 dx = -383;
-                dy -= 128;
+                dy -= ConstantScript.tileSize;
             }
             dx = -511;
             dy = 385;
@@ -305,10 +305,10 @@ public partial class Main_Script : MonoBehaviour {
                 for (int iy = 0; iy < p + 2; ++iy) {
                     secEmptyObj[ix, iy] = Instantiate(Resources.Load("InGame/emptyObj", typeof(UIButtonMaxi)), new Vector3(dx, dy, 900), Quaternion.identity) as UIButtonMaxi;
                     secEmptyObj[ix,iy].transform.parent = GameObject.Find("allSecEmptyObj").transform;
-                    dx += 128;
+                    dx += ConstantScript.tileSize;
                 }
                 dx = -511;
-                dy -= 128;
+                dy -= ConstantScript.tileSize;
             }
         }
         else if(gameMode == 2){
@@ -320,10 +320,10 @@ public partial class Main_Script : MonoBehaviour {
                 for (int iy = 0; iy < p; ++iy) {
                     emptyObj[ix, iy] = Instantiate(Resources.Load("InGame/emptyObj", typeof(UIButtonMaxi)), new Vector3(dx, dy, 850), Quaternion.identity) as UIButtonMaxi;
                     emptyObj[ix,iy].transform.parent = GameObject.Find("allEmptyObj").transform;
-                    dx += 128;
+                    dx += ConstantScript.tileSize;
                 }
                 dx = -576;
-                dy -= 128;
+                dy -= ConstantScript.tileSize;
             }
             dx = -704;
             dy = 578;
@@ -332,10 +332,10 @@ public partial class Main_Script : MonoBehaviour {
                 for (int iy = 0; iy < p + 2; ++iy) {
                     secEmptyObj[ix, iy] = Instantiate(Resources.Load("InGame/emptyObj", typeof(UIButtonMaxi)), new Vector3(dx, dy, 900), Quaternion.identity) as UIButtonMaxi;
                     secEmptyObj[ix,iy].transform.parent = GameObject.Find("allSecEmptyObj").transform;
-                    dx += 128;
+                    dx += ConstantScript.tileSize;
                 }
                 dx = -704;
-                dy -= 128;
+                dy -= ConstantScript.tileSize;
             }
         }
     }

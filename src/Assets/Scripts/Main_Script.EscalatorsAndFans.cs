@@ -20,8 +20,8 @@ public partial class Main_Script : MonoBehaviour {
 		int nextCol;
 		int nextRow,boxRow;
 		for(int i=0;i<escalatorInGame.Count;i++){
-			nextCol = boxCol = (int) ( Mathf.Abs(  escalatorInGame[i].transform.position.x + xLatarNow ) / 128); 
-			nextRow = boxRow = (int) ( Mathf.Abs(  escalatorInGame[i].transform.position.y - yLatarNow ) / 128);
+			nextCol = boxCol = (int) ( Mathf.Abs(  escalatorInGame[i].transform.position.x + xLatarNow ) / ConstantScript.tileSize); 
+			nextRow = boxRow = (int) ( Mathf.Abs(  escalatorInGame[i].transform.position.y - yLatarNow ) / ConstantScript.tileSize);
 			if(map[boxRow,boxCol] == 1 || map[boxRow,boxCol] == 2 || map[boxRow,boxCol] == 7 || map[boxRow,boxCol] == 9){
 				if(escalatorInGame[i].gameObject.GetComponent<extraItems_script>().arahExtraItem == "atas"){
 	
@@ -33,9 +33,9 @@ public partial class Main_Script : MonoBehaviour {
 
 					nextRow++;
 					for(int j=i+1;j<escalatorInGame.Count;j++){
-						if( (int) ( Mathf.Abs(  escalatorInGame[j].transform.position.y - yLatarNow ) / 128 ) == nextRow){
+						if( (int) ( Mathf.Abs(  escalatorInGame[j].transform.position.y - yLatarNow ) / ConstantScript.tileSize ) == nextRow){
 
-							if((int) ( Mathf.Abs(  escalatorInGame[j].transform.position.x + xLatarNow ) / 128) == nextCol){
+							if((int) ( Mathf.Abs(  escalatorInGame[j].transform.position.x + xLatarNow ) / ConstantScript.tileSize) == nextCol){
 								if(map[nextRow,nextCol] != 1 && map[nextRow, nextCol] != 2 && map[nextRow, nextCol] != 3
 								   && map[nextRow, nextCol] != 7 && map[nextRow, nextCol] != 9){
 									if( mapObj[boxRow,boxCol].GetComponent<box_script>().animMoveItem == null)
@@ -75,8 +75,8 @@ public partial class Main_Script : MonoBehaviour {
 
 					for(int j=i+1;j<escalatorInGame.Count;j++){
 
-						if( (int) ( Mathf.Abs(  escalatorInGame[j].transform.position.y - yLatarNow ) / 128 ) == nextRow){
-							if((int) ( Mathf.Abs(  escalatorInGame[j].transform.position.x + xLatarNow ) / 128) == nextCol){
+						if( (int) ( Mathf.Abs(  escalatorInGame[j].transform.position.y - yLatarNow ) / ConstantScript.tileSize ) == nextRow){
+							if((int) ( Mathf.Abs(  escalatorInGame[j].transform.position.x + xLatarNow ) / ConstantScript.tileSize) == nextCol){
 								if(map[nextRow, nextCol] != 1 && map[nextRow, nextCol] != 2 && map[nextRow, nextCol] != 3
 								   && map[nextRow, nextCol] != 7 && map[nextRow, nextCol] != 9){
 									if( mapObj[boxRow,boxCol].GetComponent<box_script>().animMoveItem == null)
@@ -182,7 +182,7 @@ public partial class Main_Script : MonoBehaviour {
 											}
 										}
 										mapObj[koorSwineY-1, koorSwineX].GetComponent<UIButtonMaxi>().playAnimCode("free");
-										AnimatePosition.Do(star[i].gameObject, EZAnimation.ANIM_MODE.To, new Vector3(star[i].transform.position.x, star[i].transform.position.y + 128,800f), EZAnimation.linear, 0.8f, 0f, null, null);
+										AnimatePosition.Do(star[i].gameObject, EZAnimation.ANIM_MODE.To, new Vector3(star[i].transform.position.x, star[i].transform.position.y + ConstantScript.tileSize,800f), EZAnimation.linear, 0.8f, 0f, null, null);
 										if(star[getIdxStar1].IsAnimating()){
 											this.getIdxStar2 = i;
 											FadeSprite.Do(this.star[i], EZAnimation.ANIM_MODE.To, new Color(1f,1f,1f,0f), EZAnimation.linear, 1f,0f,null, endFadeStar2);
@@ -198,7 +198,7 @@ public partial class Main_Script : MonoBehaviour {
 								}
 							}
 						} //akhir kena bintang
-						this.animSwine = AnimatePosition.Do(swine.gameObject, EZAnimation.ANIM_MODE.To, new Vector3(swine.transform.position.x, swine.transform.position.y + 128, swine.transform.position.z), EZAnimation.linear, 0.65f, 0f, null, cekNextBlow );
+						this.animSwine = AnimatePosition.Do(swine.gameObject, EZAnimation.ANIM_MODE.To, new Vector3(swine.transform.position.x, swine.transform.position.y + ConstantScript.tileSize, swine.transform.position.z), EZAnimation.linear, 0.65f, 0f, null, cekNextBlow );
 						if(map[koorSwineY-1, koorSwineX] != 4 && map[koorSwineY-1, koorSwineX] != 5 && map[koorSwineY-1, koorSwineX] != 6
 						   && map[koorSwineY-1, koorSwineX] != 10 && map[koorSwineY-1, koorSwineX] != 11 && map[koorSwineY-1, koorSwineX] != 13){
 							this.map[koorSwineY-1, koorSwineX] = 20;
@@ -243,7 +243,7 @@ public partial class Main_Script : MonoBehaviour {
 											}
 										}
 										mapObj[koorSwineY+1, koorSwineX].GetComponent<UIButtonMaxi>().playAnimCode("free");
-										AnimatePosition.Do(star[i].gameObject, EZAnimation.ANIM_MODE.To, new Vector3(star[i].transform.position.x, star[i].transform.position.y + 128,800f), EZAnimation.linear, 0.8f, 0f, null, null);
+										AnimatePosition.Do(star[i].gameObject, EZAnimation.ANIM_MODE.To, new Vector3(star[i].transform.position.x, star[i].transform.position.y + ConstantScript.tileSize,800f), EZAnimation.linear, 0.8f, 0f, null, null);
 										if(star[getIdxStar1].IsAnimating()){
 											this.getIdxStar2 = i;
 											FadeSprite.Do(this.star[i], EZAnimation.ANIM_MODE.To, new Color(1f,1f,1f,0f), EZAnimation.linear, 1f,0f,null, endFadeStar2);
@@ -260,7 +260,7 @@ public partial class Main_Script : MonoBehaviour {
 							}
 						}
 
-						this.animSwine = AnimatePosition.Do(swine.gameObject, EZAnimation.ANIM_MODE.To, new Vector3(swine.transform.position.x, swine.transform.position.y - 128, swine.transform.position.z), EZAnimation.linear, 0.65f, 0f, null, cekNextBlow );
+						this.animSwine = AnimatePosition.Do(swine.gameObject, EZAnimation.ANIM_MODE.To, new Vector3(swine.transform.position.x, swine.transform.position.y - ConstantScript.tileSize, swine.transform.position.z), EZAnimation.linear, 0.65f, 0f, null, cekNextBlow );
 						if(map[koorSwineY+1, koorSwineX] != 4 && map[koorSwineY+1, koorSwineX] != 5 && map[koorSwineY+1, koorSwineX] != 6
 						   && map[koorSwineY+1, koorSwineX] != 10 && map[koorSwineY+1, koorSwineX] != 11 && map[koorSwineY+1, koorSwineX] != 13){
 							this.map[koorSwineY+1, koorSwineX] = 20;
@@ -304,7 +304,7 @@ public partial class Main_Script : MonoBehaviour {
 											}
 										}
 										mapObj[koorSwineY, koorSwineX-1].GetComponent<UIButtonMaxi>().playAnimCode("free");
-										AnimatePosition.Do(star[i].gameObject, EZAnimation.ANIM_MODE.To, new Vector3(star[i].transform.position.x, star[i].transform.position.y + 128,800f), EZAnimation.linear, 0.8f, 0f, null, null);
+										AnimatePosition.Do(star[i].gameObject, EZAnimation.ANIM_MODE.To, new Vector3(star[i].transform.position.x, star[i].transform.position.y + ConstantScript.tileSize,800f), EZAnimation.linear, 0.8f, 0f, null, null);
 										if(star[getIdxStar1].IsAnimating()){
 											this.getIdxStar2 = i;
 											FadeSprite.Do(this.star[i], EZAnimation.ANIM_MODE.To, new Color(1f,1f,1f,0f), EZAnimation.linear, 1f,0f,null, endFadeStar2);
@@ -322,7 +322,7 @@ public partial class Main_Script : MonoBehaviour {
 							}
 						}
 
-						this.animSwine = AnimatePosition.Do(swine.gameObject, EZAnimation.ANIM_MODE.To, new Vector3(swine.transform.position.x - 128, swine.transform.position.y, swine.transform.position.z), EZAnimation.linear, 0.65f, 0f, null, cekNextBlow );
+						this.animSwine = AnimatePosition.Do(swine.gameObject, EZAnimation.ANIM_MODE.To, new Vector3(swine.transform.position.x - ConstantScript.tileSize, swine.transform.position.y, swine.transform.position.z), EZAnimation.linear, 0.65f, 0f, null, cekNextBlow );
 						if(map[koorSwineY, koorSwineX-1] != 4 && map[koorSwineY, koorSwineX-1] != 5 && map[koorSwineY, koorSwineX-1] != 6
 						   && map[koorSwineY, koorSwineX-1] != 10 && map[koorSwineY, koorSwineX-1] != 11 && map[koorSwineY, koorSwineX-1] != 13){
 							this.map[koorSwineY, koorSwineX-1] = 20;
@@ -366,7 +366,7 @@ public partial class Main_Script : MonoBehaviour {
 											}
 										}
 										mapObj[koorSwineY, koorSwineX+1].GetComponent<UIButtonMaxi>().playAnimCode("free");
-										AnimatePosition.Do(star[i].gameObject, EZAnimation.ANIM_MODE.To, new Vector3(star[i].transform.position.x, star[i].transform.position.y + 128,800f), EZAnimation.linear, 0.8f, 0f, null, null);
+										AnimatePosition.Do(star[i].gameObject, EZAnimation.ANIM_MODE.To, new Vector3(star[i].transform.position.x, star[i].transform.position.y + ConstantScript.tileSize,800f), EZAnimation.linear, 0.8f, 0f, null, null);
 										if(star[getIdxStar1].IsAnimating()){
 											this.getIdxStar2 = i;
 											FadeSprite.Do(this.star[i], EZAnimation.ANIM_MODE.To, new Color(1f,1f,1f,0f), EZAnimation.linear, 1f,0f,null, endFadeStar2);
@@ -383,7 +383,7 @@ public partial class Main_Script : MonoBehaviour {
 								}
 							}
 						}
-						this.animSwine = AnimatePosition.Do(swine.gameObject, EZAnimation.ANIM_MODE.To, new Vector3(swine.transform.position.x + 128, swine.transform.position.y, swine.transform.position.z), EZAnimation.linear, 0.65f, 0f, null, cekNextBlow );
+						this.animSwine = AnimatePosition.Do(swine.gameObject, EZAnimation.ANIM_MODE.To, new Vector3(swine.transform.position.x + ConstantScript.tileSize, swine.transform.position.y, swine.transform.position.z), EZAnimation.linear, 0.65f, 0f, null, cekNextBlow );
 						if(map[koorSwineY, koorSwineX+1] != 4 && map[koorSwineY, koorSwineX+1] != 5 && map[koorSwineY, koorSwineX+1] != 6
 						   && map[koorSwineY, koorSwineX+1] != 10 && map[koorSwineY, koorSwineX+1] != 11 && map[koorSwineY, koorSwineX+1] != 13){
 							this.map[koorSwineY, koorSwineX+1] = 20;

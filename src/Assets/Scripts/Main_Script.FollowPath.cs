@@ -9,8 +9,8 @@ public partial class Main_Script : MonoBehaviour
 					if (this!=null) {
 						//ukur koordinat jalur
 						Vector3 temp = jalur[idx].transform.position;
-						di = (int) ((Mathf.Abs(temp.y - yLatarNow))/128); 
-						dj = (int) ((Mathf.Abs (jalur[idx].transform.position.x + xLatarNow))/128);
+						di = (int) ((Mathf.Abs(temp.y - yLatarNow))/ConstantScript.tileSize); 
+						dj = (int) ((Mathf.Abs (jalur[idx].transform.position.x + xLatarNow))/ConstantScript.tileSize);
 						int nextDi = di;
 						int nextDj = dj;
 						if (map[koorSwineY,koorSwineX]==8) {
@@ -182,8 +182,8 @@ public partial class Main_Script : MonoBehaviour
 										int getItem = map[di,dj];
 										if(getItem==1 || getItem==2 ||getItem==3 ||getItem==7 ||getItem==8 ||getItem==9) {
 											for (int i=0; i<escalatorInGame.Count; i++) {
-												if( (int)(Mathf.Abs(escalatorInGame[i].transform.position.y-yLatarNow)/128) == nextDi) {
-													if( (int)(Mathf.Abs(escalatorInGame[i].transform.position.x+xLatarNow)/128) == nextDj) {
+												if( (int)(Mathf.Abs(escalatorInGame[i].transform.position.y-yLatarNow)/ConstantScript.tileSize) == nextDi) {
+													if( (int)(Mathf.Abs(escalatorInGame[i].transform.position.x+xLatarNow)/ConstantScript.tileSize) == nextDj) {
 														if (escalatorInGame[i].gameObject.GetComponent<extraItems_script>().arahExtraItem != arahSwine) {
 															mapObj[di,dj].transform.parent = GameObject.Find("allObstacle").transform;
 															blhGerak = false;
@@ -224,8 +224,8 @@ public partial class Main_Script : MonoBehaviour
 												if (getItem==13) {
 													for (int o=0; o<wolfInGame.Count; o++) {
 														if (wolfInGame[o] !=null) {
-															if( (int)(Mathf.Abs(wolfInGame[o].gameObject.transform.position.y-yLatarNow)/128) == di) {
-																if( (int)(Mathf.Abs(wolfInGame[o].gameObject.transform.position.x+xLatarNow)/128) == dj) {
+															if( (int)(Mathf.Abs(wolfInGame[o].gameObject.transform.position.y-yLatarNow)/ConstantScript.tileSize) == di) {
+																if( (int)(Mathf.Abs(wolfInGame[o].gameObject.transform.position.x+xLatarNow)/ConstantScript.tileSize) == dj) {
 																	//objek wolf ada dijalur, berikan efek wolf !
 																	found = true;
 																	break;
@@ -296,7 +296,7 @@ public partial class Main_Script : MonoBehaviour
 													}
 													mapObj[di,dj].GetComponent<UIButtonMaxi>().playAnimCode("free");
 													mapObj[di,dj] = null;
-													Vector3 gotoPos = new Vector3(star[i].transform.position.x, star[i].transform.position.y+128, 800);
+													Vector3 gotoPos = new Vector3(star[i].transform.position.x, star[i].transform.position.y+ConstantScript.tileSize, 800);
 													AnimatePosition.Do(star[i].gameObject, EZAnimation.ANIM_MODE.To, gotoPos, EZAnimation.linear, 0.8f, 0, null, null);
 													if (star[getIdxStar1].IsAnimating() && getIdxStar1!=i) {
 														getIdxStar2 = i;
@@ -408,8 +408,8 @@ public partial class Main_Script : MonoBehaviour
 									}
 									for (int i=0; i<escalatorInGame.Count; i++) {
 										if(escalatorInGame[i]!=null) {
-											if( (int)(Mathf.Abs(escalatorInGame[i].transform.position.y-yLatarNow)/128) == di) {
-												if( (int)(Mathf.Abs(escalatorInGame[i].transform.position.x+xLatarNow)/128) == dj) {
+											if( (int)(Mathf.Abs(escalatorInGame[i].transform.position.y-yLatarNow)/ConstantScript.tileSize) == di) {
+												if( (int)(Mathf.Abs(escalatorInGame[i].transform.position.x+xLatarNow)/ConstantScript.tileSize) == dj) {
 													map[di,dj] = 14;
 													break;
 												}

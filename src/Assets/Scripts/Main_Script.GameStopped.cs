@@ -351,8 +351,8 @@ public partial class Main_Script : MonoBehaviour {
 			for(int c=0; c<wolfInGame[n].gameObject.GetComponent<wolf_script>().patroli.Count; c++)
 			{
 				tempLine = null;
-				int xd = (int)Mathf.Abs((wolfInGame[n].gameObject.GetComponent<wolf_script>().patroli[c].transform.position.x) + xLatarNow)/128;
-				int yd = (int)Mathf.Abs((wolfInGame[n].gameObject.GetComponent<wolf_script>().patroli[c].transform.position.y) - yLatarNow)/128;
+				int xd = (int)Mathf.Abs((wolfInGame[n].gameObject.GetComponent<wolf_script>().patroli[c].transform.position.x) + xLatarNow)/ConstantScript.tileSize;
+				int yd = (int)Mathf.Abs((wolfInGame[n].gameObject.GetComponent<wolf_script>().patroli[c].transform.position.y) - yLatarNow)/ConstantScript.tileSize;
 				
 				if(c == 0)
 				{

@@ -6,13 +6,13 @@ public partial class Main_Script : MonoBehaviour {
 
 	private void endFadeStar1(EZAnimation anim){
 		star[getIdxStar1].StopAnim();
-		star[getIdxStar1].transform.position = new Vector3(star[getIdxStar1].transform.position.x,star[getIdxStar1].transform.position.y - 128,1000);
+		star[getIdxStar1].transform.position = new Vector3(star[getIdxStar1].transform.position.x,star[getIdxStar1].transform.position.y - ConstantScript.tileSize,1000);
 		FadeSprite.Do(star[getIdxStar1],EZAnimation.ANIM_MODE.OnceForward,new Color(1,1,1,1),EZAnimation.linear,0,0,null,null);
 	}
 
 	private void endFadeStar2(EZAnimation anim){
 		star[getIdxStar2].StopAnim();
-		star[getIdxStar2].transform.position = new Vector3(star[getIdxStar2].transform.position.x,star[getIdxStar2].transform.position.y - 128,1000);
+		star[getIdxStar2].transform.position = new Vector3(star[getIdxStar2].transform.position.x,star[getIdxStar2].transform.position.y - ConstantScript.tileSize,1000);
 		FadeSprite.Do(star[getIdxStar2],EZAnimation.ANIM_MODE.OnceForward,new Color(1,1,1,1),EZAnimation.linear,0,0,null,null);
 	}
 

@@ -162,22 +162,22 @@ public partial class Main_Script : MonoBehaviour
 							if(arahScout == "atas")
 							{
 								item[idxItem-1].transform.eulerAngles = new Vector3(0,0,0);
-								item[idxItem-1].transform.position  = new Vector3(item[idxItem-1].transform.position.x, item[idxItem-1].transform.position.y - 128,  item[idxItem-1].transform.position.z);
+								item[idxItem-1].transform.position  = new Vector3(item[idxItem-1].transform.position.x, item[idxItem-1].transform.position.y - ConstantScript.tileSize,  item[idxItem-1].transform.position.z);
 							}
 							else if(arahScout == "bawah")
 							{
 								item[idxItem-1].transform.eulerAngles = new Vector3(0,0,180);
-								item[idxItem-1].transform.position  = new Vector3(item[idxItem-1].transform.position.x, item[idxItem-1].transform.position.y + 128,  item[idxItem-1].transform.position.z);
+								item[idxItem-1].transform.position  = new Vector3(item[idxItem-1].transform.position.x, item[idxItem-1].transform.position.y + ConstantScript.tileSize,  item[idxItem-1].transform.position.z);
 							}
 							else if(arahScout == "kiri")
 							{
 								item[idxItem-1].transform.eulerAngles = new Vector3(0,0,90);
-								item[idxItem-1].transform.position  = new Vector3(item[idxItem-1].transform.position.x + 128, item[idxItem-1].transform.position.y,  item[idxItem-1].transform.position.z);
+								item[idxItem-1].transform.position  = new Vector3(item[idxItem-1].transform.position.x + ConstantScript.tileSize, item[idxItem-1].transform.position.y,  item[idxItem-1].transform.position.z);
 							}
 							else if(arahScout == "kanan")
 							{
 								item[idxItem-1].transform.eulerAngles = new Vector3(0,0,270);
-								item[idxItem-1].transform.position  = new Vector3(item[idxItem-1].transform.position.x - 128,  item[idxItem-1].transform.position.y,  item[idxItem-1].transform.position.z);
+								item[idxItem-1].transform.position  = new Vector3(item[idxItem-1].transform.position.x - ConstantScript.tileSize,  item[idxItem-1].transform.position.y,  item[idxItem-1].transform.position.z);
 							}
 							break;
 						}

@@ -421,20 +421,20 @@ public partial class Main_Script : MonoBehaviour
                                             }
                                             this.callMoveObj(this.swine, this.koorSwineY, this.koorSwineX, this.escalatorInGame[n].gameObject.GetComponent<extraItems_script>().arahExtraItem);
                                         }
-                                        else if (this.jalur[this.idx] != this.emptyObj[Mathf.Abs((int)Mathf.Round(this.getBox.transform.position.y - this.yLatarNow) / 128), Mathf.Abs((int)Mathf.Round(this.getBox.transform.position.x + this.xLatarNow) / 128)])
+                                        else if (this.jalur[this.idx] != this.emptyObj[Mathf.Abs((int)Mathf.Round(this.getBox.transform.position.y - this.yLatarNow) / ConstantScript.tileSize), Mathf.Abs((int)Mathf.Round(this.getBox.transform.position.x + this.xLatarNow) / ConstantScript.tileSize)])
                                         {
-                                            this.callMoveObj(this.getBox.GetComponent<UIButtonMaxi>(), Mathf.Abs((int)Mathf.Round(this.getBox.transform.position.y - this.yLatarNow) / 128), Mathf.Abs((int)Mathf.Round(this.getBox.transform.position.x + this.xLatarNow) / 128), this.escalatorInGame[n].gameObject.GetComponent<extraItems_script>().arahExtraItem);
+                                            this.callMoveObj(this.getBox.GetComponent<UIButtonMaxi>(), Mathf.Abs((int)Mathf.Round(this.getBox.transform.position.y - this.yLatarNow) / ConstantScript.tileSize), Mathf.Abs((int)Mathf.Round(this.getBox.transform.position.x + this.xLatarNow) / ConstantScript.tileSize), this.escalatorInGame[n].gameObject.GetComponent<extraItems_script>().arahExtraItem);
                                         }
                                     }
                                     else if (this.getBox.GetComponent<box_script>().myType != 3)
                                     {
                                         if (this.idx >= this.jalur.Count)
                                         {
-                                            this.callMoveObj(this.getBox.GetComponent<UIButtonMaxi>(), Mathf.Abs((int)Mathf.Round(this.getBox.transform.position.y - this.yLatarNow) / 128), Mathf.Abs((int)Mathf.Round(this.getBox.transform.position.x + this.xLatarNow) / 128), this.escalatorInGame[n].gameObject.GetComponent<extraItems_script>().arahExtraItem);
+                                            this.callMoveObj(this.getBox.GetComponent<UIButtonMaxi>(), Mathf.Abs((int)Mathf.Round(this.getBox.transform.position.y - this.yLatarNow) / ConstantScript.tileSize), Mathf.Abs((int)Mathf.Round(this.getBox.transform.position.x + this.xLatarNow) / ConstantScript.tileSize), this.escalatorInGame[n].gameObject.GetComponent<extraItems_script>().arahExtraItem);
                                         }
-                                        else if (this.jalur[this.idx] != this.emptyObj[Mathf.Abs((int)Mathf.Round(this.getBox.transform.position.y - this.yLatarNow) / 128), Mathf.Abs((int)Mathf.Round(this.getBox.transform.position.x + this.xLatarNow) / 128)])
+                                        else if (this.jalur[this.idx] != this.emptyObj[Mathf.Abs((int)Mathf.Round(this.getBox.transform.position.y - this.yLatarNow) / ConstantScript.tileSize), Mathf.Abs((int)Mathf.Round(this.getBox.transform.position.x + this.xLatarNow) / ConstantScript.tileSize)])
                                         {
-                                            this.callMoveObj(this.getBox.GetComponent<UIButtonMaxi>(), Mathf.Abs((int)Mathf.Round(this.getBox.transform.position.y - this.yLatarNow) / 128), Mathf.Abs((int)Mathf.Round(this.getBox.transform.position.x + this.xLatarNow) / 128), this.escalatorInGame[n].gameObject.GetComponent<extraItems_script>().arahExtraItem);
+                                            this.callMoveObj(this.getBox.GetComponent<UIButtonMaxi>(), Mathf.Abs((int)Mathf.Round(this.getBox.transform.position.y - this.yLatarNow) / ConstantScript.tileSize), Mathf.Abs((int)Mathf.Round(this.getBox.transform.position.x + this.xLatarNow) / ConstantScript.tileSize), this.escalatorInGame[n].gameObject.GetComponent<extraItems_script>().arahExtraItem);
                                         }
                                     }
                                     break;
@@ -445,9 +445,9 @@ public partial class Main_Script : MonoBehaviour
                             {
                                 for (int esc = 0; esc < this.escalatorInGame.Count; esc++)
                                 {
-                                    int boxCol = (int)(Mathf.Abs(this.escalatorInGame[esc].transform.position.x + this.xLatarNow) / 128f);
+                                    int boxCol = (int)(Mathf.Abs(this.escalatorInGame[esc].transform.position.x + this.xLatarNow) / ConstantScript.tileSize);
                                     int nextCol = boxCol;
-                                    int boxRow = (int)(Mathf.Abs(this.escalatorInGame[esc].transform.position.y - this.yLatarNow) / 128f);
+                                    int boxRow = (int)(Mathf.Abs(this.escalatorInGame[esc].transform.position.y - this.yLatarNow) / ConstantScript.tileSize);
                                     int nextRow = boxRow;
                                     if (this.map[boxRow, boxCol] == 1 || this.map[boxRow, boxCol] == 2 || this.map[boxRow, boxCol] == 3 || this.map[boxRow, boxCol] == 7 || this.map[boxRow, boxCol] == 9)
                                     {
@@ -467,9 +467,9 @@ public partial class Main_Script : MonoBehaviour
                                                 nextRow++;
                                                 for (int nextUp = esc + 1; nextUp < this.escalatorInGame.Count; nextUp++)
                                                 {
-                                                    if ((int)(Mathf.Abs(this.escalatorInGame[nextUp].transform.position.y - this.yLatarNow) / 128f) == nextRow)
+                                                    if ((int)(Mathf.Abs(this.escalatorInGame[nextUp].transform.position.y - this.yLatarNow) / ConstantScript.tileSize) == nextRow)
                                                     {
-                                                        if ((int)(Mathf.Abs(this.escalatorInGame[nextUp].transform.position.x + this.xLatarNow) / 128f) == nextCol)
+                                                        if ((int)(Mathf.Abs(this.escalatorInGame[nextUp].transform.position.x + this.xLatarNow) / ConstantScript.tileSize) == nextCol)
                                                         {
                                                             if (this.map[nextRow, nextCol] != 1 && this.map[nextRow, nextCol] != 2 && this.map[nextRow, nextCol] != 3 && this.map[nextRow, nextCol] != 7 && this.map[nextRow, nextCol] != 9)
                                                             {
@@ -522,9 +522,9 @@ public partial class Main_Script : MonoBehaviour
                                                     nextCol++;
                                                     for (int nextLeft = esc + 1; nextLeft < this.escalatorInGame.Count; nextLeft++)
                                                     {
-                                                        if ((int)(Mathf.Abs(this.escalatorInGame[nextLeft].transform.position.y - this.yLatarNow) / 128f) == nextRow)
+                                                        if ((int)(Mathf.Abs(this.escalatorInGame[nextLeft].transform.position.y - this.yLatarNow) / ConstantScript.tileSize) == nextRow)
                                                         {
-                                                            if ((int)(Mathf.Abs(this.escalatorInGame[nextLeft].transform.position.x + this.xLatarNow) / 128f) == nextCol)
+                                                            if ((int)(Mathf.Abs(this.escalatorInGame[nextLeft].transform.position.x + this.xLatarNow) / ConstantScript.tileSize) == nextCol)
                                                             {
                                                                 if (this.map[nextRow, nextCol] != 1 && this.map[nextRow, nextCol] != 2 && this.map[nextRow, nextCol] != 3 && this.map[nextRow, nextCol] != 7 && this.map[nextRow, nextCol] != 9)
                                                                 {
@@ -587,9 +587,9 @@ public partial class Main_Script : MonoBehaviour
                             }
                             for (int esc = 0; esc < this.escalatorInGame.Count; esc++)
                             {
-                                int boxCol = (int)(Mathf.Abs(this.escalatorInGame[esc].transform.position.x + this.xLatarNow) / 128f);
+                                int boxCol = (int)(Mathf.Abs(this.escalatorInGame[esc].transform.position.x + this.xLatarNow) / ConstantScript.tileSize);
                                 int nextCol = boxCol;
-                                int boxRow = (int)(Mathf.Abs(this.escalatorInGame[esc].transform.position.y - this.yLatarNow) / 128f);
+                                int boxRow = (int)(Mathf.Abs(this.escalatorInGame[esc].transform.position.y - this.yLatarNow) / ConstantScript.tileSize);
                                 int nextRow = boxRow;
                                 if (this.map[boxRow, boxCol] == 1 || this.map[boxRow, boxCol] == 2 || this.map[boxRow, boxCol] == 7 || this.map[boxRow, boxCol] == 9)
                                 {
@@ -606,9 +606,9 @@ public partial class Main_Script : MonoBehaviour
                                         nextRow++;
                                         for (int nextUp = esc + 1; nextUp < this.escalatorInGame.Count; nextUp++)
                                         {
-                                            if ((int)(Mathf.Abs(this.escalatorInGame[nextUp].transform.position.y - this.yLatarNow) / 128f) == nextRow)
+                                            if ((int)(Mathf.Abs(this.escalatorInGame[nextUp].transform.position.y - this.yLatarNow) / ConstantScript.tileSize) == nextRow)
                                             {
-                                                if ((int)(Mathf.Abs(this.escalatorInGame[nextUp].transform.position.x + this.xLatarNow) / 128f) == nextCol)
+                                                if ((int)(Mathf.Abs(this.escalatorInGame[nextUp].transform.position.x + this.xLatarNow) / ConstantScript.tileSize) == nextCol)
                                                 {
                                                     if (this.map[nextRow, nextCol] != 1 && this.map[nextRow, nextCol] != 2 && this.map[nextRow, nextCol] != 3 && this.map[nextRow, nextCol] != 7 && this.map[nextRow, nextCol] != 9)
                                                     {
@@ -655,9 +655,9 @@ public partial class Main_Script : MonoBehaviour
                                             nextCol++;
                                             for (int nextLeft = esc + 1; nextLeft < this.escalatorInGame.Count; nextLeft++)
                                             {
-                                                if ((int)(Mathf.Abs(this.escalatorInGame[nextLeft].transform.position.y - this.yLatarNow) / 128f) == nextRow)
+                                                if ((int)(Mathf.Abs(this.escalatorInGame[nextLeft].transform.position.y - this.yLatarNow) / ConstantScript.tileSize) == nextRow)
                                                 {
-                                                    if ((int)(Mathf.Abs(this.escalatorInGame[nextLeft].transform.position.x + this.xLatarNow) / 128f) == nextCol)
+                                                    if ((int)(Mathf.Abs(this.escalatorInGame[nextLeft].transform.position.x + this.xLatarNow) / ConstantScript.tileSize) == nextCol)
                                                     {
                                                         if (this.map[nextRow, nextCol] != 1 && this.map[nextRow, nextCol] != 2 && this.map[nextRow, nextCol] != 3 && this.map[nextRow, nextCol] != 7 && this.map[nextRow, nextCol] != 9)
                                                         {
@@ -1008,7 +1008,7 @@ public partial class Main_Script : MonoBehaviour
                         {
                             this.swine.transform.eulerAngles = new Vector3(0f, 0f, this.getDegree(this.swine.transform.position.x, this.swine.transform.position.y, this.door.transform.position.x, this.door.transform.position.y) + 90f);
                         }
-                        if ((int)(Mathf.Abs(this.swine.transform.position.y - this.yLatarNow) / 128f) == this.koorPintuY && (int)(Mathf.Abs(this.swine.transform.position.x + this.xLatarNow) / 128f) == this.koorPintuX)
+                        if ((int)(Mathf.Abs(this.swine.transform.position.y - this.yLatarNow) / ConstantScript.tileSize) == this.koorPintuY && (int)(Mathf.Abs(this.swine.transform.position.x + this.xLatarNow) / ConstantScript.tileSize) == this.koorPintuX)
                         {
                             if (!this.swine.IsAnimating())
                             {
@@ -1052,8 +1052,8 @@ public partial class Main_Script : MonoBehaviour
                             this.SC.stopJalan();
                             if (this.getArahGerak == string.Empty)
                             {
-                                this.koorSwineX = (int)(Mathf.Abs(this.swine.transform.position.x + this.xLatarNow) / 128f);
-                                this.koorSwineY = (int)(Mathf.Abs(this.swine.transform.position.y - this.yLatarNow) / 128f);
+                                this.koorSwineX = (int)(Mathf.Abs(this.swine.transform.position.x + this.xLatarNow) / ConstantScript.tileSize);
+                                this.koorSwineY = (int)(Mathf.Abs(this.swine.transform.position.y - this.yLatarNow) / ConstantScript.tileSize);
                             }
                             this.swine.StopAnim();
                             this.swine.gotoAndStop(0);
@@ -1079,8 +1079,8 @@ public partial class Main_Script : MonoBehaviour
                         this.myLine.Clear();
                         if (this.getArahGerak == string.Empty)
                         {
-                            this.koorSwineX = (int)(Mathf.Abs(this.swine.transform.position.x + this.xLatarNow) / 128f);
-                            this.koorSwineY = (int)(Mathf.Abs(this.swine.transform.position.y - this.yLatarNow) / 128f);
+                            this.koorSwineX = (int)(Mathf.Abs(this.swine.transform.position.x + this.xLatarNow) / ConstantScript.tileSize);
+                            this.koorSwineY = (int)(Mathf.Abs(this.swine.transform.position.y - this.yLatarNow) / ConstantScript.tileSize);
                         }
                         this.swine.StopAnim();
                         this.swine.gotoAndStop(0);
@@ -1102,8 +1102,8 @@ public partial class Main_Script : MonoBehaviour
                     this.myLine.Clear();
                     if (this.getArahGerak == string.Empty)
                     {
-                        this.koorSwineX = (int)(Mathf.Abs(this.swine.transform.position.x + this.xLatarNow) / 128f);
-                        this.koorSwineY = (int)(Mathf.Abs(this.swine.transform.position.y - this.yLatarNow) / 128f);
+                        this.koorSwineX = (int)(Mathf.Abs(this.swine.transform.position.x + this.xLatarNow) / ConstantScript.tileSize);
+                        this.koorSwineY = (int)(Mathf.Abs(this.swine.transform.position.y - this.yLatarNow) / ConstantScript.tileSize);
                     }
                     if (this.getType != 12)
                     {

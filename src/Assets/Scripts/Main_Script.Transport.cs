@@ -19,8 +19,8 @@ public partial class Main_Script : MonoBehaviour {
 
 	void jumpOver(EZAnimation anim) {
 		if(!stopcek) {
-			koorSwineY = (int)Mathf.Abs(swine.transform.position.y - yLatarNow) / 128;
-			koorSwineX = (int)Mathf.Abs(swine.transform.position.x + xLatarNow) / 128;
+			koorSwineY = (int)Mathf.Abs(swine.transform.position.y - yLatarNow) / ConstantScript.tileSize;
+			koorSwineX = (int)Mathf.Abs(swine.transform.position.x + xLatarNow) / ConstantScript.tileSize;
 			swine.playAnimCode("down");
 			jalur.Add(emptyObj[koorSwineY, koorSwineX]);
 			idx = 0;
@@ -95,12 +95,12 @@ public partial class Main_Script : MonoBehaviour {
 			bool tidakKetemuEscalator = true;
 			if(arahEscalator == "atas" && y > 0) {
 				for(int a = 0; a<escalatorInGame.Count; a++) {
-					xTurun = (int)((Mathf.Abs(escalatorInGame[a].transform.position.x + xLatarNow)) / 128);
-					yTurun = (int)(Mathf.Abs(escalatorInGame[a].transform.position.y - yLatarNow) / 128);
+					xTurun = (int)((Mathf.Abs(escalatorInGame[a].transform.position.x + xLatarNow)) / ConstantScript.tileSize);
+					yTurun = (int)(Mathf.Abs(escalatorInGame[a].transform.position.y - yLatarNow) / ConstantScript.tileSize);
 					if(yTurun == y && xTurun == x) {
 						if(map[y - 1, x] != 1 && map[y - 1, x] != 2 && map[y - 1, x] != 3 && map[y - 1, x] != 7 && map[y - 1, x] != 8 && map[y - 1, x] != 9) {
 							yMoveObj--;
-							animSwine = AnimatePosition.Do(swine.gameObject, EZAnimation.ANIM_MODE.To, new Vector3(obj.transform.position.x, obj.transform.position.y + 128, obj.transform.position.z), EZAnimation.linear, 0.6f, 0f, null, cekNextMovingObj);
+							animSwine = AnimatePosition.Do(swine.gameObject, EZAnimation.ANIM_MODE.To, new Vector3(obj.transform.position.x, obj.transform.position.y + ConstantScript.tileSize, obj.transform.position.z), EZAnimation.linear, 0.6f, 0f, null, cekNextMovingObj);
 							koorSwineY = yMoveObj;
 							if(map[y - 1, x] == 0) {
 								map[y - 1, x] = 20;
@@ -109,12 +109,12 @@ public partial class Main_Script : MonoBehaviour {
 						} else {
 							bool gakBisaJalan = false;
 							for(int s = 0; s<escalatorInGame.Count; s++) {
-								xTurun = (int)((Mathf.Abs(escalatorInGame[s].transform.position.x + xLatarNow)) / 128);
-								yTurun = (int)(Mathf.Abs(escalatorInGame[s].transform.position.y - yLatarNow) / 128);
+								xTurun = (int)((Mathf.Abs(escalatorInGame[s].transform.position.x + xLatarNow)) / ConstantScript.tileSize);
+								yTurun = (int)(Mathf.Abs(escalatorInGame[s].transform.position.y - yLatarNow) / ConstantScript.tileSize);
 								if(yTurun == (y - 1) && xTurun == x && (y - 1) > 0) {
 									if(map[y - 2, x] != 1 && map[y - 2, x] != 2 && map[y - 2, x] != 3 && map[y - 2, x] != 7 && map[y - 2, x] != 8 && map[y - 2, x] != 9) {
 										yMoveObj--;
-										animSwine = AnimatePosition.Do(swine.gameObject, EZAnimation.ANIM_MODE.To, new Vector3(obj.transform.position.x, obj.transform.position.y + 128, obj.transform.position.z), EZAnimation.linear, 0.6f, 0f, null, cekNextMovingObj);
+										animSwine = AnimatePosition.Do(swine.gameObject, EZAnimation.ANIM_MODE.To, new Vector3(obj.transform.position.x, obj.transform.position.y + ConstantScript.tileSize, obj.transform.position.z), EZAnimation.linear, 0.6f, 0f, null, cekNextMovingObj);
 										koorSwineY = yMoveObj;
 										map[y - 2, x] = mapObj[y - 1, x].GetComponent<box_script>().myType;
 										mapObj[y - 2, x] = mapObj[y - 1, x];
@@ -122,8 +122,8 @@ public partial class Main_Script : MonoBehaviour {
 										if(getBox != null) {
 											getBox.transform.parent = GameObject.Find("allObstacle").transform;
 											if(getBox.GetComponent<box_script>().myType == 1 || getBox.GetComponent<box_script>().myType == 2) {
-												getBox.GetComponent<box_script>().nextKoorY = (int)(Mathf.Abs(getBox.transform.position.y - yLatarNow) / 128);
-												getBox.GetComponent<box_script>().nextKoorX = (int)(Mathf.Abs(getBox.transform.position.x + xLatarNow) / 128);
+												getBox.GetComponent<box_script>().nextKoorY = (int)(Mathf.Abs(getBox.transform.position.y - yLatarNow) / ConstantScript.tileSize);
+												getBox.GetComponent<box_script>().nextKoorX = (int)(Mathf.Abs(getBox.transform.position.x + xLatarNow) / ConstantScript.tileSize);
 												getBox.GetComponent<box_script>().endBox();
 											}
 										}
@@ -139,8 +139,8 @@ public partial class Main_Script : MonoBehaviour {
 								if(getBox != null) {
 									getBox.transform.parent = GameObject.Find("allObstacle").transform;
 									if(getBox.GetComponent<box_script>().myType == 1 || getBox.GetComponent<box_script>().myType == 2) {
-										getBox.GetComponent<box_script>().nextKoorY = (int)(Mathf.Abs(getBox.transform.position.y - yLatarNow) / 128);
-										getBox.GetComponent<box_script>().nextKoorX = (int)(Mathf.Abs(getBox.transform.position.x + xLatarNow) / 128);
+										getBox.GetComponent<box_script>().nextKoorY = (int)(Mathf.Abs(getBox.transform.position.y - yLatarNow) / ConstantScript.tileSize);
+										getBox.GetComponent<box_script>().nextKoorX = (int)(Mathf.Abs(getBox.transform.position.x + xLatarNow) / ConstantScript.tileSize);
 										getBox.GetComponent<box_script>().endBox();
 									}
 								}
@@ -157,8 +157,8 @@ public partial class Main_Script : MonoBehaviour {
 					if(getBox != null) {
 						getBox.transform.parent = GameObject.Find("allObstacle").transform;
 						if(getBox.GetComponent<box_script>().myType == 1 || getBox.GetComponent<box_script>().myType == 2) {
-							getBox.GetComponent<box_script>().nextKoorY = (int)(Mathf.Abs(getBox.transform.position.y - yLatarNow) / 128);
-							getBox.GetComponent<box_script>().nextKoorX = (int)(Mathf.Abs(getBox.transform.position.x + xLatarNow) / 128);
+							getBox.GetComponent<box_script>().nextKoorY = (int)(Mathf.Abs(getBox.transform.position.y - yLatarNow) / ConstantScript.tileSize);
+							getBox.GetComponent<box_script>().nextKoorX = (int)(Mathf.Abs(getBox.transform.position.x + xLatarNow) / ConstantScript.tileSize);
 							getBox.GetComponent<box_script>().endBox();
 						}
 					}
@@ -168,12 +168,12 @@ public partial class Main_Script : MonoBehaviour {
 				}
 			} else if(arahEscalator == "bawah" && y < l - 1) {
 				for(int a = 0; a<escalatorInGame.Count; a++) {
-					xTurun = (int)((Mathf.Abs(escalatorInGame[a].transform.position.x + xLatarNow)) / 128);
-					yTurun = (int)(Mathf.Abs(escalatorInGame[a].transform.position.y - yLatarNow) / 128);
+					xTurun = (int)((Mathf.Abs(escalatorInGame[a].transform.position.x + xLatarNow)) / ConstantScript.tileSize);
+					yTurun = (int)(Mathf.Abs(escalatorInGame[a].transform.position.y - yLatarNow) / ConstantScript.tileSize);
 					if(yTurun == y && xTurun == x) {
 						if(map[y + 1, x] != 1 && map[y + 1, x] != 2 && map[y + 1, x] != 3 && map[y + 1, x] != 7 && map[y + 1, x] != 8 && map[y + 1, x] != 9) {
 							yMoveObj++;
-							animSwine = AnimatePosition.Do(swine.gameObject, EZAnimation.ANIM_MODE.To, new Vector3(obj.transform.position.x, obj.transform.position.y - 128, obj.transform.position.z), EZAnimation.linear, 0.6f, 0f, null, cekNextMovingObj);
+							animSwine = AnimatePosition.Do(swine.gameObject, EZAnimation.ANIM_MODE.To, new Vector3(obj.transform.position.x, obj.transform.position.y - ConstantScript.tileSize, obj.transform.position.z), EZAnimation.linear, 0.6f, 0f, null, cekNextMovingObj);
 							koorSwineY = yMoveObj;
 							if(map[y + 1, x] == 0) {
 								map[y + 1, x] = 20;
@@ -182,12 +182,12 @@ public partial class Main_Script : MonoBehaviour {
 						} else {
 							bool gakBisaJalan = false;
 							for(int s = 0; s<escalatorInGame.Count; s++) {
-								xTurun = (int)((Mathf.Abs(escalatorInGame[s].transform.position.x + xLatarNow)) / 128);
-								yTurun = (int)(Mathf.Abs(escalatorInGame[s].transform.position.y - yLatarNow) / 128);
+								xTurun = (int)((Mathf.Abs(escalatorInGame[s].transform.position.x + xLatarNow)) / ConstantScript.tileSize);
+								yTurun = (int)(Mathf.Abs(escalatorInGame[s].transform.position.y - yLatarNow) / ConstantScript.tileSize);
 								if(yTurun == (y + 1) && xTurun == x && (y + 1) < (l - 1)) {
 									if(map[y + 2, x] != 1 && map[y + 2, x] != 2 && map[y + 2, x] != 3 && map[y + 2, x] != 7 && map[y + 2, x] != 8 && map[y + 2, x] != 9) {
 										yMoveObj++;
-										animSwine = AnimatePosition.Do(swine.gameObject, EZAnimation.ANIM_MODE.To, new Vector3(obj.transform.position.x, obj.transform.position.y - 128, obj.transform.position.z), EZAnimation.linear, 0.6f, 0f, null, cekNextMovingObj);
+										animSwine = AnimatePosition.Do(swine.gameObject, EZAnimation.ANIM_MODE.To, new Vector3(obj.transform.position.x, obj.transform.position.y - ConstantScript.tileSize, obj.transform.position.z), EZAnimation.linear, 0.6f, 0f, null, cekNextMovingObj);
 										koorSwineY = yMoveObj;
 										map[y + 2, x] = mapObj[y + 1, x].GetComponent<box_script>().myType;
 										mapObj[y + 2, x] = mapObj[y + 1, x];
@@ -195,8 +195,8 @@ public partial class Main_Script : MonoBehaviour {
 										if(getBox != null) {
 											getBox.transform.parent = GameObject.Find("allObstacle").transform;
 											if(getBox.GetComponent<box_script>().myType == 1 || getBox.GetComponent<box_script>().myType == 2) {
-												getBox.GetComponent<box_script>().nextKoorY = (int)(Mathf.Abs(getBox.transform.position.y - yLatarNow) / 128);
-												getBox.GetComponent<box_script>().nextKoorX = (int)(Mathf.Abs(getBox.transform.position.x + xLatarNow) / 128);
+												getBox.GetComponent<box_script>().nextKoorY = (int)(Mathf.Abs(getBox.transform.position.y - yLatarNow) / ConstantScript.tileSize);
+												getBox.GetComponent<box_script>().nextKoorX = (int)(Mathf.Abs(getBox.transform.position.x + xLatarNow) / ConstantScript.tileSize);
 												getBox.GetComponent<box_script>().endBox();
 											}
 										}
@@ -212,8 +212,8 @@ public partial class Main_Script : MonoBehaviour {
 								if(getBox != null) {
 									getBox.transform.parent = GameObject.Find("allObstacle").transform;
 									if(getBox.GetComponent<box_script>().myType == 1 || getBox.GetComponent<box_script>().myType == 2) {
-										getBox.GetComponent<box_script>().nextKoorY = (int)(Mathf.Abs(getBox.transform.position.y - yLatarNow) / 128);
-										getBox.GetComponent<box_script>().nextKoorX = (int)(Mathf.Abs(getBox.transform.position.x + xLatarNow) / 128);
+										getBox.GetComponent<box_script>().nextKoorY = (int)(Mathf.Abs(getBox.transform.position.y - yLatarNow) / ConstantScript.tileSize);
+										getBox.GetComponent<box_script>().nextKoorX = (int)(Mathf.Abs(getBox.transform.position.x + xLatarNow) / ConstantScript.tileSize);
 										getBox.GetComponent<box_script>().endBox();
 									}
 								}
@@ -230,8 +230,8 @@ public partial class Main_Script : MonoBehaviour {
 					if(getBox != null) {
 						getBox.transform.parent = GameObject.Find("allObstacle").transform;
 						if(getBox.GetComponent<box_script>().myType == 1 || getBox.GetComponent<box_script>().myType == 2) {
-							getBox.GetComponent<box_script>().nextKoorY = (int)(Mathf.Abs(getBox.transform.position.y - yLatarNow) / 128);
-							getBox.GetComponent<box_script>().nextKoorX = (int)(Mathf.Abs(getBox.transform.position.x + xLatarNow) / 128);
+							getBox.GetComponent<box_script>().nextKoorY = (int)(Mathf.Abs(getBox.transform.position.y - yLatarNow) / ConstantScript.tileSize);
+							getBox.GetComponent<box_script>().nextKoorX = (int)(Mathf.Abs(getBox.transform.position.x + xLatarNow) / ConstantScript.tileSize);
 							getBox.GetComponent<box_script>().endBox();
 						}
 					}
@@ -241,12 +241,12 @@ public partial class Main_Script : MonoBehaviour {
 				}
 			} else if(arahEscalator == "kiri" && x > 0) {
 				for(int a = 0; a<escalatorInGame.Count; a++) {
-					xTurun = (int)((Mathf.Abs(escalatorInGame[a].transform.position.x + xLatarNow)) / 128);
-					yTurun = (int)(Mathf.Abs(escalatorInGame[a].transform.position.y - yLatarNow) / 128);
+					xTurun = (int)((Mathf.Abs(escalatorInGame[a].transform.position.x + xLatarNow)) / ConstantScript.tileSize);
+					yTurun = (int)(Mathf.Abs(escalatorInGame[a].transform.position.y - yLatarNow) / ConstantScript.tileSize);
 					if(yTurun == y && xTurun == x) {
 						if(map[y, x - 1] != 1 && map[y, x - 1] != 2 && map[y, x - 1] != 3 && map[y, x - 1] != 7 && map[y, x - 1] != 8 && map[y, x - 1] != 9) {
 							xMoveObj--;
-							animSwine = AnimatePosition.Do(swine.gameObject, EZAnimation.ANIM_MODE.To, new Vector3(obj.transform.position.x - 128, obj.transform.position.y, obj.transform.position.z), EZAnimation.linear, 0.6f, 0f, null, cekNextMovingObj);
+							animSwine = AnimatePosition.Do(swine.gameObject, EZAnimation.ANIM_MODE.To, new Vector3(obj.transform.position.x - ConstantScript.tileSize, obj.transform.position.y, obj.transform.position.z), EZAnimation.linear, 0.6f, 0f, null, cekNextMovingObj);
 							koorSwineX = xMoveObj;
 							if(map[y, x - 1] == 0) {
 								map[y, x - 1] = 20;
@@ -255,12 +255,12 @@ public partial class Main_Script : MonoBehaviour {
 						} else {
 							bool gakBisaJalan = false;
 							for(int s = 0; s<escalatorInGame.Count; s++) {
-								xTurun = (int)((Mathf.Abs(escalatorInGame[s].transform.position.x + xLatarNow)) / 128);
-								yTurun = (int)(Mathf.Abs(escalatorInGame[s].transform.position.y - yLatarNow) / 128);
+								xTurun = (int)((Mathf.Abs(escalatorInGame[s].transform.position.x + xLatarNow)) / ConstantScript.tileSize);
+								yTurun = (int)(Mathf.Abs(escalatorInGame[s].transform.position.y - yLatarNow) / ConstantScript.tileSize);
 								if(yTurun == y && xTurun == (x - 1) && (x - 1) > 0) {
 									if(map[y, x - 2] != 1 && map[y, x - 2] != 2 && map[y, x - 2] != 3 && map[y, x - 2] != 7 && map[y, x - 2] != 8 && map[y, x - 2] != 9) {
 										xMoveObj--;
-										animSwine = AnimatePosition.Do(swine.gameObject, EZAnimation.ANIM_MODE.To, new Vector3(obj.transform.position.x - 128, obj.transform.position.y, obj.transform.position.z), EZAnimation.linear, 0.6f, 0f, null, cekNextMovingObj);
+										animSwine = AnimatePosition.Do(swine.gameObject, EZAnimation.ANIM_MODE.To, new Vector3(obj.transform.position.x - ConstantScript.tileSize, obj.transform.position.y, obj.transform.position.z), EZAnimation.linear, 0.6f, 0f, null, cekNextMovingObj);
 										koorSwineX = xMoveObj;
 										map[y, x - 2] = mapObj[y, x - 1].GetComponent<box_script>().myType;
 										mapObj[y, x - 2] = mapObj[y, x - 1];
@@ -268,8 +268,8 @@ public partial class Main_Script : MonoBehaviour {
 										if(getBox != null) {
 											getBox.transform.parent = GameObject.Find("allObstacle").transform;
 											if(getBox.GetComponent<box_script>().myType == 1 || getBox.GetComponent<box_script>().myType == 2) {
-												getBox.GetComponent<box_script>().nextKoorY = (int)(Mathf.Abs(getBox.transform.position.y - yLatarNow) / 128);
-												getBox.GetComponent<box_script>().nextKoorX = (int)(Mathf.Abs(getBox.transform.position.x + xLatarNow) / 128);
+												getBox.GetComponent<box_script>().nextKoorY = (int)(Mathf.Abs(getBox.transform.position.y - yLatarNow) / ConstantScript.tileSize);
+												getBox.GetComponent<box_script>().nextKoorX = (int)(Mathf.Abs(getBox.transform.position.x + xLatarNow) / ConstantScript.tileSize);
 												getBox.GetComponent<box_script>().endBox();
 											}
 										}
@@ -285,8 +285,8 @@ public partial class Main_Script : MonoBehaviour {
 								if(getBox != null) {
 									getBox.transform.parent = GameObject.Find("allObstacle").transform;
 									if(getBox.GetComponent<box_script>().myType == 1 || getBox.GetComponent<box_script>().myType == 2) {
-										getBox.GetComponent<box_script>().nextKoorY = (int)(Mathf.Abs(getBox.transform.position.y - yLatarNow) / 128);
-										getBox.GetComponent<box_script>().nextKoorX = (int)(Mathf.Abs(getBox.transform.position.x + xLatarNow) / 128);
+										getBox.GetComponent<box_script>().nextKoorY = (int)(Mathf.Abs(getBox.transform.position.y - yLatarNow) / ConstantScript.tileSize);
+										getBox.GetComponent<box_script>().nextKoorX = (int)(Mathf.Abs(getBox.transform.position.x + xLatarNow) / ConstantScript.tileSize);
 										getBox.GetComponent<box_script>().endBox();
 									}
 								}
@@ -303,8 +303,8 @@ public partial class Main_Script : MonoBehaviour {
 					if(getBox != null) {
 						getBox.transform.parent = GameObject.Find("allObstacle").transform;
 						if(getBox.GetComponent<box_script>().myType == 1 || getBox.GetComponent<box_script>().myType == 2) {
-							getBox.GetComponent<box_script>().nextKoorY = (int)(Mathf.Abs(getBox.transform.position.y - yLatarNow) / 128);
-							getBox.GetComponent<box_script>().nextKoorX = (int)(Mathf.Abs(getBox.transform.position.x + xLatarNow) / 128);
+							getBox.GetComponent<box_script>().nextKoorY = (int)(Mathf.Abs(getBox.transform.position.y - yLatarNow) / ConstantScript.tileSize);
+							getBox.GetComponent<box_script>().nextKoorX = (int)(Mathf.Abs(getBox.transform.position.x + xLatarNow) / ConstantScript.tileSize);
 							getBox.GetComponent<box_script>().endBox();
 						}
 					}
@@ -314,12 +314,12 @@ public partial class Main_Script : MonoBehaviour {
 				}
 			} else if(arahEscalator == "kanan" && x < p - 1) {
 				for(int a = 0; a<escalatorInGame.Count; a++) {
-					xTurun = (int)((Mathf.Abs(escalatorInGame[a].transform.position.x + xLatarNow)) / 128);
-					yTurun = (int)(Mathf.Abs(escalatorInGame[a].transform.position.y - yLatarNow) / 128);
+					xTurun = (int)((Mathf.Abs(escalatorInGame[a].transform.position.x + xLatarNow)) / ConstantScript.tileSize);
+					yTurun = (int)(Mathf.Abs(escalatorInGame[a].transform.position.y - yLatarNow) / ConstantScript.tileSize);
 					if(yTurun == y && xTurun == x) {
 						if(map[y, x + 1] != 1 && map[y, x + 1] != 2 && map[y, x + 1] != 3 && map[y, x + 1] != 7 && map[y, x + 1] != 8 && map[y, x + 1] != 9) {
 							xMoveObj++;
-							animSwine = AnimatePosition.Do(swine.gameObject, EZAnimation.ANIM_MODE.To, new Vector3(obj.transform.position.x + 128, obj.transform.position.y, obj.transform.position.z), EZAnimation.linear, 0.6f, 0f, null, cekNextMovingObj);
+							animSwine = AnimatePosition.Do(swine.gameObject, EZAnimation.ANIM_MODE.To, new Vector3(obj.transform.position.x + ConstantScript.tileSize, obj.transform.position.y, obj.transform.position.z), EZAnimation.linear, 0.6f, 0f, null, cekNextMovingObj);
 							koorSwineX = xMoveObj;
 							if(map[y, x + 1] == 0) {
 								map[y, x + 1] = 20;
@@ -328,12 +328,12 @@ public partial class Main_Script : MonoBehaviour {
 						} else {
 							bool gakBisaJalan = false;
 							for(int s = 0; s<escalatorInGame.Count; s++) {
-								xTurun = (int)((Mathf.Abs(escalatorInGame[s].transform.position.x + xLatarNow)) / 128);
-								yTurun = (int)(Mathf.Abs(escalatorInGame[s].transform.position.y - yLatarNow) / 128);
+								xTurun = (int)((Mathf.Abs(escalatorInGame[s].transform.position.x + xLatarNow)) / ConstantScript.tileSize);
+								yTurun = (int)(Mathf.Abs(escalatorInGame[s].transform.position.y - yLatarNow) / ConstantScript.tileSize);
 								if(yTurun == y && xTurun == (x + 1) && (x + 1) < (p - 1)) {
 									if(map[y, x + 2] != 1 && map[y, x + 2] != 2 && map[y, x + 2] != 3 && map[y, x + 2] != 7 && map[y, x + 2] != 8 && map[y, x + 2] != 9) {
 										xMoveObj++;
-										animSwine = AnimatePosition.Do(swine.gameObject, EZAnimation.ANIM_MODE.To, new Vector3(obj.transform.position.x + 128, obj.transform.position.y, obj.transform.position.z), EZAnimation.linear, 0.6f, 0f, null, cekNextMovingObj);
+										animSwine = AnimatePosition.Do(swine.gameObject, EZAnimation.ANIM_MODE.To, new Vector3(obj.transform.position.x + ConstantScript.tileSize, obj.transform.position.y, obj.transform.position.z), EZAnimation.linear, 0.6f, 0f, null, cekNextMovingObj);
 										koorSwineX = xMoveObj;
 										map[y, x + 2] = mapObj[y, x + 1].GetComponent<box_script>().myType;
 										mapObj[y, x + 2] = mapObj[y, x + 1];
@@ -341,8 +341,8 @@ public partial class Main_Script : MonoBehaviour {
 										if(getBox != null) {
 											getBox.transform.parent = GameObject.Find("allObstacle").transform;
 											if(getBox.GetComponent<box_script>().myType == 1 || getBox.GetComponent<box_script>().myType == 2) {
-												getBox.GetComponent<box_script>().nextKoorY = (int)(Mathf.Abs(getBox.transform.position.y - yLatarNow) / 128);
-												getBox.GetComponent<box_script>().nextKoorX = (int)(Mathf.Abs(getBox.transform.position.x + xLatarNow) / 128);
+												getBox.GetComponent<box_script>().nextKoorY = (int)(Mathf.Abs(getBox.transform.position.y - yLatarNow) / ConstantScript.tileSize);
+												getBox.GetComponent<box_script>().nextKoorX = (int)(Mathf.Abs(getBox.transform.position.x + xLatarNow) / ConstantScript.tileSize);
 												getBox.GetComponent<box_script>().endBox();
 											}
 										}
@@ -358,8 +358,8 @@ public partial class Main_Script : MonoBehaviour {
 								if(getBox != null) {
 									getBox.transform.parent = GameObject.Find("allObstacle").transform;
 									if(getBox.GetComponent<box_script>().myType == 1 || getBox.GetComponent<box_script>().myType == 2) {
-										getBox.GetComponent<box_script>().nextKoorY = (int)(Mathf.Abs(getBox.transform.position.y - yLatarNow) / 128);
-										getBox.GetComponent<box_script>().nextKoorX = (int)(Mathf.Abs(getBox.transform.position.x + xLatarNow) / 128);
+										getBox.GetComponent<box_script>().nextKoorY = (int)(Mathf.Abs(getBox.transform.position.y - yLatarNow) / ConstantScript.tileSize);
+										getBox.GetComponent<box_script>().nextKoorX = (int)(Mathf.Abs(getBox.transform.position.x + xLatarNow) / ConstantScript.tileSize);
 										getBox.GetComponent<box_script>().endBox();
 									}
 								}
@@ -376,8 +376,8 @@ public partial class Main_Script : MonoBehaviour {
 					if(getBox != null) {
 						getBox.transform.parent = GameObject.Find("allObstacle").transform;
 						if(getBox.GetComponent<box_script>().myType == 1 || getBox.GetComponent<box_script>().myType == 2) {
-							getBox.GetComponent<box_script>().nextKoorY = (int)(Mathf.Abs(getBox.transform.position.y - yLatarNow) / 128);
-							getBox.GetComponent<box_script>().nextKoorX = (int)(Mathf.Abs(getBox.transform.position.x + xLatarNow) / 128);
+							getBox.GetComponent<box_script>().nextKoorY = (int)(Mathf.Abs(getBox.transform.position.y - yLatarNow) / ConstantScript.tileSize);
+							getBox.GetComponent<box_script>().nextKoorX = (int)(Mathf.Abs(getBox.transform.position.x + xLatarNow) / ConstantScript.tileSize);
 							getBox.GetComponent<box_script>().endBox();
 						}
 					}
@@ -389,8 +389,8 @@ public partial class Main_Script : MonoBehaviour {
 				if(getBox != null) {
 					getBox.transform.parent = GameObject.Find("allObstacle").transform;
 					if(getBox.GetComponent<box_script>().myType == 1 || getBox.GetComponent<box_script>().myType == 2) {
-						getBox.GetComponent<box_script>().nextKoorY = (int)(Mathf.Abs(getBox.transform.position.y - yLatarNow) / 128);
-						getBox.GetComponent<box_script>().nextKoorX = (int)(Mathf.Abs(getBox.transform.position.x + xLatarNow) / 128);
+						getBox.GetComponent<box_script>().nextKoorY = (int)(Mathf.Abs(getBox.transform.position.y - yLatarNow) / ConstantScript.tileSize);
+						getBox.GetComponent<box_script>().nextKoorX = (int)(Mathf.Abs(getBox.transform.position.x + xLatarNow) / ConstantScript.tileSize);
 						getBox.GetComponent<box_script>().endBox();
 					}
 				}
@@ -415,8 +415,8 @@ public partial class Main_Script : MonoBehaviour {
 				}
 			}
 			for(int a = 0; a<escalatorInGame.Count; a++) {
-				if((int)(Mathf.Abs(escalatorInGame[a].transform.position.y - yLatarNow) / 128) == yMoveObj) {
-					if((int)(Mathf.Abs(escalatorInGame[a].transform.position.x + xLatarNow) / 128) == xMoveObj) {
+				if((int)(Mathf.Abs(escalatorInGame[a].transform.position.y - yLatarNow) / ConstantScript.tileSize) == yMoveObj) {
+					if((int)(Mathf.Abs(escalatorInGame[a].transform.position.x + xLatarNow) / ConstantScript.tileSize) == xMoveObj) {
 						map[yMoveObj, xMoveObj] = 14;
 						mapObj[yMoveObj, xMoveObj] = escalatorInGame[a].gameObject;
 						break;

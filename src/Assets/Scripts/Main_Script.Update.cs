@@ -332,8 +332,8 @@ public partial class Main_Script : MonoBehaviour {
 															portalInGame[(portalInGame.Count-2)].gameObject.GetComponent<extraItems_script>().koorPortalX = j;
 															portalInGame[(portalInGame.Count-2)].gameObject.GetComponent<extraItems_script>().koorPortalY = i;
 
-															portalInGame[(portalInGame.Count-1)].gameObject.GetComponent<extraItems_script>().koorPortalX = (int)Mathf.Abs(portalInGame[(portalInGame.Count-2)].transform.position.x + xLatarNow)/128;
-															portalInGame[(portalInGame.Count-1)].gameObject.GetComponent<extraItems_script>().koorPortalY = (int)Mathf.Abs(portalInGame[(portalInGame.Count-2)].transform.position.y - yLatarNow)/128;
+															portalInGame[(portalInGame.Count-1)].gameObject.GetComponent<extraItems_script>().koorPortalX = (int)Mathf.Abs(portalInGame[(portalInGame.Count-2)].transform.position.x + xLatarNow)/ConstantScript.tileSize;
+															portalInGame[(portalInGame.Count-1)].gameObject.GetComponent<extraItems_script>().koorPortalY = (int)Mathf.Abs(portalInGame[(portalInGame.Count-2)].transform.position.y - yLatarNow)/ConstantScript.tileSize;
 
 															if(alpha < 5){
 																for(int k = 1; k < portalInGame.Count; k++){
@@ -346,7 +346,7 @@ public partial class Main_Script : MonoBehaviour {
 																	}
 																	if(!ada){
 																		for(int x = 0; x < portalInGame.Count; x++){
-																			if(portalInGame[k].gameObject.GetComponent<extraItems_script>().koorPortalX == (int)Mathf.Abs(portalInGame[x].transform.position.x + xLatarNow)/128 && portalInGame[k].gameObject.GetComponent<extraItems_script>().koorPortalY == (int)Mathf.Abs(portalInGame[x].transform.position.y - yLatarNow)/128){
+																			if(portalInGame[k].gameObject.GetComponent<extraItems_script>().koorPortalX == (int)Mathf.Abs(portalInGame[x].transform.position.x + xLatarNow)/ConstantScript.tileSize && portalInGame[k].gameObject.GetComponent<extraItems_script>().koorPortalY == (int)Mathf.Abs(portalInGame[x].transform.position.y - yLatarNow)/ConstantScript.tileSize){
 																				tmpAlpha.Add(k); //-->simpen angka "k" ke dlm tmp
 																				tmpAlpha.Add(x); //-->simpen angka "x" ke dlm tmp
 																				portalInGame[k].gotoAndStop(alpha);
