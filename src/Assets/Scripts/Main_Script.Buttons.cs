@@ -478,9 +478,8 @@ public partial class Main_Script:MonoBehaviour
 			gameMode = 2;
 			jenisLatar = 1;
 			
-			UIButtonMaxi[] temp = new UIButtonMaxi[3];
 			// Merubah bagian animasi
-			temp = swine.GetComponentsInChildren<UIButtonMaxi>();
+			UIButtonMaxi[] temp = swine.GetComponentsInChildren<UIButtonMaxi>();
 			temp[1].gameObject.GetComponent<UIButtonMaxi>().Hide(true);
 			temp[2].gameObject.GetComponent<UIButtonMaxi>().Hide(false);
 			
@@ -493,8 +492,7 @@ public partial class Main_Script:MonoBehaviour
 			
 			latarBG = Instantiate (Resources.Load ("InGame/background", typeof(exSprite)), new Vector3 (0, 0, 900), Quaternion.identity) as exSprite;
 			
-			exSprite[] temp2 = new exSprite[2];
-			temp2 = latarBG.GetComponentsInChildren<exSprite>();
+			exSprite[] temp2 = latarBG.GetComponentsInChildren<exSprite>();
 			
 			latarBG.renderer.material.mainTexture = texLantai;
 			temp2[1].renderer.material.mainTexture = texDinding;
@@ -516,9 +514,7 @@ public partial class Main_Script:MonoBehaviour
 			gameMode = 1; 
 			jenisLatar = 1;
 			
-			UIButtonMaxi[] temp = new UIButtonMaxi[3];
-			
-			temp = swine.GetComponentsInChildren<UIButtonMaxi>();
+			UIButtonMaxi[] temp = swine.GetComponentsInChildren<UIButtonMaxi>();
 			temp[1].gameObject.GetComponent<UIButtonMaxi>().Hide(false);
 			temp[2].gameObject.GetComponent<UIButtonMaxi>().Hide(true);
 			
@@ -531,8 +527,7 @@ public partial class Main_Script:MonoBehaviour
 			
 			latarBG = Instantiate (Resources.Load ("InGame/background", typeof(exSprite)), new Vector3 (0, 0, 900), Quaternion.identity) as exSprite;
 			
-			exSprite[] temp2 = new exSprite[2];
-			temp2 = latarBG.GetComponentsInChildren<exSprite>();
+			exSprite[] temp2 = latarBG.GetComponentsInChildren<exSprite>();
 			
 			latarBG.renderer.material.mainTexture = texLantai;
 			temp2[1].renderer.material.mainTexture = texDinding;
@@ -643,8 +638,7 @@ public partial class Main_Script:MonoBehaviour
 			Texture2D texLantai = Resources.Load("InGame/Latar/"+ namaLatarLantai) as Texture2D;
 			Texture2D texDinding = Resources.Load("InGame/Latar/"+ namaLatarDinding) as Texture2D;
 			
-			exSprite[] temp = new exSprite[2];
-			temp = latarBG.GetComponentsInChildren<exSprite>();
+			exSprite[] temp = latarBG.GetComponentsInChildren<exSprite>();
 			
 			latarBG.renderer.material.mainTexture = texLantai;
 			temp[1].renderer.material.mainTexture = texDinding;
@@ -713,8 +707,7 @@ public partial class Main_Script:MonoBehaviour
 			Texture2D texLantai = Resources.Load("InGame/Latar/"+ namaLatarLantai) as Texture2D;
 			Texture2D texDinding = Resources.Load("InGame/Latar/"+ namaLatarDinding) as Texture2D;
 			
-			exSprite[] temp = new exSprite[2];
-			temp = latarBG.GetComponentsInChildren<exSprite>();
+			exSprite[] temp = latarBG.GetComponentsInChildren<exSprite>();
 			
 			latarBG.renderer.material.mainTexture = texLantai;
 			temp[1].renderer.material.mainTexture = texDinding;

@@ -166,14 +166,12 @@ public partial class Main_Script : MonoBehaviour {
 			item[idxItem]=Instantiate(Resources.Load("InGame/wolf",typeof(UIButtonMaxi)),new Vector3(p.x,p.y,799),Quaternion.identity) as UIButtonMaxi;
 			item[idxItem].transform.parent = GameObject.Find("allObstacle").transform;
 			wolfInGame.Add(item[idxItem]);
-			BoxCollider[] c = new BoxCollider[3];
-			c = wolfInGame[wolfInGame.Count-1].gameObject.GetComponentsInChildren<BoxCollider>();
+			BoxCollider[] c = wolfInGame[wolfInGame.Count-1].gameObject.GetComponentsInChildren<BoxCollider>();
 			c[1].collider.enabled=false;
 			c[2].collider.enabled=false;
 			c[3].collider.enabled=false;
 			if(gameMode==2){
-				UIButtonMaxi[] d = new UIButtonMaxi[2];
-				d = wolfInGame[wolfInGame.Count-1].gameObject.GetComponentsInChildren<UIButtonMaxi>();
+				UIButtonMaxi[] d = wolfInGame[wolfInGame.Count-1].gameObject.GetComponentsInChildren<UIButtonMaxi>();
 				d[1].gotoAndStop(1);
 			}
 			idxItem+=1;

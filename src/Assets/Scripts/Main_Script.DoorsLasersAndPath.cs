@@ -110,32 +110,28 @@ public partial class Main_Script : MonoBehaviour
 		{
 			if(laserInGame[p].gameObject.GetComponent<laser_script>().arahLaser == "atas")
 			{
-				LineRenderer[] obj = new LineRenderer[1];
-				obj = laserInGame[p].gameObject.GetComponentsInChildren<LineRenderer>();
+				LineRenderer[] obj = laserInGame[p].gameObject.GetComponentsInChildren<LineRenderer>();
 				obj[0].SetPosition(0, new Vector3(obj[0].transform.position.x, obj[0].transform.position.y, 1000f));
 				obj[0].SetPosition(1, new Vector3(obj[0].transform.position.x, obj[0].transform.position.y, 1000f));
 				obj[0].gameObject.GetComponent<BoxCollider>().size = new Vector3(0f, 0f, 0f);
 			}
 			else if(laserInGame[p].gameObject.GetComponent<laser_script>().arahLaser == "bawah")
 			{
-				LineRenderer[] obj = new LineRenderer[1];
-				obj = laserInGame[p].gameObject.GetComponentsInChildren<LineRenderer>();
+				LineRenderer[] obj = laserInGame[p].gameObject.GetComponentsInChildren<LineRenderer>();
 				obj[0].SetPosition(0, new Vector3(obj[0].transform.position.x, obj[0].transform.position.y, 1000f));
 				obj[0].SetPosition(1, new Vector3(obj[0].transform.position.x, obj[0].transform.position.y, 1000f));
 				obj[0].gameObject.GetComponent<BoxCollider>().size = new Vector3(0f, 0f, 0f);
 			}
 			else if(laserInGame[p].gameObject.GetComponent<laser_script>().arahLaser == "kiri")
 			{
-				LineRenderer[] obj = new LineRenderer[1];
-				obj = laserInGame[p].gameObject.GetComponentsInChildren<LineRenderer>();
+				LineRenderer[] obj = laserInGame[p].gameObject.GetComponentsInChildren<LineRenderer>();
 				obj[0].SetPosition(0, new Vector3(obj[0].transform.position.x, obj[0].transform.position.y, 1000f));
 				obj[0].SetPosition(1, new Vector3(obj[0].transform.position.x, obj[0].transform.position.y, 1000f));
 				obj[0].gameObject.GetComponent<BoxCollider>().size = new Vector3(0f, 0f, 0f);
 			}
 			else if(laserInGame[p].gameObject.GetComponent<laser_script>().arahLaser == "kanan")
 			{
-				LineRenderer[] obj = new LineRenderer[1];
-				obj = laserInGame[p].gameObject.GetComponentsInChildren<LineRenderer>();
+				LineRenderer[] obj = laserInGame[p].gameObject.GetComponentsInChildren<LineRenderer>();
 				obj[0].SetPosition(0, new Vector3(obj[0].transform.position.x, obj[0].transform.position.y, 1000f));
 				obj[0].SetPosition(1, new Vector3(obj[0].transform.position.x, obj[0].transform.position.y, 1000f));
 				obj[0].gameObject.GetComponent<BoxCollider>().size = new Vector3(0f, 0f, 0f);
@@ -153,8 +149,7 @@ public partial class Main_Script : MonoBehaviour
 			if(laserInGame[p].gameObject.GetComponent<laser_script>().arahLaser == "atas")
 			{
 				int x = laserInGame[p].gameObject.GetComponent<laser_script>().laserX;
-				LineRenderer[] obj = new LineRenderer[1];
-				obj = laserInGame[p].gameObject.GetComponentsInChildren<LineRenderer>();
+				LineRenderer[] obj = laserInGame[p].gameObject.GetComponentsInChildren<LineRenderer>();
 				obj[0].GetComponent<laserCheck>().objekCol = null;
 				obj[0].GetComponent<laserCheck>().onCek = false;
 				obj[0].GetComponent<laserCheck>().objekPos = new Vector3(1000f,1000f,1000f);
@@ -177,8 +172,7 @@ public partial class Main_Script : MonoBehaviour
 			else if(laserInGame[p].gameObject.GetComponent<laser_script>().arahLaser == "bawah")
 			{
 				int x = laserInGame[p].gameObject.GetComponent<laser_script>().laserX;
-				LineRenderer[] obj = new LineRenderer[1];
-				obj = laserInGame[p].gameObject.GetComponentsInChildren<LineRenderer>();
+				LineRenderer[] obj = laserInGame[p].gameObject.GetComponentsInChildren<LineRenderer>();
 				obj[0].GetComponent<laserCheck>().objekCol = null;
 				obj[0].GetComponent<laserCheck>().onCek = false;
 				obj[0].GetComponent<laserCheck>().objekPos = new Vector3(1000f,-1000f,1000f);
@@ -201,8 +195,7 @@ public partial class Main_Script : MonoBehaviour
 			else if(laserInGame[p].gameObject.GetComponent<laser_script>().arahLaser == "kiri")
 			{
 				int y = laserInGame[p].gameObject.GetComponent<laser_script>().laserY;
-				LineRenderer[] obj = new LineRenderer[1];
-				obj = laserInGame[p].gameObject.GetComponentsInChildren<LineRenderer>();
+				LineRenderer[] obj = laserInGame[p].gameObject.GetComponentsInChildren<LineRenderer>();
 				obj[0].GetComponent<laserCheck>().objekCol = null;
 				obj[0].GetComponent<laserCheck>().onCek = false;
 				obj[0].GetComponent<laserCheck>().objekPos = new Vector3(-1000f,1000f,1000f);
@@ -225,8 +218,7 @@ public partial class Main_Script : MonoBehaviour
 			else if(laserInGame[p].gameObject.GetComponent<laser_script>().arahLaser == "kanan")
 			{
 				int y = laserInGame[p].gameObject.GetComponent<laser_script>().laserY;
-				LineRenderer[] obj = new LineRenderer[1];
-				obj = laserInGame[p].gameObject.GetComponentsInChildren<LineRenderer>();
+				LineRenderer[] obj = laserInGame[p].gameObject.GetComponentsInChildren<LineRenderer>();
 				obj[0].GetComponent<laserCheck>().objekCol = null;
 				obj[0].GetComponent<laserCheck>().onCek = false;
 				obj[0].GetComponent<laserCheck>().objekPos = new Vector3(1000f,1000f,1000f);

@@ -6,8 +6,7 @@ public partial class Main_Script : MonoBehaviour {
 	//cek item di escalator
 
 	private void cekItemOnEscalator(){
-		UIButtonMaxi[] swineKid = new UIButtonMaxi[5];
-		swineKid = swine.GetComponentsInChildren<UIButtonMaxi>();
+		UIButtonMaxi[] swineKid = swine.GetComponentsInChildren<UIButtonMaxi>();
 		for(int i=0;i<swineKid.Length;i++){
 			if(swineKid[i].name != "swine" && swineKid[i].name != "swine's shadow1" 
 				&& swineKid[i].name != "swine's shadow2" && swineKid[i].name != "box's shadow(Clone)"){
@@ -173,8 +172,7 @@ public partial class Main_Script : MonoBehaviour {
 										star[i].transform.parent = null;
 										star[i].transform.position = new Vector3(star[i].transform.position.x, star[i].transform.position.y,800f);
 										star[i].playAnimCode(0);
-										UIButtonMaxi[] item = new UIButtonMaxi[2];
-										item = mapObj[koorSwineY-1, koorSwineX].GetComponentsInChildren<UIButtonMaxi>();
+										UIButtonMaxi[] item = mapObj[koorSwineY-1, koorSwineX].GetComponentsInChildren<UIButtonMaxi>();
 										
 										for(int j=0;j<idxItem;j++){
 											if(this.item[j] == item[0]){
@@ -234,8 +232,7 @@ public partial class Main_Script : MonoBehaviour {
 										star[i].transform.parent = null;
 										star[i].transform.position = new Vector3(star[i].transform.position.x, star[i].transform.position.y,800f);
 										star[i].playAnimCode(0);
-										UIButtonMaxi[] item = new UIButtonMaxi[2];
-										item = mapObj[koorSwineY+1, koorSwineX].GetComponentsInChildren<UIButtonMaxi>();
+										UIButtonMaxi[] item = mapObj[koorSwineY+1, koorSwineX].GetComponentsInChildren<UIButtonMaxi>();
 										
 										for(int j=0;j<idxItem;j++){
 											if(this.item[j] == item[0]){
@@ -295,8 +292,7 @@ public partial class Main_Script : MonoBehaviour {
 										star[i].transform.parent = null;
 										star[i].transform.position = new Vector3(star[i].transform.position.x, star[i].transform.position.y,800f);
 										star[i].playAnimCode(0);
-										UIButtonMaxi[] item = new UIButtonMaxi[2];
-										item = mapObj[koorSwineY, koorSwineX-1].GetComponentsInChildren<UIButtonMaxi>();
+										UIButtonMaxi[] item = mapObj[koorSwineY, koorSwineX-1].GetComponentsInChildren<UIButtonMaxi>();
 										
 										for(int j=0;j<idxItem;j++){
 											if(this.item[j] == item[0]){
@@ -357,8 +353,7 @@ public partial class Main_Script : MonoBehaviour {
 										star[i].transform.parent = null;
 										star[i].transform.position = new Vector3(star[i].transform.position.x, star[i].transform.position.y,800f);
 										star[i].playAnimCode(0);
-										UIButtonMaxi[] item = new UIButtonMaxi[2];
-										item = mapObj[koorSwineY, koorSwineX+1].GetComponentsInChildren<UIButtonMaxi>();
+										UIButtonMaxi[] item = mapObj[koorSwineY, koorSwineX+1].GetComponentsInChildren<UIButtonMaxi>();
 										
 										for(int j=0;j<idxItem;j++){
 											if(this.item[j] == item[0]){

@@ -287,8 +287,7 @@ public partial class Main_Script : MonoBehaviour
 													star[i].transform.parent = null;
 													star[i].transform.position = new Vector3(star[i].transform.position.x, star[i].transform.position.y, 800);
 													star[i].playAnimCode(0);
-													UIButtonMaxi[] childObj = new UIButtonMaxi[2];
-													childObj = mapObj[di,dj].GetComponentsInChildren<UIButtonMaxi>();
+													UIButtonMaxi[] childObj = mapObj[di,dj].GetComponentsInChildren<UIButtonMaxi>();
 													for (int j=0; j<idxItem; j++) {
 														if(item[j]==childObj[0]) {
 															getIdxItem = j;

@@ -56,8 +56,7 @@ public partial class Main_Script : MonoBehaviour {
                 for (int h = 0; h < laserInGame.Count; h++) {
                     if (laserInGame[h].gameObject.GetComponent<laser_script>().arahLaser == "atas") {
                         int tempX = laserInGame[h].gameObject.GetComponent<laser_script>().laserX;
-                        LineRenderer[] tempArr = new LineRenderer[1];
-                        tempArr = laserInGame[h].gameObject.GetComponentsInChildren<LineRenderer>();
+                        LineRenderer[] tempArr = laserInGame[h].gameObject.GetComponentsInChildren<LineRenderer>();
                         //ALL OBJECT ALREADY PREPARE FOR LASER
                         tempArr[0].GetComponent<laserCheck>().objekCol = null;
                         tempArr[0].GetComponent<laserCheck>().onCek = false;
@@ -83,8 +82,7 @@ public partial class Main_Script : MonoBehaviour {
                     }
                     else if (laserInGame[h].gameObject.GetComponent<laser_script>().arahLaser == "bawah") {
                         int tempX = laserInGame[h].gameObject.GetComponent<laser_script>().laserX;
-                        LineRenderer[] tempArr = new LineRenderer[1];
-                        tempArr = laserInGame[h].gameObject.GetComponentsInChildren<LineRenderer>();
+                        LineRenderer[] tempArr = laserInGame[h].gameObject.GetComponentsInChildren<LineRenderer>();
                         //ALL OBJECT ALREADY PREPARE FOR LASER
                         tempArr[0].GetComponent<laserCheck>().objekCol = null;
                         tempArr[0].GetComponent<laserCheck>().onCek = false;
@@ -110,8 +108,7 @@ public partial class Main_Script : MonoBehaviour {
                     }
                     else if (laserInGame[h].gameObject.GetComponent<laser_script>().arahLaser == "kiri") {
                         int tempY = laserInGame[h].gameObject.GetComponent<laser_script>().laserY;
-                        LineRenderer[] tempArr = new LineRenderer[1];
-                        tempArr = laserInGame[h].gameObject.GetComponentsInChildren<LineRenderer>();
+                        LineRenderer[] tempArr = laserInGame[h].gameObject.GetComponentsInChildren<LineRenderer>();
                         //ALL OBJECT ALREADY PREPARE FOR LASER
                         tempArr[0].GetComponent<laserCheck>().objekCol = null;
                         tempArr[0].GetComponent<laserCheck>().onCek = false;
@@ -137,8 +134,7 @@ public partial class Main_Script : MonoBehaviour {
                     }
                     else if (laserInGame[h].gameObject.GetComponent<laser_script>().arahLaser == "kanan") {
                         int tempY = laserInGame[h].gameObject.GetComponent<laser_script>().laserY;
-                        LineRenderer[] tempArr = new LineRenderer[1];
-                        tempArr = laserInGame[h].gameObject.GetComponentsInChildren<LineRenderer>();
+                        LineRenderer[] tempArr = laserInGame[h].gameObject.GetComponentsInChildren<LineRenderer>();
                         //ALL OBJECT ALREADY PREPARE FOR LASER
                         tempArr[0].GetComponent<laserCheck>().objekCol = null;
                         tempArr[0].GetComponent<laserCheck>().onCek = false;
@@ -254,8 +250,7 @@ public partial class Main_Script : MonoBehaviour {
                 }
                 //setting wolf
                 for (int i = 0; i < wolfInGame.Count; i++) {
-                    BoxCollider[] tempArr = new BoxCollider[4];
-                    tempArr = wolfInGame[i].gameObject.GetComponentsInChildren<BoxCollider>();
+                    BoxCollider[] tempArr = wolfInGame[i].gameObject.GetComponentsInChildren<BoxCollider>();
                     tempArr[1].collider.enabled = true;
                     tempArr[2].collider.enabled = true;
                     tempArr[3].collider.enabled = true;

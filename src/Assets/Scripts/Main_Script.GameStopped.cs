@@ -75,32 +75,28 @@ public partial class Main_Script : MonoBehaviour {
 		{
 			if(laserInGame[n].gameObject.GetComponent<laser_script>().arahLaser == "atas")
 			{
-				LineRenderer[] l = new LineRenderer[1];
-				l = laserInGame[n].gameObject.GetComponentsInChildren<LineRenderer>();
+				LineRenderer[] l = laserInGame[n].gameObject.GetComponentsInChildren<LineRenderer>();
 				l[0].SetPosition(0, new Vector3(l[0].transform.position.x, l[0].transform.position.y, 1000));
 				l[0].SetPosition(1, new Vector3(l[0].transform.position.x, l[0].transform.position.y, 1000));
 				l[0].gameObject.GetComponent<BoxCollider>().size = new Vector3(0,0,0);
 			}
 			else if(laserInGame[n].gameObject.GetComponent<laser_script>().arahLaser == "bawah")
 			{
-				LineRenderer[] l = new LineRenderer[1];
-				l = laserInGame[n].gameObject.GetComponentsInChildren<LineRenderer>();
+				LineRenderer[] l = laserInGame[n].gameObject.GetComponentsInChildren<LineRenderer>();
 				l[0].SetPosition(0, new Vector3(l[0].transform.position.x, l[0].transform.position.y, 1000));
 				l[0].SetPosition(1, new Vector3(l[0].transform.position.x, l[0].transform.position.y, 1000));
 				l[0].gameObject.GetComponent<BoxCollider>().size = new Vector3(0,0,0);
 			}
 			else if(laserInGame[n].gameObject.GetComponent<laser_script>().arahLaser == "kiri")
 			{
-				LineRenderer[] l = new LineRenderer[1];
-				l = laserInGame[n].gameObject.GetComponentsInChildren<LineRenderer>();
+				LineRenderer[] l = laserInGame[n].gameObject.GetComponentsInChildren<LineRenderer>();
 				l[0].SetPosition(0, new Vector3(l[0].transform.position.x, l[0].transform.position.y, 1000));
 				l[0].SetPosition(1, new Vector3(l[0].transform.position.x, l[0].transform.position.y, 1000));
 				l[0].gameObject.GetComponent<BoxCollider>().size = new Vector3(0,0,0);
 			}
 			else if(laserInGame[n].gameObject.GetComponent<laser_script>().arahLaser == "kanan")
 			{
-				LineRenderer[] l = new LineRenderer[1];
-				l = laserInGame[n].gameObject.GetComponentsInChildren<LineRenderer>();
+				LineRenderer[] l = laserInGame[n].gameObject.GetComponentsInChildren<LineRenderer>();
 				l[0].SetPosition(0, new Vector3(l[0].transform.position.x, l[0].transform.position.y, 1000));
 				l[0].SetPosition(1, new Vector3(l[0].transform.position.x, l[0].transform.position.y, 1000));
 				l[0].gameObject.GetComponent<BoxCollider>().size = new Vector3(0,0,0);
@@ -119,8 +115,7 @@ public partial class Main_Script : MonoBehaviour {
 		
 		for(int n=0; n<wolfInGame.Count; n++)
 		{
-			BoxCollider[] box = new BoxCollider[3];
-			box = wolfInGame[n].gameObject.GetComponentsInChildren<BoxCollider>();
+			BoxCollider[] box = wolfInGame[n].gameObject.GetComponentsInChildren<BoxCollider>();
 			box[1].collider.enabled = false;
 			box[2].collider.enabled = false;
 			box[3].collider.enabled = false;
@@ -154,8 +149,7 @@ public partial class Main_Script : MonoBehaviour {
 		}
 		swine.transform.position = new Vector3(x, y, swine.transform.position.z);
 		FadeSprite.Do(swine, EZAnimation.ANIM_MODE.To, new Color(1, 1, 1, 1), new EZAnimation.Interpolator(EZAnimation.linear), 0, 0, null, null);
-		UIButtonMaxi[] um = new UIButtonMaxi[2];
-		um = swine.GetComponentsInChildren<UIButtonMaxi>();
+		UIButtonMaxi[] um = swine.GetComponentsInChildren<UIButtonMaxi>();
 		um[1].Hide(false);
 		
 		swine.gotoAndStop(0);

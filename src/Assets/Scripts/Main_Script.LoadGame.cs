@@ -63,8 +63,7 @@ public partial class Main_Script : MonoBehaviour {
 		}
 		swine.transform.position = new Vector3(-780, 530, swine.transform.position.z);
 		FadeSprite.Do((SpriteRoot)swine, EZAnimation.ANIM_MODE.To, new Color(1, 1, 1, 1), EZAnimation.linear, 0, 0, null, null);
-		UIButtonMaxi[] arraySwine = new UIButtonMaxi[2];
-		arraySwine = swine.GetComponentsInChildren<UIButtonMaxi>();
+		UIButtonMaxi[] arraySwine = swine.GetComponentsInChildren<UIButtonMaxi>();
 		arraySwine[1].Hide(false);
 		swine.gotoAndStop(0);
 
@@ -165,8 +164,7 @@ public partial class Main_Script : MonoBehaviour {
 			Texture2D latarDinding = Resources.Load("InGame/Latar/" + namaLatarDinding) as Texture2D;
 			
 			latarBG = Instantiate(Resources.Load("InGame/background", typeof(exSprite)), new Vector3(0, 0, 900), Quaternion.identity) as exSprite;
-			exSprite[] arrayLatar = new exSprite[2];
-			arrayLatar = latarBG.GetComponentsInChildren<exSprite>();
+			exSprite[] arrayLatar = latarBG.GetComponentsInChildren<exSprite>();
 			
 			latarBG.renderer.material.mainTexture = latarLantai;
 			arrayLatar[1].renderer.material.mainTexture = latarDinding;
@@ -267,8 +265,7 @@ public partial class Main_Script : MonoBehaviour {
 			Texture2D latarDinding = Resources.Load("InGame/Latar/latar_kecil-kayu-dinding") as Texture2D;
 			
 			latarBG = Instantiate(Resources.Load("InGame/background", typeof(exSprite)), new Vector3(0, 0, 900), Quaternion.identity) as exSprite;
-			exSprite[] arrayLatar = new exSprite[2];
-			arrayLatar = latarBG.GetComponentsInChildren<exSprite>();
+			exSprite[] arrayLatar = latarBG.GetComponentsInChildren<exSprite>();
 			
 			latarBG.renderer.material.mainTexture = latarLantai;
 			arrayLatar[1].renderer.material.mainTexture = latarDinding;

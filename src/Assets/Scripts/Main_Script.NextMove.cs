@@ -128,8 +128,7 @@ public partial class Main_Script : MonoBehaviour
                 }
                 else if (this.getType == 10)
                 {
-                    UIButtonMaxi[] childButtons = new UIButtonMaxi[2];
-                    childButtons = this.swine.GetComponentsInChildren<UIButtonMaxi>();
+                    UIButtonMaxi[] childButtons = this.swine.GetComponentsInChildren<UIButtonMaxi>();
                     childButtons[1].Hide(true);
                     this.SC.playJatuh();
                     FadeSprite.Do(this.swine, EZAnimation.ANIM_MODE.To_Start_Value, new Color(1f, 1f, 1f, 0f), new EZAnimation.Interpolator(EZAnimation.linear), 0.8f, 0.5f, null, null);

@@ -451,8 +451,7 @@ public partial class Main_Script : MonoBehaviour {
 		
 		listItem[0] = Instantiate(Resources.Load("Achievement/listItem1", typeof(UIListItem)), new Vector3(0+saveCamX, 0+saveCamY, 1000), Quaternion.identity) as UIListItem;
 		listItem[0].name = "Achievement0";
-		UIButton[] button = new UIButton[2];
-		button = listItem[0].GetComponentsInChildren<UIButton>();
+		UIButton[] button = listItem[0].GetComponentsInChildren<UIButton>();
 		for(int j = 1; j < button.Length; j++){
 			button[j].Color = new Color(button[j].Color.r, button[j].Color.g, button[j].Color.b, 0.55f);
 		}
@@ -465,22 +464,19 @@ public partial class Main_Script : MonoBehaviour {
 		for(int i = 0; i < 25; i++){
 			listItem[i+1] = Instantiate(Resources.Load("Achievement/listItem2", typeof(UIListItem)), new Vector3(0, 0, 1000), Quaternion.identity) as UIListItem;	
 			listItem[i+1].name = "Achievement"+(i+1);
-			UIButtonMaxi[] star = new UIButtonMaxi[2];
-			star = listItem[i+1].GetComponentsInChildren<UIButtonMaxi>();
+			UIButtonMaxi[] star = listItem[i+1].GetComponentsInChildren<UIButtonMaxi>();
 			if(SaveValue.Instance.ACHIEVEMENT[i]){	
 				star[0].gotoAndStop(i+1);
 			}
 			
-			UIButton[] ui = new UIButton[3];
-			ui = listItem[i+1].GetComponentsInChildren<UIButton>();
+			UIButton[] ui = listItem[i+1].GetComponentsInChildren<UIButton>();
 			if(i % 2 == 0){
 				ui[2].Color = new Color(ui[2].color.r, ui[2].color.g, ui[2].color.b, 0.7f);
 			}else{
 				ui[2].Color = new Color(ui[2].color.r, ui[2].color.g, ui[2].color.b, 0.55f);
 			}
 			
-			SpriteText[] txt = new SpriteText[3];
-			txt = listItem[i+1].GetComponentsInChildren<SpriteText>();
+			SpriteText[] txt = listItem[i+1].GetComponentsInChildren<SpriteText>();
 			txt[0].SetCharacterSize(25);
 			txt[0].Text = keterangan[i];
 			txt[1].Text = judul[i];
