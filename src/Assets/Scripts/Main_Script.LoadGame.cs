@@ -62,7 +62,7 @@ public partial class Main_Script : MonoBehaviour {
 			animSwine.End();
 		}
 		swine.transform.position = new Vector3(-780, 530, swine.transform.position.z);
-		FadeSprite.Do((SpriteRoot)swine, EZAnimation.ANIM_MODE.To, new Color(1, 1, 1, 1), EZAnimation.linear, 0, 0, null, null);
+		FadeSprite.Do(swine, EZAnimation.ANIM_MODE.To, new Color(1, 1, 1, 1), EZAnimation.linear, 0, 0, null, null);
 		UIButtonMaxi[] arraySwine = swine.GetComponentsInChildren<UIButtonMaxi>();
 		arraySwine[1].Hide(false);
 		swine.gotoAndStop(0);
@@ -80,8 +80,8 @@ public partial class Main_Script : MonoBehaviour {
 		arahSwine = tempArahSwine = string.Empty;
 
 		door.transform.position = new Vector3(-925f, 530 , door.transform.position.z);
-		door.transform.eulerAngles = new Vector3(0, 0 , getDegree((float)door.transform.position.x, (float)door.transform.position.y, 
-		                                                          (float)door.transform.position.x, (float)door.transform.position.y + 10f) - 90);
+		door.transform.eulerAngles = new Vector3(0, 0 , getDegree(door.transform.position.x, door.transform.position.y, 
+		                                                          door.transform.position.x, door.transform.position.y + 10f) - 90);
 		arahkePintu = string.Empty;
 		koorPintuY = koorPintuX = -1;
 		if(doorClosed) door.gotoAndStop(door.GetCurrentFrame() - 1);
@@ -96,13 +96,13 @@ public partial class Main_Script : MonoBehaviour {
 		if(Application.loadedLevelName == "PushTheBox - LevelEditor"){
 			doorLever.transform.position = new Vector3(-950f, -425f, doorLever.transform.position.z);
 			doorLever.transform.eulerAngles = new Vector3(0 , 0 , 
-			                                              getDegree((float)doorLever.transform.position.x, (float)doorLever.transform.position.y, 
-			                                                        (float)doorLever.transform.position.x + 10f, (float)doorLever.transform.position.y));
+			                                              getDegree(doorLever.transform.position.x, doorLever.transform.position.y, 
+			                                                        doorLever.transform.position.x + 10f, doorLever.transform.position.y));
 
 			laserLever.transform.position = new Vector3(-870, -425f, laserLever.transform.position.z);
 			laserLever.transform.eulerAngles = new Vector3(0 , 0 , 
-			                                               getDegree((float)laserLever.transform.position.x, (float)laserLever.transform.position.y, 
-			                                                         (float)laserLever.transform.position.x + 10f, (float)laserLever.transform.position.y));
+			                                               getDegree(laserLever.transform.position.x, laserLever.transform.position.y, 
+			                                                         laserLever.transform.position.x + 10f, laserLever.transform.position.y));
 		}else if(Application.loadedLevelName == "PushTheBox - Game"){
 			doorLever.transform.position = new Vector3(-2000, -425f, doorLever.transform.position.z);
 			laserLever.transform.position = new Vector3(-2000, -425f, laserLever.transform.position.z);
@@ -240,7 +240,7 @@ public partial class Main_Script : MonoBehaviour {
 					instructionObj = Instantiate(Resources.Load("instruction-obj/instruction-but", typeof(UIButtonMaxi)), new Vector3(0, 0, 445), Quaternion.identity) as UIButtonMaxi;
 
 					if(this != null){
-						FadeSprite.Do((SpriteRoot)blur2, EZAnimation.ANIM_MODE.To, new Color(1f, 1f, 1f, 0.5f), EZAnimation.linear, 
+						FadeSprite.Do(blur2, EZAnimation.ANIM_MODE.To, new Color(1f, 1f, 1f, 0.5f), EZAnimation.linear, 
 					              0f, 0f, null, null);
 						StartCoroutine(delayInstruction());
 					}
@@ -291,7 +291,7 @@ public partial class Main_Script : MonoBehaviour {
 	}
 
 	public void endOfInstruction(){
-		FadeSprite.Do((SpriteRoot)blur2, EZAnimation.ANIM_MODE.To, new Color(1f, 1f, 1f, 1f), EZAnimation.linear, 
+		FadeSprite.Do(blur2, EZAnimation.ANIM_MODE.To, new Color(1f, 1f, 1f, 1f), EZAnimation.linear, 
 		              0.5f, 0f, null, standbyLoadItem);
 	}
 
