@@ -8,8 +8,7 @@ public partial class Main_Script : MonoBehaviour
 				if(jalur!=null) {
 					if (this!=null) {
 						//ukur koordinat jalur
-						Vector3 temp = jalur[idx].transform.position;
-						di = (int) ((Mathf.Abs(temp.y - yLatarNow))/ConstantScript.tileSize); 
+						di = (int) ((Mathf.Abs(jalur[idx].transform.position.y - yLatarNow))/ConstantScript.tileSize); 
 						dj = (int) ((Mathf.Abs (jalur[idx].transform.position.x + xLatarNow))/ConstantScript.tileSize);
 						int nextDi = di;
 						int nextDj = dj;
@@ -299,18 +298,14 @@ public partial class Main_Script : MonoBehaviour
 													AnimatePosition.Do(star[i].gameObject, EZAnimation.ANIM_MODE.To, gotoPos, EZAnimation.linear, 0.8f, 0, null, null);
 													if (star[getIdxStar1].IsAnimating() && getIdxStar1!=i) {
 														getIdxStar2 = i;
-														SpriteRoot sp2 = star[i];
-														FadeSprite.Do(sp2, EZAnimation.ANIM_MODE.To, new Color(1,1,1,0), EZAnimation.linear, 1, 0, null, endFadeStar2);
+														FadeSprite.Do(star[i], EZAnimation.ANIM_MODE.To, new Color(1,1,1,0), EZAnimation.linear, 1, 0, null, endFadeStar2);
 													}
 													else {
 														getIdxStar1 = i;
-														SpriteRoot sp1 = star[i];
-														FadeSprite.Do(sp1, EZAnimation.ANIM_MODE.To, new Color(1,1,1,0), EZAnimation.linear, 1, 0, null, endFadeStar1);
+														FadeSprite.Do(star[i], EZAnimation.ANIM_MODE.To, new Color(1,1,1,0), EZAnimation.linear, 1, 0, null, endFadeStar1);
 													}
-													SpriteRoot sp = childObj[0];
-													FadeSprite.Do(sp, EZAnimation.ANIM_MODE.To, new Color(1,1,1,0), EZAnimation.linear, 0.6f, 0, null, endFade2);
-													SpriteRoot sp3 = childObj[1];
-													FadeSprite.Do(sp3, EZAnimation.ANIM_MODE.To, new Color(1,1,1,0), EZAnimation.linear, 0.6f, 0, null, null);
+													FadeSprite.Do(childObj[0], EZAnimation.ANIM_MODE.To, new Color(1,1,1,0), EZAnimation.linear, 0.6f, 0, null, endFade2);
+													FadeSprite.Do(childObj[1], EZAnimation.ANIM_MODE.To, new Color(1,1,1,0), EZAnimation.linear, 0.6f, 0, null, null);
 													break;
 												}
 											}
@@ -369,8 +364,7 @@ public partial class Main_Script : MonoBehaviour
 									
 									//tentukan garis
 									if (myLine.Count > 0) {
-										SpriteRoot sp = myLine[0];
-										FadeSprite.Do(sp, EZAnimation.ANIM_MODE.To, new Color(1,1,1,0), EZAnimation.linear, 1, 0, null, null);
+										FadeSprite.Do(myLine[0], EZAnimation.ANIM_MODE.To, new Color(1,1,1,0), EZAnimation.linear, 1, 0, null, null);
 										flagLine = false;
 									}
 									else {

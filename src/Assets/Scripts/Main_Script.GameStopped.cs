@@ -103,10 +103,8 @@ public partial class Main_Script : MonoBehaviour {
 			}
 		}
 		
-		float x = 0;
-		float y = 0;
-		x = swine.transform.position.x;
-		y = swine.transform.position.y;
+		float x = swine.transform.position.x;
+		float y = swine.transform.position.y;
 		
 		playGame.gotoAndStop(0);
 		stopGame.SetValueChangedDelegate(null);
