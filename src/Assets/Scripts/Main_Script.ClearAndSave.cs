@@ -9,7 +9,7 @@ public partial class Main_Script : MonoBehaviour
         playGame.SetValueChangedDelegate(gamePlay);
     }
 
-    //========================== - V - keadaan saat permainan berakhir =================================//
+    //========================== keadaan saat permainan berakhir =================================//
     private void gameClear(IUIObject obj)
     {
 		onClear = true;
