@@ -6,8 +6,7 @@ public partial class Main_Script : MonoBehaviour {
 	//cek item di escalator
 
 	private void cekItemOnEscalator(){
-		UIButtonMaxi[] swineKid = new UIButtonMaxi[5];
-		swineKid = swine.GetComponentsInChildren<UIButtonMaxi>();
+		UIButtonMaxi[] swineKid = swine.GetComponentsInChildren<UIButtonMaxi>();
 		for(int i=0;i<swineKid.Length;i++){
 			if(swineKid[i].name != "swine" && swineKid[i].name != "swine's shadow1" 
 				&& swineKid[i].name != "swine's shadow2" && swineKid[i].name != "box's shadow(Clone)"){
@@ -16,35 +15,35 @@ public partial class Main_Script : MonoBehaviour {
 			}
 		}
 
-		int getXEscalatorOrigin;
-		int getYEscalatorOrigin;
-		int i1,j1;
+		int boxCol;
+		int nextCol;
+		int nextRow,boxRow;
 		for(int i=0;i<escalatorInGame.Count;i++){
-			getYEscalatorOrigin = getXEscalatorOrigin = (int) ( Mathf.Abs(  escalatorInGame[i].transform.position.x + xLatarNow ) / 128); 
-			i1 = j1 = (int) ( Mathf.Abs(  escalatorInGame[i].transform.position.y - yLatarNow ) / 128);
-			if(map[j1,getXEscalatorOrigin] == 1 || map[j1,getXEscalatorOrigin] == 2 || map[j1,getXEscalatorOrigin] == 7 || map[j1,getXEscalatorOrigin] == 9){
+			nextCol = boxCol = (int) ( Mathf.Abs(  escalatorInGame[i].transform.position.x + xLatarNow ) / ConstantScript.tileSize); 
+			nextRow = boxRow = (int) ( Mathf.Abs(  escalatorInGame[i].transform.position.y - yLatarNow ) / ConstantScript.tileSize);
+			if(map[boxRow,boxCol] == 1 || map[boxRow,boxCol] == 2 || map[boxRow,boxCol] == 7 || map[boxRow,boxCol] == 9){
 				if(escalatorInGame[i].gameObject.GetComponent<extraItems_script>().arahExtraItem == "atas"){
 	
 					if(i == escalatorInGame.Count-1){
-						if( mapObj[j1,getXEscalatorOrigin].GetComponent<box_script>().animMoveItem == null)
-							mapObj[j1,getXEscalatorOrigin].GetComponent<box_script>().movingBox(mapObj[j1,getXEscalatorOrigin].GetComponent<UIButtonMaxi>(), j1, getXEscalatorOrigin ,"atas");
+						if( mapObj[boxRow,boxCol].GetComponent<box_script>().animMoveItem == null)
+							mapObj[boxRow,boxCol].GetComponent<box_script>().movingBox(mapObj[boxRow,boxCol].GetComponent<UIButtonMaxi>(), boxRow, boxCol ,"atas");
 						break;
 					}
 
-					i1++;
+					nextRow++;
 					for(int j=i+1;j<escalatorInGame.Count;j++){
-						if( (int) ( Mathf.Abs(  escalatorInGame[j].transform.position.y - yLatarNow ) / 128 ) == i1){
+						if( (int) ( Mathf.Abs(  escalatorInGame[j].transform.position.y - yLatarNow ) / ConstantScript.tileSize ) == nextRow){
 
-							if((int) ( Mathf.Abs(  escalatorInGame[j].transform.position.x + xLatarNow ) / 128) == getYEscalatorOrigin){
-								if(map[i1,getYEscalatorOrigin] != 1 && map[i1, getYEscalatorOrigin] != 2 && map[i1, getYEscalatorOrigin] != 3
-								   && map[i1, getYEscalatorOrigin] != 7 && map[i1, getYEscalatorOrigin] != 9){
-									if( mapObj[j1,getXEscalatorOrigin].GetComponent<box_script>().animMoveItem == null)
-										mapObj[j1,getXEscalatorOrigin].GetComponent<box_script>().movingBox(mapObj[j1,getXEscalatorOrigin].GetComponent<UIButtonMaxi>(), j1, getXEscalatorOrigin ,"atas");
+							if((int) ( Mathf.Abs(  escalatorInGame[j].transform.position.x + xLatarNow ) / ConstantScript.tileSize) == nextCol){
+								if(map[nextRow,nextCol] != 1 && map[nextRow, nextCol] != 2 && map[nextRow, nextCol] != 3
+								   && map[nextRow, nextCol] != 7 && map[nextRow, nextCol] != 9){
+									if( mapObj[boxRow,boxCol].GetComponent<box_script>().animMoveItem == null)
+										mapObj[boxRow,boxCol].GetComponent<box_script>().movingBox(mapObj[boxRow,boxCol].GetComponent<UIButtonMaxi>(), boxRow, boxCol ,"atas");
 									ketemu = true;
 									break;
 								}
-								j1 = i1;
-								i1++;
+								boxRow = nextRow;
+								nextRow++;
 								ketemu = false;
 								continue;
 							}
@@ -53,39 +52,39 @@ public partial class Main_Script : MonoBehaviour {
 					}
 
 					if(!ketemu){
-						if( mapObj[j1,getXEscalatorOrigin].GetComponent<box_script>().animMoveItem == null)
-							mapObj[j1,getXEscalatorOrigin].GetComponent<box_script>().movingBox(mapObj[j1,getXEscalatorOrigin].GetComponent<UIButtonMaxi>(), j1, getXEscalatorOrigin ,"atas");
+						if( mapObj[boxRow,boxCol].GetComponent<box_script>().animMoveItem == null)
+							mapObj[boxRow,boxCol].GetComponent<box_script>().movingBox(mapObj[boxRow,boxCol].GetComponent<UIButtonMaxi>(), boxRow, boxCol ,"atas");
 					}
 					break;
 
 
 				}else if(escalatorInGame[i].gameObject.GetComponent<extraItems_script>().arahExtraItem == "bawah"){
 
-					if( mapObj[j1,getXEscalatorOrigin].GetComponent<box_script>().animMoveItem == null)
-						mapObj[j1,getXEscalatorOrigin].GetComponent<box_script>().movingBox(mapObj[j1,getXEscalatorOrigin].GetComponent<UIButtonMaxi>(), j1, getXEscalatorOrigin ,"bawah");
+					if( mapObj[boxRow,boxCol].GetComponent<box_script>().animMoveItem == null)
+						mapObj[boxRow,boxCol].GetComponent<box_script>().movingBox(mapObj[boxRow,boxCol].GetComponent<UIButtonMaxi>(), boxRow, boxCol ,"bawah");
 
 				}else if(escalatorInGame[i].gameObject.GetComponent<extraItems_script>().arahExtraItem == "kiri"){
 
 					if(i == escalatorInGame.Count-1){
-						if(mapObj[j1,getXEscalatorOrigin].GetComponent<box_script>())
-							mapObj[j1,getXEscalatorOrigin].GetComponent<box_script>().movingBox(mapObj[j1,getXEscalatorOrigin].GetComponent<UIButtonMaxi>(), j1, getXEscalatorOrigin ,"kiri");
+						if(mapObj[boxRow,boxCol].GetComponent<box_script>())
+							mapObj[boxRow,boxCol].GetComponent<box_script>().movingBox(mapObj[boxRow,boxCol].GetComponent<UIButtonMaxi>(), boxRow, boxCol ,"kiri");
 						break;
 					}
-					getYEscalatorOrigin++;
+					nextCol++;
 
 					for(int j=i+1;j<escalatorInGame.Count;j++){
 
-						if( (int) ( Mathf.Abs(  escalatorInGame[j].transform.position.y - yLatarNow ) / 128 ) == i1){
-							if((int) ( Mathf.Abs(  escalatorInGame[j].transform.position.x + xLatarNow ) / 128) == getYEscalatorOrigin){
-								if(map[i1, getYEscalatorOrigin] != 1 && map[i1, getYEscalatorOrigin] != 2 && map[i1, getYEscalatorOrigin] != 3
-								   && map[i1, getYEscalatorOrigin] != 7 && map[i1, getYEscalatorOrigin] != 9){
-									if( mapObj[j1,getXEscalatorOrigin].GetComponent<box_script>().animMoveItem == null)
-										mapObj[j1,getXEscalatorOrigin].GetComponent<box_script>().movingBox(mapObj[j1,getXEscalatorOrigin].GetComponent<UIButtonMaxi>(), j1, getXEscalatorOrigin ,"kiri");
+						if( (int) ( Mathf.Abs(  escalatorInGame[j].transform.position.y - yLatarNow ) / ConstantScript.tileSize ) == nextRow){
+							if((int) ( Mathf.Abs(  escalatorInGame[j].transform.position.x + xLatarNow ) / ConstantScript.tileSize) == nextCol){
+								if(map[nextRow, nextCol] != 1 && map[nextRow, nextCol] != 2 && map[nextRow, nextCol] != 3
+								   && map[nextRow, nextCol] != 7 && map[nextRow, nextCol] != 9){
+									if( mapObj[boxRow,boxCol].GetComponent<box_script>().animMoveItem == null)
+										mapObj[boxRow,boxCol].GetComponent<box_script>().movingBox(mapObj[boxRow,boxCol].GetComponent<UIButtonMaxi>(), boxRow, boxCol ,"kiri");
 									ketemu = true;
 									break;
 								}
-								getXEscalatorOrigin = getYEscalatorOrigin;
-								getYEscalatorOrigin++;
+								boxCol = nextCol;
+								nextCol++;
 								ketemu = false;
 								continue;
 							}
@@ -95,15 +94,15 @@ public partial class Main_Script : MonoBehaviour {
 					}
 
 					if(!ketemu){
-						if( mapObj[j1,getXEscalatorOrigin].GetComponent<box_script>().animMoveItem == null)
-							mapObj[j1,getXEscalatorOrigin].GetComponent<box_script>().movingBox(mapObj[j1,getXEscalatorOrigin].GetComponent<UIButtonMaxi>(), j1, getXEscalatorOrigin ,"kiri");
+						if( mapObj[boxRow,boxCol].GetComponent<box_script>().animMoveItem == null)
+							mapObj[boxRow,boxCol].GetComponent<box_script>().movingBox(mapObj[boxRow,boxCol].GetComponent<UIButtonMaxi>(), boxRow, boxCol ,"kiri");
 					}
 					break;
 
 				}else if(escalatorInGame[i].gameObject.GetComponent<extraItems_script>().arahExtraItem == "kanan"){
 					
-					if( mapObj[j1,getXEscalatorOrigin].GetComponent<box_script>().animMoveItem == null)
-						mapObj[j1,getXEscalatorOrigin].GetComponent<box_script>().movingBox(mapObj[j1,getXEscalatorOrigin].GetComponent<UIButtonMaxi>(), j1, getXEscalatorOrigin ,"kanan");
+					if( mapObj[boxRow,boxCol].GetComponent<box_script>().animMoveItem == null)
+						mapObj[boxRow,boxCol].GetComponent<box_script>().movingBox(mapObj[boxRow,boxCol].GetComponent<UIButtonMaxi>(), boxRow, boxCol ,"kanan");
 					break;
 
 				}
@@ -173,8 +172,7 @@ public partial class Main_Script : MonoBehaviour {
 										star[i].transform.parent = null;
 										star[i].transform.position = new Vector3(star[i].transform.position.x, star[i].transform.position.y,800f);
 										star[i].playAnimCode(0);
-										UIButtonMaxi[] item = new UIButtonMaxi[2];
-										item = mapObj[koorSwineY-1, koorSwineX].GetComponentsInChildren<UIButtonMaxi>();
+										UIButtonMaxi[] item = mapObj[koorSwineY-1, koorSwineX].GetComponentsInChildren<UIButtonMaxi>();
 										
 										for(int j=0;j<idxItem;j++){
 											if(this.item[j] == item[0]){
@@ -182,7 +180,7 @@ public partial class Main_Script : MonoBehaviour {
 											}
 										}
 										mapObj[koorSwineY-1, koorSwineX].GetComponent<UIButtonMaxi>().playAnimCode("free");
-										AnimatePosition.Do(star[i].gameObject, EZAnimation.ANIM_MODE.To, new Vector3(star[i].transform.position.x, star[i].transform.position.y + 128,800f), EZAnimation.linear, 0.8f, 0f, null, null);
+										AnimatePosition.Do(star[i].gameObject, EZAnimation.ANIM_MODE.To, new Vector3(star[i].transform.position.x, star[i].transform.position.y + ConstantScript.tileSize,800f), EZAnimation.linear, 0.8f, 0f, null, null);
 										if(star[getIdxStar1].IsAnimating()){
 											this.getIdxStar2 = i;
 											FadeSprite.Do(this.star[i], EZAnimation.ANIM_MODE.To, new Color(1f,1f,1f,0f), EZAnimation.linear, 1f,0f,null, endFadeStar2);
@@ -198,7 +196,7 @@ public partial class Main_Script : MonoBehaviour {
 								}
 							}
 						} //akhir kena bintang
-						this.animSwine = AnimatePosition.Do(swine.gameObject, EZAnimation.ANIM_MODE.To, new Vector3(swine.transform.position.x, swine.transform.position.y + 128, swine.transform.position.z), EZAnimation.linear, 0.65f, 0f, null, cekNextBlow );
+						this.animSwine = AnimatePosition.Do(swine.gameObject, EZAnimation.ANIM_MODE.To, new Vector3(swine.transform.position.x, swine.transform.position.y + ConstantScript.tileSize, swine.transform.position.z), EZAnimation.linear, 0.65f, 0f, null, cekNextBlow );
 						if(map[koorSwineY-1, koorSwineX] != 4 && map[koorSwineY-1, koorSwineX] != 5 && map[koorSwineY-1, koorSwineX] != 6
 						   && map[koorSwineY-1, koorSwineX] != 10 && map[koorSwineY-1, koorSwineX] != 11 && map[koorSwineY-1, koorSwineX] != 13){
 							this.map[koorSwineY-1, koorSwineX] = 20;
@@ -234,8 +232,7 @@ public partial class Main_Script : MonoBehaviour {
 										star[i].transform.parent = null;
 										star[i].transform.position = new Vector3(star[i].transform.position.x, star[i].transform.position.y,800f);
 										star[i].playAnimCode(0);
-										UIButtonMaxi[] item = new UIButtonMaxi[2];
-										item = mapObj[koorSwineY+1, koorSwineX].GetComponentsInChildren<UIButtonMaxi>();
+										UIButtonMaxi[] item = mapObj[koorSwineY+1, koorSwineX].GetComponentsInChildren<UIButtonMaxi>();
 										
 										for(int j=0;j<idxItem;j++){
 											if(this.item[j] == item[0]){
@@ -243,7 +240,7 @@ public partial class Main_Script : MonoBehaviour {
 											}
 										}
 										mapObj[koorSwineY+1, koorSwineX].GetComponent<UIButtonMaxi>().playAnimCode("free");
-										AnimatePosition.Do(star[i].gameObject, EZAnimation.ANIM_MODE.To, new Vector3(star[i].transform.position.x, star[i].transform.position.y + 128,800f), EZAnimation.linear, 0.8f, 0f, null, null);
+										AnimatePosition.Do(star[i].gameObject, EZAnimation.ANIM_MODE.To, new Vector3(star[i].transform.position.x, star[i].transform.position.y + ConstantScript.tileSize,800f), EZAnimation.linear, 0.8f, 0f, null, null);
 										if(star[getIdxStar1].IsAnimating()){
 											this.getIdxStar2 = i;
 											FadeSprite.Do(this.star[i], EZAnimation.ANIM_MODE.To, new Color(1f,1f,1f,0f), EZAnimation.linear, 1f,0f,null, endFadeStar2);
@@ -260,7 +257,7 @@ public partial class Main_Script : MonoBehaviour {
 							}
 						}
 
-						this.animSwine = AnimatePosition.Do(swine.gameObject, EZAnimation.ANIM_MODE.To, new Vector3(swine.transform.position.x, swine.transform.position.y - 128, swine.transform.position.z), EZAnimation.linear, 0.65f, 0f, null, cekNextBlow );
+						this.animSwine = AnimatePosition.Do(swine.gameObject, EZAnimation.ANIM_MODE.To, new Vector3(swine.transform.position.x, swine.transform.position.y - ConstantScript.tileSize, swine.transform.position.z), EZAnimation.linear, 0.65f, 0f, null, cekNextBlow );
 						if(map[koorSwineY+1, koorSwineX] != 4 && map[koorSwineY+1, koorSwineX] != 5 && map[koorSwineY+1, koorSwineX] != 6
 						   && map[koorSwineY+1, koorSwineX] != 10 && map[koorSwineY+1, koorSwineX] != 11 && map[koorSwineY+1, koorSwineX] != 13){
 							this.map[koorSwineY+1, koorSwineX] = 20;
@@ -295,8 +292,7 @@ public partial class Main_Script : MonoBehaviour {
 										star[i].transform.parent = null;
 										star[i].transform.position = new Vector3(star[i].transform.position.x, star[i].transform.position.y,800f);
 										star[i].playAnimCode(0);
-										UIButtonMaxi[] item = new UIButtonMaxi[2];
-										item = mapObj[koorSwineY, koorSwineX-1].GetComponentsInChildren<UIButtonMaxi>();
+										UIButtonMaxi[] item = mapObj[koorSwineY, koorSwineX-1].GetComponentsInChildren<UIButtonMaxi>();
 										
 										for(int j=0;j<idxItem;j++){
 											if(this.item[j] == item[0]){
@@ -304,7 +300,7 @@ public partial class Main_Script : MonoBehaviour {
 											}
 										}
 										mapObj[koorSwineY, koorSwineX-1].GetComponent<UIButtonMaxi>().playAnimCode("free");
-										AnimatePosition.Do(star[i].gameObject, EZAnimation.ANIM_MODE.To, new Vector3(star[i].transform.position.x, star[i].transform.position.y + 128,800f), EZAnimation.linear, 0.8f, 0f, null, null);
+										AnimatePosition.Do(star[i].gameObject, EZAnimation.ANIM_MODE.To, new Vector3(star[i].transform.position.x, star[i].transform.position.y + ConstantScript.tileSize,800f), EZAnimation.linear, 0.8f, 0f, null, null);
 										if(star[getIdxStar1].IsAnimating()){
 											this.getIdxStar2 = i;
 											FadeSprite.Do(this.star[i], EZAnimation.ANIM_MODE.To, new Color(1f,1f,1f,0f), EZAnimation.linear, 1f,0f,null, endFadeStar2);
@@ -322,7 +318,7 @@ public partial class Main_Script : MonoBehaviour {
 							}
 						}
 
-						this.animSwine = AnimatePosition.Do(swine.gameObject, EZAnimation.ANIM_MODE.To, new Vector3(swine.transform.position.x - 128, swine.transform.position.y, swine.transform.position.z), EZAnimation.linear, 0.65f, 0f, null, cekNextBlow );
+						this.animSwine = AnimatePosition.Do(swine.gameObject, EZAnimation.ANIM_MODE.To, new Vector3(swine.transform.position.x - ConstantScript.tileSize, swine.transform.position.y, swine.transform.position.z), EZAnimation.linear, 0.65f, 0f, null, cekNextBlow );
 						if(map[koorSwineY, koorSwineX-1] != 4 && map[koorSwineY, koorSwineX-1] != 5 && map[koorSwineY, koorSwineX-1] != 6
 						   && map[koorSwineY, koorSwineX-1] != 10 && map[koorSwineY, koorSwineX-1] != 11 && map[koorSwineY, koorSwineX-1] != 13){
 							this.map[koorSwineY, koorSwineX-1] = 20;
@@ -357,8 +353,7 @@ public partial class Main_Script : MonoBehaviour {
 										star[i].transform.parent = null;
 										star[i].transform.position = new Vector3(star[i].transform.position.x, star[i].transform.position.y,800f);
 										star[i].playAnimCode(0);
-										UIButtonMaxi[] item = new UIButtonMaxi[2];
-										item = mapObj[koorSwineY, koorSwineX+1].GetComponentsInChildren<UIButtonMaxi>();
+										UIButtonMaxi[] item = mapObj[koorSwineY, koorSwineX+1].GetComponentsInChildren<UIButtonMaxi>();
 										
 										for(int j=0;j<idxItem;j++){
 											if(this.item[j] == item[0]){
@@ -366,7 +361,7 @@ public partial class Main_Script : MonoBehaviour {
 											}
 										}
 										mapObj[koorSwineY, koorSwineX+1].GetComponent<UIButtonMaxi>().playAnimCode("free");
-										AnimatePosition.Do(star[i].gameObject, EZAnimation.ANIM_MODE.To, new Vector3(star[i].transform.position.x, star[i].transform.position.y + 128,800f), EZAnimation.linear, 0.8f, 0f, null, null);
+										AnimatePosition.Do(star[i].gameObject, EZAnimation.ANIM_MODE.To, new Vector3(star[i].transform.position.x, star[i].transform.position.y + ConstantScript.tileSize,800f), EZAnimation.linear, 0.8f, 0f, null, null);
 										if(star[getIdxStar1].IsAnimating()){
 											this.getIdxStar2 = i;
 											FadeSprite.Do(this.star[i], EZAnimation.ANIM_MODE.To, new Color(1f,1f,1f,0f), EZAnimation.linear, 1f,0f,null, endFadeStar2);
@@ -383,7 +378,7 @@ public partial class Main_Script : MonoBehaviour {
 								}
 							}
 						}
-						this.animSwine = AnimatePosition.Do(swine.gameObject, EZAnimation.ANIM_MODE.To, new Vector3(swine.transform.position.x + 128, swine.transform.position.y, swine.transform.position.z), EZAnimation.linear, 0.65f, 0f, null, cekNextBlow );
+						this.animSwine = AnimatePosition.Do(swine.gameObject, EZAnimation.ANIM_MODE.To, new Vector3(swine.transform.position.x + ConstantScript.tileSize, swine.transform.position.y, swine.transform.position.z), EZAnimation.linear, 0.65f, 0f, null, cekNextBlow );
 						if(map[koorSwineY, koorSwineX+1] != 4 && map[koorSwineY, koorSwineX+1] != 5 && map[koorSwineY, koorSwineX+1] != 6
 						   && map[koorSwineY, koorSwineX+1] != 10 && map[koorSwineY, koorSwineX+1] != 11 && map[koorSwineY, koorSwineX+1] != 13){
 							this.map[koorSwineY, koorSwineX+1] = 20;

@@ -75,42 +75,36 @@ public partial class Main_Script : MonoBehaviour {
 		{
 			if(laserInGame[n].gameObject.GetComponent<laser_script>().arahLaser == "atas")
 			{
-				LineRenderer[] l = new LineRenderer[1];
-				l = laserInGame[n].gameObject.GetComponentsInChildren<LineRenderer>();
+				LineRenderer[] l = laserInGame[n].gameObject.GetComponentsInChildren<LineRenderer>();
 				l[0].SetPosition(0, new Vector3(l[0].transform.position.x, l[0].transform.position.y, 1000));
 				l[0].SetPosition(1, new Vector3(l[0].transform.position.x, l[0].transform.position.y, 1000));
 				l[0].gameObject.GetComponent<BoxCollider>().size = new Vector3(0,0,0);
 			}
 			else if(laserInGame[n].gameObject.GetComponent<laser_script>().arahLaser == "bawah")
 			{
-				LineRenderer[] l = new LineRenderer[1];
-				l = laserInGame[n].gameObject.GetComponentsInChildren<LineRenderer>();
+				LineRenderer[] l = laserInGame[n].gameObject.GetComponentsInChildren<LineRenderer>();
 				l[0].SetPosition(0, new Vector3(l[0].transform.position.x, l[0].transform.position.y, 1000));
 				l[0].SetPosition(1, new Vector3(l[0].transform.position.x, l[0].transform.position.y, 1000));
 				l[0].gameObject.GetComponent<BoxCollider>().size = new Vector3(0,0,0);
 			}
 			else if(laserInGame[n].gameObject.GetComponent<laser_script>().arahLaser == "kiri")
 			{
-				LineRenderer[] l = new LineRenderer[1];
-				l = laserInGame[n].gameObject.GetComponentsInChildren<LineRenderer>();
+				LineRenderer[] l = laserInGame[n].gameObject.GetComponentsInChildren<LineRenderer>();
 				l[0].SetPosition(0, new Vector3(l[0].transform.position.x, l[0].transform.position.y, 1000));
 				l[0].SetPosition(1, new Vector3(l[0].transform.position.x, l[0].transform.position.y, 1000));
 				l[0].gameObject.GetComponent<BoxCollider>().size = new Vector3(0,0,0);
 			}
 			else if(laserInGame[n].gameObject.GetComponent<laser_script>().arahLaser == "kanan")
 			{
-				LineRenderer[] l = new LineRenderer[1];
-				l = laserInGame[n].gameObject.GetComponentsInChildren<LineRenderer>();
+				LineRenderer[] l = laserInGame[n].gameObject.GetComponentsInChildren<LineRenderer>();
 				l[0].SetPosition(0, new Vector3(l[0].transform.position.x, l[0].transform.position.y, 1000));
 				l[0].SetPosition(1, new Vector3(l[0].transform.position.x, l[0].transform.position.y, 1000));
 				l[0].gameObject.GetComponent<BoxCollider>().size = new Vector3(0,0,0);
 			}
 		}
 		
-		float x = 0;
-		float y = 0;
-		x = swine.transform.position.x;
-		y = swine.transform.position.y;
+		float x = swine.transform.position.x;
+		float y = swine.transform.position.y;
 		
 		playGame.gotoAndStop(0);
 		stopGame.SetValueChangedDelegate(null);
@@ -119,8 +113,7 @@ public partial class Main_Script : MonoBehaviour {
 		
 		for(int n=0; n<wolfInGame.Count; n++)
 		{
-			BoxCollider[] box = new BoxCollider[3];
-			box = wolfInGame[n].gameObject.GetComponentsInChildren<BoxCollider>();
+			BoxCollider[] box = wolfInGame[n].gameObject.GetComponentsInChildren<BoxCollider>();
 			box[1].collider.enabled = false;
 			box[2].collider.enabled = false;
 			box[3].collider.enabled = false;
@@ -154,8 +147,7 @@ public partial class Main_Script : MonoBehaviour {
 		}
 		swine.transform.position = new Vector3(x, y, swine.transform.position.z);
 		FadeSprite.Do(swine, EZAnimation.ANIM_MODE.To, new Color(1, 1, 1, 1), new EZAnimation.Interpolator(EZAnimation.linear), 0, 0, null, null);
-		UIButtonMaxi[] um = new UIButtonMaxi[2];
-		um = swine.GetComponentsInChildren<UIButtonMaxi>();
+		UIButtonMaxi[] um = swine.GetComponentsInChildren<UIButtonMaxi>();
 		um[1].Hide(false);
 		
 		swine.gotoAndStop(0);
@@ -351,8 +343,8 @@ public partial class Main_Script : MonoBehaviour {
 			for(int c=0; c<wolfInGame[n].gameObject.GetComponent<wolf_script>().patroli.Count; c++)
 			{
 				tempLine = null;
-				int xd = (int)Mathf.Abs((wolfInGame[n].gameObject.GetComponent<wolf_script>().patroli[c].transform.position.x) + xLatarNow)/128;
-				int yd = (int)Mathf.Abs((wolfInGame[n].gameObject.GetComponent<wolf_script>().patroli[c].transform.position.y) - yLatarNow)/128;
+				int xd = (int)Mathf.Abs((wolfInGame[n].gameObject.GetComponent<wolf_script>().patroli[c].transform.position.x) + xLatarNow)/ConstantScript.tileSize;
+				int yd = (int)Mathf.Abs((wolfInGame[n].gameObject.GetComponent<wolf_script>().patroli[c].transform.position.y) - yLatarNow)/ConstantScript.tileSize;
 				
 				if(c == 0)
 				{
