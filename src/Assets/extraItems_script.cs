@@ -28,10 +28,10 @@ public class extraItems_script : MonoBehaviour {
 					main.createItem(myType);
 				}
 				else{
-					main.getKolom = (int)(Mathf.Abs(gameObject.transform.position.y - main.yLatarNow)/ConstantScript.tileSize);
-					main.getBaris = (int)(Mathf.Abs(gameObject.transform.position.x + main.xLatarNow)/ConstantScript.tileSize);
-					main.map[main.getKolom,main.getBaris] = 0;
-					main.mapObj[main.getKolom, main.getBaris] = null;
+					main.getBaris = (int)(Mathf.Abs(gameObject.transform.position.y - main.yLatarNow)/ConstantScript.tileSize);
+					main.getKolom = (int)(Mathf.Abs(gameObject.transform.position.x + main.xLatarNow)/ConstantScript.tileSize);
+					main.map[main.getBaris,main.getKolom] = 0;
+					main.mapObj[main.getBaris, main.getKolom] = null;
 					if(myType == 10){
 						for(int i = 0; i < main.holeInGame.Count; i++){
 							if(main.holeInGame[i]== gameObject.GetComponent<UIButtonMaxi>()){

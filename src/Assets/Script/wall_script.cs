@@ -36,60 +36,60 @@ public class wall_script : MonoBehaviour
                 {
                     if (myType == 18)
                     {
-                        main.getKolom = (int)(Mathf.Abs(gameObject.transform.position.y - (main.yLatarNow)) / ConstantScript.tileSize);
-                        main.getBaris = (int)(Mathf.Abs(gameObject.transform.position.x + main.xLatarNow - 32) / ConstantScript.tileSize);
-                        main.map[main.getKolom, main.getBaris + 1] = 0;
+                        main.getBaris = (int)(Mathf.Abs(gameObject.transform.position.y - (main.yLatarNow)) / ConstantScript.tileSize);
+                        main.getKolom = (int)(Mathf.Abs(gameObject.transform.position.x + main.xLatarNow - 32) / ConstantScript.tileSize);
+                        main.map[main.getBaris, main.getKolom + 1] = 0;
                     }
                     else if (myType == 19)
                     {
-                        main.getKolom = (int)(Mathf.Abs(gameObject.transform.position.y - (main.yLatarNow)) / ConstantScript.tileSize);
-                        main.getBaris = (int)(Mathf.Abs(gameObject.transform.position.x + main.xLatarNow + 32) / ConstantScript.tileSize);
+                        main.getBaris = (int)(Mathf.Abs(gameObject.transform.position.y - (main.yLatarNow)) / ConstantScript.tileSize);
+                        main.getKolom = (int)(Mathf.Abs(gameObject.transform.position.x + main.xLatarNow + 32) / ConstantScript.tileSize);
                     }
                 }
                 else if (Mathf.Round(gameObject.transform.eulerAngles.z) == 90f)
                 {
                     if (myType == 18)
                     {
-                        main.getKolom = (int)(Mathf.Abs((gameObject.transform.position.y - 32) - (main.yLatarNow)) / ConstantScript.tileSize);
-                        main.getBaris = (int)(Mathf.Abs(gameObject.transform.position.x + main.xLatarNow) / ConstantScript.tileSize);
-                        main.map[main.getKolom - 1, main.getBaris] = 0;
+                        main.getBaris = (int)(Mathf.Abs((gameObject.transform.position.y - 32) - (main.yLatarNow)) / ConstantScript.tileSize);
+                        main.getKolom = (int)(Mathf.Abs(gameObject.transform.position.x + main.xLatarNow) / ConstantScript.tileSize);
+                        main.map[main.getBaris - 1, main.getKolom] = 0;
                     }
                     else if (myType == 19)
                     {
-                        main.getKolom = (int)(Mathf.Abs((gameObject.transform.position.y + 32) - (main.yLatarNow)) / ConstantScript.tileSize);
-                        main.getBaris = (int)(Mathf.Abs(gameObject.transform.position.x + main.xLatarNow) / ConstantScript.tileSize);
+                        main.getBaris = (int)(Mathf.Abs((gameObject.transform.position.y + 32) - (main.yLatarNow)) / ConstantScript.tileSize);
+                        main.getKolom = (int)(Mathf.Abs(gameObject.transform.position.x + main.xLatarNow) / ConstantScript.tileSize);
                     }
                 }
                 else if (Mathf.Round(gameObject.transform.eulerAngles.z) == 180f)
                 {
                     if (myType == 18)
                     {
-                        main.getKolom = (int)(Mathf.Abs(gameObject.transform.position.y - (main.yLatarNow)) / ConstantScript.tileSize);
-                        main.getBaris = (int)(Mathf.Abs(gameObject.transform.position.x + main.xLatarNow + 32) / ConstantScript.tileSize);
-                        main.map[main.getKolom, main.getBaris - 1] = 0;
+                        main.getBaris = (int)(Mathf.Abs(gameObject.transform.position.y - (main.yLatarNow)) / ConstantScript.tileSize);
+                        main.getKolom = (int)(Mathf.Abs(gameObject.transform.position.x + main.xLatarNow + 32) / ConstantScript.tileSize);
+                        main.map[main.getBaris, main.getKolom - 1] = 0;
                     }
                     else if (myType == 19)
                     {
-                        main.getKolom = (int)(Mathf.Abs(gameObject.transform.position.y - (main.yLatarNow)) / ConstantScript.tileSize);
-                        main.getBaris = (int)(Mathf.Abs(gameObject.transform.position.x + main.xLatarNow - 32) / ConstantScript.tileSize);
+                        main.getBaris = (int)(Mathf.Abs(gameObject.transform.position.y - (main.yLatarNow)) / ConstantScript.tileSize);
+                        main.getKolom = (int)(Mathf.Abs(gameObject.transform.position.x + main.xLatarNow - 32) / ConstantScript.tileSize);
                     }
                 }
                 else if (Mathf.Round(gameObject.transform.eulerAngles.z) == 270f)
                 {
                     if (myType == 18)
                     {
-                        main.getKolom = (int)(Mathf.Abs((gameObject.transform.position.y + 32) - (main.yLatarNow)) / ConstantScript.tileSize);
-                        main.getBaris = (int)(Mathf.Abs(gameObject.transform.position.x + main.xLatarNow) / ConstantScript.tileSize);
-                        main.map[main.getKolom + 1, main.getBaris] = 0;
+                        main.getBaris = (int)(Mathf.Abs((gameObject.transform.position.y + 32) - (main.yLatarNow)) / ConstantScript.tileSize);
+                        main.getKolom = (int)(Mathf.Abs(gameObject.transform.position.x + main.xLatarNow) / ConstantScript.tileSize);
+                        main.map[main.getBaris + 1, main.getKolom] = 0;
                     }
                     else if (myType == 19)
                     {
-                        main.getKolom = (int)(Mathf.Abs((gameObject.transform.position.y - 32) - (main.yLatarNow)) / ConstantScript.tileSize);
-                        main.getBaris = (int)(Mathf.Abs(gameObject.transform.position.x + main.xLatarNow) / ConstantScript.tileSize);
+                        main.getBaris = (int)(Mathf.Abs((gameObject.transform.position.y - 32) - (main.yLatarNow)) / ConstantScript.tileSize);
+                        main.getKolom = (int)(Mathf.Abs(gameObject.transform.position.x + main.xLatarNow) / ConstantScript.tileSize);
                     }
                 }
-                main.map[main.getKolom, main.getBaris] = 0;
-                main.mapObj[main.getKolom, main.getBaris] = null;
+                main.map[main.getBaris, main.getKolom] = 0;
+                main.mapObj[main.getBaris, main.getKolom] = null;
                 Destroy(gameObject);
             }
         }

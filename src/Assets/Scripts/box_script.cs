@@ -36,11 +36,11 @@ public class box_script : MonoBehaviour {
 			if (Mathf.Round (gameObject.transform.position.x) == -780) {
 				main.createItem (myType);
 			} else {
-				main.getKolom = (int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / ConstantScript.tileSize);
-				main.getBaris = (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / ConstantScript.tileSize);
+				main.getBaris = (int)(Mathf.Abs (gameObject.transform.position.y - main.yLatarNow) / ConstantScript.tileSize);
+				main.getKolom = (int)(Mathf.Abs (gameObject.transform.position.x + main.xLatarNow) / ConstantScript.tileSize);
 				//ini kalo di level editor untuk delete map
-				main.map [main.getKolom, main.getBaris] = 0;
-				main.mapObj [main.getKolom, main.getBaris] = null;
+				main.map [main.getBaris, main.getKolom] = 0;
+				main.mapObj [main.getBaris, main.getKolom] = null;
 				if (myType == 16) {
 					for (int i = 0; i < main.star.Count; i++) {
 						if (main.star [i].transform.position.x == gameObject.transform.position.x) {
@@ -55,8 +55,8 @@ public class box_script : MonoBehaviour {
 			}
 		}
 	}
-	public bool checkBox(string direction,int kolom,int baris){
-		int nextMap = main.map[kolom,baris];
+	public bool checkBox(string direction,int baris,int kolom){
+		int nextMap = main.map[baris,kolom];
 		int tmpNextMap = nextMap;
 		move = true;
 		if (nextMap == 1 || nextMap == 2) {
@@ -66,7 +66,7 @@ public class box_script : MonoBehaviour {
 				{
 					if ((int)(Mathf.Abs (main.jalur[main.idx].transform.position.y - main.yLatarNow) / ConstantScript.tileSize) > 0)
 					{
-						nextMap = main.map[kolom - 1, baris];
+						nextMap = main.map[baris - 1, kolom];
 						if (nextMap == 0 || nextMap == 4 || nextMap == 6 || nextMap == 10 || nextMap == 14) {
 							if (nextMap == 0 || nextMap == 4)
 							{
@@ -125,12 +125,12 @@ public class box_script : MonoBehaviour {
 										gameObject.GetComponent<UIButtonMaxi> ().gotoAndStop (0);
 										main.mapObj [idY, idX].GetComponent<UIButtonMaxi> ().gotoAndStop (0);
 									}
-									nextKoorX = baris;
-									nextKoorY = kolom - 1;
+									nextKoorX = kolom;
+									nextKoorY = baris - 1;
 									gameObject.transform.parent = main.swine.transform;
-									main.map [kolom - 1, baris] = tmpNextMap;
-									main.mapObj [kolom - 1, baris] = gameObject;
-									main.mapObj [kolom - 1, baris].name = "item - " + (kolom - 1) + ", " + baris;
+									main.map [baris - 1, kolom] = tmpNextMap;
+									main.mapObj [baris - 1, kolom] = gameObject;
+									main.mapObj [baris - 1, kolom].name = "item - " + (baris - 1) + ", " + kolom;
 									return true;
 								}
 							}
@@ -153,7 +153,7 @@ public class box_script : MonoBehaviour {
 				{
 					if ((int)(Mathf.Abs (main.jalur [main.idx].transform.position.y - main.yLatarNow) / ConstantScript.tileSize) < main.l - 1)
 					{
-						nextMap = main.map[kolom + 1, baris];
+						nextMap = main.map[baris + 1, kolom];
 						if (nextMap == 0 || nextMap == 4 || nextMap == 6 || nextMap == 10 || nextMap == 14) {
 							if (nextMap == 0 || nextMap == 4)
 							{
@@ -211,12 +211,12 @@ public class box_script : MonoBehaviour {
 										gameObject.GetComponent<UIButtonMaxi> ().gotoAndStop (0);
 										main.mapObj [idY, idX].GetComponent<UIButtonMaxi> ().gotoAndStop (0);
 									}
-									nextKoorX = baris;
-									nextKoorY = kolom + 1;
+									nextKoorX = kolom;
+									nextKoorY = baris + 1;
 									gameObject.transform.parent = main.swine.transform;
-									main.map [kolom + 1, baris] = tmpNextMap;
-									main.mapObj [kolom + 1, baris] = gameObject;
-									main.mapObj [kolom + 1, baris].name = "item - " + (kolom + 1) + ", " + baris;
+									main.map [baris + 1, kolom] = tmpNextMap;
+									main.mapObj [baris + 1, kolom] = gameObject;
+									main.mapObj [baris + 1, kolom].name = "item - " + (baris + 1) + ", " + kolom;
 									return true;
 								}
 							}
@@ -239,7 +239,7 @@ public class box_script : MonoBehaviour {
 				{
 					if ((int)(Mathf.Abs (main.jalur [main.idx].transform.position.x + main.xLatarNow) / ConstantScript.tileSize) > 0)
 					{
-						nextMap = main.map[kolom, baris - 1];
+						nextMap = main.map[baris, kolom - 1];
 						if (nextMap == 0 || nextMap == 4 || nextMap == 6 || nextMap == 10 || nextMap == 14) {
 							if (nextMap == 0 || nextMap == 4)
 							{
@@ -297,12 +297,12 @@ public class box_script : MonoBehaviour {
 										gameObject.GetComponent<UIButtonMaxi> ().gotoAndStop (0);
 										main.mapObj [idY, idX].GetComponent<UIButtonMaxi> ().gotoAndStop (0);
 									}
-									nextKoorX = baris - 1;
-									nextKoorY = kolom;
+									nextKoorX = kolom - 1;
+									nextKoorY = baris;
 									gameObject.transform.parent = main.swine.transform;
-									main.map [kolom, baris - 1] = tmpNextMap;
-									main.mapObj [kolom, baris - 1] = gameObject;
-									main.mapObj [kolom, baris - 1].name = "item - " + kolom + ", " + (baris - 1);
+									main.map [baris, kolom - 1] = tmpNextMap;
+									main.mapObj [baris, kolom - 1] = gameObject;
+									main.mapObj [baris, kolom - 1].name = "item - " + baris + ", " + (kolom - 1);
 									return true;
 								}
 							}
@@ -325,7 +325,7 @@ public class box_script : MonoBehaviour {
 				{
 					if ((int)(Mathf.Abs (main.jalur [main.idx].transform.position.x + main.xLatarNow) / ConstantScript.tileSize) < main.p - 1)
 					{
-						nextMap = main.map[kolom, baris + 1];
+						nextMap = main.map[baris, kolom + 1];
 						if (nextMap == 0 || nextMap == 4 || nextMap == 6 || nextMap == 10 || nextMap == 14) {
 							if (nextMap == 0 || nextMap == 4)
 							{
@@ -383,12 +383,12 @@ public class box_script : MonoBehaviour {
 										gameObject.GetComponent<UIButtonMaxi> ().gotoAndStop (0);
 										main.mapObj [idY, idX].GetComponent<UIButtonMaxi> ().gotoAndStop (0);
 									}
-									nextKoorX = baris + 1;
-									nextKoorY = kolom;
+									nextKoorX = kolom + 1;
+									nextKoorY = baris;
 									gameObject.transform.parent = main.swine.transform;
-									main.map [kolom, baris + 1] = tmpNextMap;
-									main.mapObj [kolom, baris + 1] = gameObject;
-									main.mapObj [kolom, baris + 1].name = "item - " + kolom + ", " + (baris + 1);
+									main.map [baris, kolom + 1] = tmpNextMap;
+									main.mapObj [baris, kolom + 1] = gameObject;
+									main.mapObj [baris, kolom + 1].name = "item - " + baris + ", " + (kolom + 1);
 
 									return true;
 								}
@@ -424,7 +424,7 @@ public class box_script : MonoBehaviour {
 				TypeBefIceMove = nextMap;
 				if (direction == "atas") {
 					if ((int)(Mathf.Abs (main.jalur [main.idx].transform.position.y - main.yLatarNow) / ConstantScript.tileSize) > 0) {
-						nextMap = main.map [kolom - 1, baris];
+						nextMap = main.map [baris - 1, kolom];
 						if (nextMap == 0 || nextMap == 4 || nextMap == 6 || nextMap == 10 || nextMap == 14) {
 
 							if (nextMap == 0 || nextMap == 4) {
@@ -464,7 +464,7 @@ public class box_script : MonoBehaviour {
 								}
 							} 
 							else if (nextMap == 14) {
-								if (main.mapObj [kolom - 1, baris].GetComponent<extraItems_script>().arahExtraItem != direction) {
+								if (main.mapObj [baris - 1, kolom].GetComponent<extraItems_script>().arahExtraItem != direction) {
 									move = false;
 								}
 							}
@@ -472,9 +472,9 @@ public class box_script : MonoBehaviour {
 
 							if (move) {
 								onMoving = true;
-								main.map [kolom - 1, baris] = TypeBefIceMove;
-								main.mapObj [kolom - 1, baris] = gameObject;
-								main.mapObj [kolom - 1, baris].name = "item - " + (kolom - 1) + ", " + baris;
+								main.map [baris - 1, kolom] = TypeBefIceMove;
+								main.mapObj [baris - 1, kolom] = gameObject;
+								main.mapObj [baris - 1, kolom].name = "item - " + (baris - 1) + ", " + kolom;
 								getDirection = direction;
 								main.swine.SetAnimCompleteDelegate (main.changeSwineAnim);
 								main.swine.AnimasiAnimCode [3].loop = false;
@@ -502,7 +502,7 @@ public class box_script : MonoBehaviour {
 				}
 				else if (direction == "bawah") {
 					if ((int)(Mathf.Abs (main.jalur [main.idx].transform.position.y - main.yLatarNow) / ConstantScript.tileSize) < main.l - 1) {
-						nextMap = main.map [kolom + 1, baris];
+						nextMap = main.map [baris + 1, kolom];
 						if (nextMap == 0 || nextMap == 4 || nextMap == 6 || nextMap == 10 || nextMap == 14) {
 							if (nextMap == 0 || nextMap == 4)
 							{
@@ -542,15 +542,15 @@ public class box_script : MonoBehaviour {
 								}
 							}
 							else if (nextMap == 14) {
-								if (main.mapObj [kolom + 1, baris].GetComponent<extraItems_script>().arahExtraItem != direction) {
+								if (main.mapObj [baris + 1, kolom].GetComponent<extraItems_script>().arahExtraItem != direction) {
 									move = false;
 								}
 							}
 							if (move) {
 								onMoving = true;
-								main.map [kolom + 1, baris] = TypeBefIceMove;
-								main.mapObj [kolom + 1, baris] = gameObject;
-								main.mapObj [kolom + 1, baris].name = "item - " + (kolom + 1) + ", " + baris;
+								main.map [baris + 1, kolom] = TypeBefIceMove;
+								main.mapObj [baris + 1, kolom] = gameObject;
+								main.mapObj [baris + 1, kolom].name = "item - " + (baris + 1) + ", " + kolom;
 								getDirection = direction;
 								main.swine.SetAnimCompleteDelegate (main.changeSwineAnim);
 								main.swine.AnimasiAnimCode [3].loop = false;
@@ -577,7 +577,7 @@ public class box_script : MonoBehaviour {
 				}
 				else if (direction == "kiri") {
 					if ((int)(Mathf.Abs (main.jalur [main.idx].transform.position.x + main.xLatarNow) / ConstantScript.tileSize) > 0) {
-						nextMap = main.map [kolom, baris - 1];
+						nextMap = main.map [baris, kolom - 1];
 						if (nextMap == 0 || nextMap == 4 || nextMap == 6 || nextMap == 10 || nextMap == 14) {
 							if (nextMap == 0 || nextMap == 4)
 							{
@@ -617,15 +617,15 @@ public class box_script : MonoBehaviour {
 								}
 							}
 							else if (nextMap == 14) {
-								if (main.mapObj [kolom, baris - 1].GetComponent<extraItems_script>().arahExtraItem != direction) {
+								if (main.mapObj [baris, kolom - 1].GetComponent<extraItems_script>().arahExtraItem != direction) {
 									move = false;
 								}
 							}
 							if (move) {
 								onMoving = true;
-								main.map [kolom, baris - 1] = TypeBefIceMove;
-								main.mapObj [kolom, baris - 1] = gameObject;
-								main.mapObj [kolom, baris - 1].name = "item - " + (kolom) + ", " + (baris - 1);
+								main.map [baris, kolom - 1] = TypeBefIceMove;
+								main.mapObj [baris, kolom - 1] = gameObject;
+								main.mapObj [baris, kolom - 1].name = "item - " + (baris) + ", " + (kolom - 1);
 								getDirection = direction;
 								main.swine.SetAnimCompleteDelegate (main.changeSwineAnim);
 								main.swine.AnimasiAnimCode [3].loop = false;
@@ -652,7 +652,7 @@ public class box_script : MonoBehaviour {
 				} 
 				else if (direction == "kanan") {
 					if ((int)(Mathf.Abs (main.jalur [main.idx].transform.position.x + main.xLatarNow) / ConstantScript.tileSize) < main.p - 1) {
-						nextMap = main.map [kolom, baris + 1];
+						nextMap = main.map [baris, kolom + 1];
 						if (nextMap == 0 || nextMap == 4 || nextMap == 6 || nextMap == 10 || nextMap == 14) {
 							if (nextMap == 0 || nextMap == 4)
 							{
@@ -692,15 +692,15 @@ public class box_script : MonoBehaviour {
 								}
 							}
 							else if (nextMap == 14) {
-								if (main.mapObj [kolom, baris + 1].GetComponent<extraItems_script>().arahExtraItem != direction) {
+								if (main.mapObj [baris, kolom + 1].GetComponent<extraItems_script>().arahExtraItem != direction) {
 									move = false;
 								}
 							}
 							if (move) {
 								onMoving = true;
-								main.map [kolom, baris + 1] = TypeBefIceMove;
-								main.mapObj [kolom, baris + 1] = gameObject;
-								main.mapObj [kolom, baris + 1].name = "item - " + (kolom) + ", " + (baris + 1);
+								main.map [baris, kolom + 1] = TypeBefIceMove;
+								main.mapObj [baris, kolom + 1] = gameObject;
+								main.mapObj [baris, kolom + 1].name = "item - " + (baris) + ", " + (kolom + 1);
 								getDirection = direction;
 								main.swine.SetAnimCompleteDelegate (main.changeSwineAnim);
 								main.swine.AnimasiAnimCode [3].loop = false;
@@ -790,9 +790,9 @@ public class box_script : MonoBehaviour {
 						}
 						if (move) {
 							gameObject.transform.parent = main.swine.transform;
-							main.map [kolom - 1, baris] = tmpNextMap;
-							main.mapObj [kolom - 1, baris] = gameObject;
-							main.mapObj [kolom - 1, baris].name = "item - " + (kolom - 1) + ", " + baris;
+							main.map [baris - 1, kolom] = tmpNextMap;
+							main.mapObj [baris - 1, kolom] = gameObject;
+							main.mapObj [baris - 1, kolom].name = "item - " + (baris - 1) + ", " + kolom;
 							return true;
 						}
 						else
@@ -864,9 +864,9 @@ public class box_script : MonoBehaviour {
 						}
 						if (move) {
 							gameObject.transform.parent = main.swine.transform;
-							main.map [kolom + 1, baris] = tmpNextMap;
-							main.mapObj [kolom + 1, baris] = gameObject;
-							main.mapObj [kolom + 1, baris].name = "item - " + (kolom + 1) + ", " + baris;
+							main.map [baris + 1, kolom] = tmpNextMap;
+							main.mapObj [baris + 1, kolom] = gameObject;
+							main.mapObj [baris + 1, kolom].name = "item - " + (baris + 1) + ", " + kolom;
 							return true;
 						}
 						else
@@ -935,9 +935,9 @@ public class box_script : MonoBehaviour {
 						}
 						if (move) {
 							gameObject.transform.parent = main.swine.transform;
-							main.map [kolom, baris - 1] = tmpNextMap;
-							main.mapObj [kolom, baris - 1] = gameObject;
-							main.mapObj [kolom, baris - 1].name = "item - " + kolom + ", " + (baris - 1);
+							main.map [baris, kolom - 1] = tmpNextMap;
+							main.mapObj [baris, kolom - 1] = gameObject;
+							main.mapObj [baris, kolom - 1].name = "item - " + baris + ", " + (kolom - 1);
 							return true;
 						}
 						else
@@ -1008,9 +1008,9 @@ public class box_script : MonoBehaviour {
 						}
 						if (move) {
 							gameObject.transform.parent = main.swine.transform;
-							main.map [kolom, baris + 1] = tmpNextMap;
-							main.mapObj [kolom, baris + 1] = gameObject;
-							main.mapObj [kolom, baris + 1].name = "item - " + kolom + ", " + (baris + 1);
+							main.map [baris, kolom + 1] = tmpNextMap;
+							main.mapObj [baris, kolom + 1] = gameObject;
+							main.mapObj [baris, kolom + 1].name = "item - " + baris + ", " + (kolom + 1);
 
 							return true;
 						}

@@ -33,11 +33,11 @@ public class killerObj_script : MonoBehaviour {
 			if(Mathf.Round(gameObject.transform.position.x) == -925 || Mathf.Round(gameObject.transform.position.x) == 785){
 				main.createItem(myType);
 			}else{
-				main.getKolom = (int)(Mathf.Abs(gameObject.transform.position.y - main.yLatarNow)/ConstantScript.tileSize);
-				main.getBaris = (int)(Mathf.Abs(gameObject.transform.position.x + main.xLatarNow)/ConstantScript.tileSize);
+				main.getBaris = (int)(Mathf.Abs(gameObject.transform.position.y - main.yLatarNow)/ConstantScript.tileSize);
+				main.getKolom = (int)(Mathf.Abs(gameObject.transform.position.x + main.xLatarNow)/ConstantScript.tileSize);
 				
-				main.map[main.getKolom,main.getBaris] = 0;
-				main.mapObj[main.getKolom,main.getBaris] = null;
+				main.map[main.getBaris,main.getKolom] = 0;
+				main.mapObj[main.getBaris,main.getKolom] = null;
 				
 				for(int i = 0; i < main.duri.Count; i++){
 					if(main.duri[i].gameObject == gameObject){

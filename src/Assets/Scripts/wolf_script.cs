@@ -87,10 +87,10 @@ public class wolf_script : MonoBehaviour {
 						break;
 					}
 				}
-				main.getKolom = (int)(Mathf.Abs(gameObject.transform.position.y-main.yLatarNow)/ConstantScript.tileSize);
-				main.getBaris = (int)(Mathf.Abs(gameObject.transform.position.x+main.xLatarNow)/ConstantScript.tileSize);
-				main.map[main.getKolom, main.getBaris] = 0;
-				main.mapObj[main.getKolom, main.getBaris] = null;
+				main.getBaris = (int)(Mathf.Abs(gameObject.transform.position.y-main.yLatarNow)/ConstantScript.tileSize);
+				main.getKolom = (int)(Mathf.Abs(gameObject.transform.position.x+main.xLatarNow)/ConstantScript.tileSize);
+				main.map[main.getBaris, main.getKolom] = 0;
+				main.mapObj[main.getBaris, main.getKolom] = null;
 				Destroy(gameObject);
 			}
 		}
